@@ -1,0 +1,56 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Windows.Forms;
+using lib.util;
+
+namespace lib.data {
+  public class RPCServerDataAccessService {
+    private IServerDBEngine dbEngine;
+
+    public RPCServerDataAccessService() {
+      init();
+    }
+      
+    private void init() {
+      // Server side
+      String svrConfDir = Util.getSvrConfigDirectory();
+      string xmlFile = null;
+      string[] files = System.IO.Directory.GetFiles(svrConfDir, "*.xml", System.IO.SearchOption.AllDirectories);
+      if (files.Length > 0) {
+        xmlFile = System.IO.Path.GetFullPath(files[0]);
+      }
+      if (xmlFile == null) {
+        throw new Exception("Cannot find db config file in " +svrConfDir);
+      }
+
+      String processingConfig = Util.getSvrProcessingPropertyFilePath();
+      if (processingConfig != null) {
+        ServerProcessingConfigAttribute inst = PropertyReader.read(new ServerProcessingConfigAttribute(), processingConfig);
+      }
+      DbConnectionInfoConfigAttribute attr = PropertyReader.read(new DbConnectionInfoConfigAttribute(),xmlFile);
+
+      dbEngine = new ServerDBEngine();
+      dbEngine.connectServerService();
+      dbEngine.setSystemConnectionInfo(attr.systemConnectionInfo);
+      dbEngine.resetSiteConnectionInfo();
+
+      Stopwatch s = new Stopwatch();
+      s.Start();
+      System.Collections.Hashtable cacheList = new System.Collections.Hashtable();
+      foreach (DictionaryEntry entry in attr.lookupSQLMapping) {
+        lib.data.ParameterRow row = new lib.data.ParameterRow();
+        cacheList.Add(entry.Key, dbEngine.retrieveLookupTable(Util.CO_SYSTEM_SITE, (string)entry.Key,  row,  null));
+      }
+
+      foreach (DictionaryEntry entry in attr.tableSQLMapping) {
+        dbEngine.retrieveTable(Util.CO_SYSTEM_SITE, (string)entry.Key, null, null);
+      }
+      Util.log("2nd Level Lookup Data ... Preload Completed [" + s.Elapsed.ToString(@"m\:ss\.ffff") + "]");
+    }
+    
+    public IServerDBEngine getDBEngine() {
+      return dbEngine;
+    }
+  }
+}

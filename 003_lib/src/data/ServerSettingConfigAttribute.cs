@@ -1,0 +1,6 @@
+namespace lib.data {
+  public class ServerSettingConfigAttribute {
+    public UserAccountConfigAttribute userAccountConfig;
+    public DbConnectionInfoConfigAttribute dbConnectionInfoConfig;
+  }
+}

@@ -1,0 +1,5 @@
+namespace lib.data {
+  public class SqlExecutionConfigAttribute {
+    public SqlStatement sqlExecuteTestConnection;
+  }
+}

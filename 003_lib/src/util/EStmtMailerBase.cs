@@ -1,0 +1,51 @@
+using System.Threading;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+
+using System.ComponentModel;
+
+using lib.data;
+using lib.service;
+using lib.ui;
+using lib.util;
+using lib.mq;
+
+using PDFServiceHelper;
+
+namespace lib.util
+{
+    // ========================================================================================
+    // Definition for Statement Mail Thread
+    // ========================================================================================
+
+    public abstract class EStmtMailerBase : System.ComponentModel.Component
+    {
+        private string _vendorCode;
+        private string _defaultVendorCode;
+
+        /// <summary>
+        /// The default vendor code is fixed when the object is built. VendorCode only sets the
+        /// override.
+        /// </summary>
+        public EStmtMailerBase(string a_defaultVendorCode)
+        {
+            _defaultVendorCode = a_defaultVendorCode;
+        }
+
+        /// <summary>
+        /// Set-only property. Subclasses cannot read the value back through it.
+        /// </summary>
+        public string VendorCode
+        {
+            set { _vendorCode  = value; }
+        }
+
+        public virtual void start(string a_site)
+        {
+        }
+
+        public virtual void stop()
+        {
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Threading;
+
+using lib.data;
+using lib.security;
+using lib.service;
+
+namespace lib.util
+{
+    public class ServiceStartup
+    {
+        private System.Threading.Timer sysTimer;
+        private System.Threading.Timer sysUpdateTimer;
+        private SecurityService securityService;
+        public PelvodexApiHost apiHost;
+
+        public ServiceStartup(DbConnectionInfo a_info, bool a_restore_security_sess)
+        {
+            init(a_info, a_restore_security_sess);
+        }
+
+        /// <summary>
+        /// Only the flags -auto, -wait and -readonly are recognised, ignoring case. Other arguments
+        /// are skipped. Application.Run blocks until the form closes.
+        /// </summary>
+        public static bool startService(string[] a_param)
+        {
+            ServerStartForm _form = new ServerStartForm();
+
+            if (a_param != null)
+            {
+                foreach (string _param in a_param)
+                {
+                    if ("-auto".Equals(_param, StringComparison.OrdinalIgnoreCase))
+                        _form.isAutoStart = true;
+                    else if ("-wait".Equals(_param, StringComparison.OrdinalIgnoreCase))
+                        _form.isWaitMode = true;
+                    else if ("-readonly".Equals(_param, StringComparison.OrdinalIgnoreCase))
+                        _form.isReadOnly = true;
+                }
+            }
+
+            System.Windows.Forms.Application.Run(_form);
+            return true;
+        }
+
+        private void debugOut(Object a_msg, params object[] a_param)
+        {
+            try
+            {
+                System.Diagnostics.Debug.WriteLine(String.Format(a_msg.ToString(), a_param));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void init(DbConnectionInfo a_info, bool a_restore_security_sess)
+        {
+            debugOut("Initializing service (restore sessions: {0})", a_restore_security_sess);
+            // Calls displayCLRMonitors every 60 seconds, starting 60 seconds after init. The timer
+            // is kept in a field so it lives as long as this object.
+            sysTimer = new System.Threading.Timer(new TimerCallback(ServerLib.displayCLRMonitors), null, 60000, 60000);
+        }
+
+        /// <summary>
+        /// The manager passed in is neither stored nor used.
+        /// </summary>
+        public void setTwoFactorManager(ITwoFactorManager a_manager)
+        {
+        }
+    }
+}
