@@ -1,6 +1,5 @@
 using System.Data;
 using lib.data;
-using lib.margin.interfaces;
 using lib.util;
 using System.Runtime.CompilerServices;
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using lib.data;
 using lib.icons;
-using lib.margin.interfaces;
 using lib.util;
 
 namespace lib.info;

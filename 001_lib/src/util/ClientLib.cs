@@ -11,13 +11,9 @@ using System.Runtime.CompilerServices;
 using System.Media;
 
 using lib.data;
-using lib.schema;
-using lib.message;
-using lib.util.basic;
 using lib.info;
 using lib.ui;
 using lib.Properties;
-using lib.security.secure;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using System.Threading;

@@ -6,9 +6,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 
 using lib.data;
-using lib.message;
-using lib.util.basic;
-using lib.schema;
 
 using System.IO.Compression;
 using System.Security.Cryptography;

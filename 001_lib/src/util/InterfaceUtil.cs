@@ -3,7 +3,6 @@
 using System.Data;
 using System.IO;
 using System.IO.Compression;
-using lib.util.basic;
 
 
 #pragma warning restore 1591

@@ -7,10 +7,6 @@ using System.Collections;
 
 
 using lib.data;
-using lib.message;
-using lib.util.basic;
-using lib.schema;
-using lib.security.secure;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;

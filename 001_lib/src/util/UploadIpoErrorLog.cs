@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Runtime.CompilerServices;
 using lib.data;
-using lib.util.basic;
-using lib.message;
 using lib.info;
 
 namespace lib.util

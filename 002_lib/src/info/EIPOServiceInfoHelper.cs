@@ -1,9 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using lib.info_common.Constants;
-using lib.crypto;
-using lib.file;
 
 
 namespace lib.info

@@ -1,8 +1,3 @@
-using lib.common;
-using lib.common.constant;
-using lib.common.model;
-using lib.common.service;
-using lib.common.util;
 using System;
 
 namespace lib.info

@@ -1,4 +1,3 @@
-using lib.generic;
 using lib.remote;
 using lib.info;
 

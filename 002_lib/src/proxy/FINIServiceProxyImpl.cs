@@ -2,7 +2,6 @@ using System;
 using lib.service;
 using lib.remote;
 using lib.info;
-using lib.common;
 using Newtonsoft.Json;
 
 namespace lib.proxy {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Security.Cryptography;
 
 namespace lib.security {

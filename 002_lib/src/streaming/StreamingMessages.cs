@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using lib.securities;
 
 
 namespace lib.streaming

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Runtime.Remoting.Messaging;
 using lib.exception;
-using GPlatform.Database;
 using lib.util;
 using MySql.Data.MySqlClient;
 

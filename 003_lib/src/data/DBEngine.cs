@@ -5,7 +5,6 @@ using System.Linq;
 using lib.info;
 using lib.service;
 using lib.util;
-using lib.valueChange;
 using MySql.Data.MySqlClient;
 
 namespace lib.data

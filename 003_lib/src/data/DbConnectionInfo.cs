@@ -1,4 +1,3 @@
-using GPlatform.Database;
 using lib.exception;
 using System.Data.SqlClient;
 using System.Data.Common;

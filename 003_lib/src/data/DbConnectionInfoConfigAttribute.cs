@@ -30,26 +30,26 @@ namespace lib.data {
       [ConfigurationElement("host_name")]String host_name, [ConfigurationElement("user")]String username, [ConfigurationElement("password")]String password, [ConfigurationElement("instance")]String instance) {
       DbConnectionInfo.DBType type = (DbConnectionInfo.DBType)System.Enum.Parse(typeof(DbConnectionInfo.DBType), name, true);
       DbConnectionInfo info;
-      if (type == DbConnectionInfo.DBType.SQL)
+      if (type == DbConnectionInfo.DBType.SqlServer)
         info = new DbConnectionInfo();
       else
         info = new DbConnectionInfo();
 
-      info.type = type;
-      info.driver = driver;
+      info.dbType = type;
+      info.dbServer = driver;
       
       if (lib.util.Util.getApplicationClient() != null) {
         lib.func.GetClientInitInfoFunc func = lib.func.UtilFunc.criateFunc(typeof(lib.func.GetClientInitInfoFunc)) as lib.func.GetClientInitInfoFunc;
-        info.urlname=func.url;
-        info.host_name = func.host;
+        info.name=func.url;
+        info.host = func.host;
       }else {
-        info.urlname = urlname;
-        info.host_name = host_name;
+        info.name = urlname;
+        info.host = host_name;
       }
       
-      info.username = username;
+      info.user = username;
       info.password = password;
-      info.instance = instance;
+      info.database = instance;
       
       systemConnectionInfo = info;
     }

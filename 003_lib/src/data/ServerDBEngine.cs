@@ -30,7 +30,7 @@ namespace lib.data {
     public ServerDBEngine() {
       connMgr = new ConnectionManager();
       allSites = new String[] { Util.CO_SYSTEM_SITE };
-      showStatTimer = TimerProcess.createTimer(new ShowStatTimer(this));
+      showStatTimer = new TimerProcess(new ShowStatTimer(this));
     }
     
     public void connectServerService() {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using STSdb.Data;
 using System.IO;
 
 namespace lib.info

@@ -5,7 +5,6 @@ using System.Dynamic;
 using lib.api.msg;
 using lib.data;
 using lib.info;
-using STSdb.Data;
 using lib.util;
 using DataTable = System.Data.DataTable;
 using Exception = System.Exception;

@@ -2,10 +2,8 @@ using System.Data;
 
 using lib.data;
 using lib.info;
-using lib.internet;
 using lib.interfaces;
 using lib.util;
-using lib.logic;
 
 namespace lib.info
 {

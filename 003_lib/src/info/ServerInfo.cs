@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using lib.data;
-using lib.margin.interfaces;
-using lib.OverSeer;
 using lib.service;
 using lib.util;
 

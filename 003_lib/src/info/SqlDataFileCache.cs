@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Security.Cryptography;
 using lib.data;
-using lib.fastSerialization;
 using lib.util;
 
 namespace lib.info

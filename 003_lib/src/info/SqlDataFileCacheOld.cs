@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using lib.data;
-using lib.data.STSUtil;
 
 namespace lib.info
 {

@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Net.Sockets;
 
-using lib.rmi;
 using lib.util;
-using lib.config;
-using lib.training;
 
 namespace lib.interfaces
 {

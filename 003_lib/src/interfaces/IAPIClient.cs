@@ -1,6 +1,5 @@
 using System;
 using lib.util;
-using lib.util.api;
 
 namespace lib.interfaces
 {

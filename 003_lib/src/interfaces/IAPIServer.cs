@@ -2,7 +2,6 @@ using System;
 using lib.api.msg;
 using lib.data;
 using lib.security;
-using lib.util.api;
 using BuiltInApiHandler = System.Func<lib.api.msg.BuiltInAPIMessage, lib.api.msg.BuiltInAPIMessage>;
 namespace lib.interfaces
 {

@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
 using lib.service;
-using lib.io;
 using lib.remote;
 
 namespace lib.proxy{

@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
-using lib.io;
 using lib.remote;
 using lib.service;
 

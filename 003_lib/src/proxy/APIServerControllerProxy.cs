@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
-using lib.io;
 using lib.remote;
 using lib.service;
 

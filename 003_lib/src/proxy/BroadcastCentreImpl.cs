@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
 using lib.remote;
 using lib.service;
-using lib.mq;
-using lib.mq.handler;
 
 namespace lib.proxy {
 	using static lib.definition.LogDef;

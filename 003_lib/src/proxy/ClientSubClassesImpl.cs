@@ -2,13 +2,10 @@ using System;
 
 using lib.service;
 using lib.util;
-using lib.message;
 using lib.remote;
 using lib.info;
 using lib.api.msg;
 using lib.interfaces;
-using lib.datacontrol;
-using lib.ui.component;
 
 namespace lib.proxy
 {

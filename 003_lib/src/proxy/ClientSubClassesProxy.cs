@@ -2,7 +2,6 @@ using System;
 
 using lib.service;
 using lib.util;
-using lib.message;
 using lib.remote;
 using lib.info;
 using lib.api.msg;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Runtime.CompilerServices;
-using lib.cor;
 using lib.interfaces;
 using lib.service;
 

@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
 using lib.remote;
 using lib.service;
-using lib.e2ee;
-using lib.bochke2ee;
 
 namespace lib.proxy {
 	using static lib.definition.LogDef;

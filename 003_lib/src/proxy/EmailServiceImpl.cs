@@ -1,11 +1,4 @@
 using System.Runtime.CompilerServices;
-using MailKit;
-using MailKit.Net.Imap;
-using MailKit.Net.Pop3;
-using MailKit.Search;
-using MailKit.Security;
-using MimeKit;
-using lib.cor;
 using lib.service;
 using lib.util;
 

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using lib.cor;
 using lib.service;
 using lib.util;
 

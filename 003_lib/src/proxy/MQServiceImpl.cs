@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices; 
 using System.Collections;
 
-using lib.cor; 
 using lib.service; 
 using lib.util;
 

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices; 
 using System.Collections.Generic;
-using lib.cor; 
 using lib.service; 
 using lib.util;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using lib.common;
 using lib.info;
 using lib.interfaces;
 using lib.remote;

@@ -1,7 +1,3 @@
-using lib.common;
-using lib.common.extension;
-using lib.common.util;
-using lib.interfac;
 using lib.service;
 using lib.proxy;
 

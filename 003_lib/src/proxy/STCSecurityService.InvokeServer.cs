@@ -1,4 +1,3 @@
-using lib.callback;
 using System;
 
 namespace lib.proxy {

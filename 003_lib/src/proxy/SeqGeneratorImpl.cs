@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using lib.data;
-using lib.data.sql;
 using lib.info;
 using lib.service;
 using lib.util;

@@ -11,7 +11,6 @@ using lib.data;
 using lib.info;
 using lib.service;
 using lib.util;
-using lib.util.log;
 
 namespace lib.proxy {
     /// <summary>

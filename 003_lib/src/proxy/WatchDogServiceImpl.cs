@@ -2,13 +2,11 @@ using System.Windows.Forms;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 
-using lib.alert;
 using lib.exception;
 using lib.api;
 using lib.api.msg;
 using lib.info;
 using lib.util;
-using lib.util.appframework;
 using lib.service;
 using lib.proxy;
 

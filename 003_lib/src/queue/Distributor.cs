@@ -1,6 +1,5 @@
 using lib.util;
 using lib.streaming;
-using lib.messaging;
 
 namespace lib.queue
 {

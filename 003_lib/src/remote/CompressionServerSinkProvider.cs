@@ -2,7 +2,6 @@ using System.Collections;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Channels;
-using lib.util.misc;
 
 namespace lib.remote
 {

@@ -1,11 +1,8 @@
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Channels;
-using lib.util.misc;
 using lib.interfaces;
-using lib.db;
 using lib.report;
-using lib.common;
 
 namespace lib.remote
 {

@@ -1,9 +1,9 @@
 using System.Data;
 using System.Collections;
+using lib.util;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
-using lib.util;
 
 namespace lib.report
 {

@@ -1,7 +1,7 @@
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Document.Section;
 using lib.info;
 using lib.util;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Document.Section;
 
 namespace lib.report
 {

@@ -1,6 +1,6 @@
+using lib.info;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
-using lib.info;
 
 namespace lib.report
 {

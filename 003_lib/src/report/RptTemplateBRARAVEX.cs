@@ -1,9 +1,9 @@
 using System.ComponentModel;
+using lib.util;
+using lib.info;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
-using lib.util;
-using lib.info;
 
 namespace lib.report
 {

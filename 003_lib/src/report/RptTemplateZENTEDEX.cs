@@ -1,8 +1,8 @@
 using System;
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Document.Section;
 using lib.info;
 using lib.util;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Document.Section;
 
 namespace lib.report
 {

@@ -1,5 +1,4 @@
 using System;
-using lib.common;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 

@@ -2,15 +2,8 @@ using System;
 using lib.service;
 using lib.security;
 using lib.data;
-using lib.dbo;
 using lib.util;
-using lib.util.audit;
-using lib.types;
-using lib.util.struc;
-using lib.util.api;
 using lib.api.msg;
-using lib.util.apibodyprocessor;
-using CommonSecurityProvider;
 
 namespace lib.security
 {
@@ -24,6 +17,17 @@ namespace lib.security
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public ServerSecuritySession()
     {
+    }
+
+    [NonSerialized]
+    public object caller;
+
+    public ServerSecuritySession(string a_session_id, object a_caller, string a_site, string a_user)
+    {
+      sessionId = a_session_id;
+      caller = a_caller;
+      site = a_site;
+      mUsername = a_user;
     }
   }
 }

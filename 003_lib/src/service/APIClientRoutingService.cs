@@ -4,7 +4,6 @@ using System.Data;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 
-using lib.alert;
 using lib.exception;
 using lib.info;
 using lib.exception;

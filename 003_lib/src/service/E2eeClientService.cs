@@ -8,7 +8,6 @@ using System.Timers;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 
-using lib.alert;
 using lib.data;
 using lib.exception;
 using lib.info;
@@ -18,12 +17,7 @@ using lib.util.client;
 using lib.proxy;
 
 using Timer = System.Timers.Timer;
-using com.isprint.am.client;
-using com.isprint.am;
-using com.isprint.utils.json;
-using com.isprint.am.dto.bean;
 
-using lib.bochke2ee;
 
 namespace lib.service {
     /// <summary>

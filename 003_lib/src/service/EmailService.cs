@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using lib.alert;
 using lib.exception;
 using lib.info;
 using lib.util;
-using ELog = lib.exception.ExceptionLog;
 using MySql.Data.MySqlClient;
 using lib.proxy;
+using ELog = lib.exception.ExceptionLog;
 
 
 namespace lib.service {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 
-using lib.alert;
 using lib.exception;
 using lib.info;
 using lib.util;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using lib.mq;
 using lib.util;
 using lib.data;
 using lib.info;

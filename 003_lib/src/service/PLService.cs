@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using lib.info;
 using lib.remote;
-using lib.rdbo;
 using lib.data;
 using lib.util;
 using System.Data;

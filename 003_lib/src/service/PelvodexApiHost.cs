@@ -7,15 +7,11 @@ using System.Net.Sockets;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Lifetime;
 
-using lib.alert;
 using lib.api;
-using lib.collection;
 using lib.exception;
 using lib.info;
 using lib.util;
-using lib.util.appframework;
 using lib.api.msg;
-using lib.api.service;
 using lib.security;
 using lib.streaming;
 

@@ -1,6 +1,5 @@
 using lib.info;
 using System.Runtime.CompilerServices;
-using lib.mq;
 using lib.util;
 
 namespace lib.service

@@ -4,11 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using lib.data;
 using lib.info;
-using lib.rdbo;
-using lib.reportinfo;
 using lib.security;
-using lib.config;
-using lib.dataservice;
 using lib.util;
 
 namespace lib.service

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using lib.exception;
 using lib.util;
-using lib.secure;
 
 namespace lib.service {
 	/// <summary>

@@ -6,9 +6,7 @@ using lib.data;
 using lib.info;
 using lib.proxy;
 using lib.util;
-using CommonSecurityProvider;
 using Newtonsoft.Json;
-using lib.util.apibodyprocessor;
 
 namespace lib.service
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Channels.Tcp;
-using lib.config;
 using lib.remote;
 using System.Security.Permissions;
 using System.Security.Policy;
-using lib.print;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Channels;
 

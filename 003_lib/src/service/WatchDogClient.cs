@@ -7,7 +7,6 @@ using System.Threading;
 
 using lib.util;
 using lib.info;
-using lib.task;
 using lib.interfaces;
 using lib.streaming;
 
@@ -126,7 +125,7 @@ namespace lib.service
                 this.debugOut("failed to connect, retry in", this.interval, "ms");
 
                 this.reconnectTimer.setDelay(this.interval);
-                this.reconnectTimer.startProcess();
+                this.reconnectTimer.start();
             }
 
             return this.connector.isSocketValid();

@@ -6,8 +6,6 @@ using System.Threading;
 using lib.data;
 using lib.info;
 using lib.interfaces;
-using lib.internet;
-using lib.sqldom;
 using lib.streaming;
 using lib.util;
 

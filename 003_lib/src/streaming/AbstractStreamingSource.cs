@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Threading;
 
-using lib.mq;
 
 namespace lib.streaming
 {

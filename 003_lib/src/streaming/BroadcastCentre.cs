@@ -5,7 +5,6 @@ using System.Runtime.Remoting.Channels.Tcp;
 
 
 using lib.service;
-using lib.mq;
 using lib.util;
 using lib.ui;
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using lib.alarm;
-using lib.common;
 using lib.info;
 using lib.interfaces;
 using lib.service;

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using lib.alarm;
-using lib.common;
-using lib.datacompress;
 using lib.info;
 using lib.interfaces;
 using lib.streaming;

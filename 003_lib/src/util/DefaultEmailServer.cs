@@ -7,14 +7,10 @@ using System.Threading;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Authentication;
 using System.Net.Security;
-using Quiksoft.EasyMail.SMTP;
 using System.IO;
-using lib.mq;
 using lib.util;
 using lib.data;
-using lib.util.doum;
 using lib.info;
-using lib.imp.database;
 namespace lib.util
 {
     /// <summary>

@@ -5,16 +5,9 @@ using System.Net.Mail;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Authentication;
 using System.Net.Security;
-using Quiksoft.EasyMail.SMTP;
-using MailKit.Net.Smtp;
-using MailKit.Security;
-using MailKit;
-using MimeKit;
 
-using lib.mq;
 using lib.util;
 using lib.data;
-using lib.util.doum;
 using lib.info;
 
 namespace lib.util

@@ -8,9 +8,7 @@ using lib.data;
 using lib.service;
 using lib.ui;
 using lib.util;
-using lib.mq;
 
-using PDFServiceHelper;
 
 namespace lib.util
 {

@@ -8,9 +8,7 @@ using System.Collections.Generic;
 
 using System.Data.OleDb;
 
-using lib.data.query;
 
-using lib.imp.database;
 
 namespace lib.util
 {

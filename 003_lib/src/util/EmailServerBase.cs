@@ -5,19 +5,12 @@ using lib.util;
 using lib.info;
 using System.ComponentModel;
 using System.Security.Cryptography;
-using lib.rdb;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using MimeKit;
-using MailKit;
-using MailKit.Net.Smtp;
 
-using MailKit.Net.Pop3;
-using MailKit.Search;
 
-using MailKit.Security;
 
 namespace lib.util
 {

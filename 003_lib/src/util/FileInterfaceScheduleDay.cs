@@ -1,6 +1,5 @@
 using System;
 using lib.util;
-using lib.web;
 using lib.exception;
 using lib.data;
 

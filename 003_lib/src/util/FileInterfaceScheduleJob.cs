@@ -2,14 +2,10 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using lib.util;
-using lib.web;
 using lib.exception;
 using lib.data;
-using lib.upload;
-using lib.file;
 using System.Web;
 using System.Data;
-using lib.mq;
 
 namespace lib.util
 {

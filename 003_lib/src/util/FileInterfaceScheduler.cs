@@ -2,27 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Collections;
 
-using lib.mq;
 using lib.util;
 using System.Collections.Generic;
 using System.Data;
 
 using lib.data;
-using lib.web;
-using lib.web.pag;
-using lib.upload;
-using mc.web.pag.rpt;
 using System.IO;
 using lib.info;
-using lib.info.report;
-using mc.web;
-using lib.exp;
-using lib.exp.report;
 
 
 using System.Data.SqlClient;
-using lib.backup;
-using lib.json;
 namespace lib.util
 {
     public partial class FileInterfaceScheduler : System.ComponentModel.Component
@@ -147,7 +136,7 @@ namespace lib.util
             if (fileInterfaceScheduleTimer == null)
             {
                 // Only one timer is ever created; repeated start calls are ignored.
-                fileInterfaceScheduleTimer = new TimerProcess("FileInterfaceScheduleTimer", new FileInterfaceSchedulerTimer(this));
+                fileInterfaceScheduleTimer = new TimerProcess(new FileInterfaceSchedulerTimer(this));
 
                 fileInterfaceScheduleTimer.start();
             }

@@ -7,6 +7,9 @@ using System.Web;
 using System.Web.UI;
 using System.Windows.Forms;
 
+
+using lib.info;
+using lib.service;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Export.Html;
 using GrapeCity.ActiveReports.Export.Pdf;
@@ -15,13 +18,6 @@ using GrapeCity.ActiveReports.Export.Word.Section;
 using GrapeCity.ActiveReports.Export.Xml;
 using GrapeCity.ActiveReports.Export.Excel;
 using GrapeCity.ActiveReports.SectionReportModel;
-
-using lib.action;
-using lib.common;
-using lib.info;
-using lib.rdb;
-using lib.service;
-using lib.xml;
 
 namespace lib.util
 {

@@ -21,7 +21,7 @@ namespace lib.util
         private System.Windows.Forms.Button btnReload;
         private System.ComponentModel.Container components;
         private System.Windows.Forms.ComboBox comboConfig;
-        protected System.Windows.Forms.CheckBox cbSessions;
+        protected internal System.Windows.Forms.CheckBox cbSessions;
         private System.Collections.IDictionary connections;
         private System.Windows.Forms.Label lblError;
         private System.Windows.Forms.Button btnSysFunc;
@@ -38,8 +38,6 @@ namespace lib.util
         {
             InitializeComponent();
 
-            // The connections map starts empty, so the combo list is empty unless entries are
-            // added before Load.
             connections = new Hashtable();
         }
 
@@ -223,7 +221,7 @@ namespace lib.util
         }
         #endregion
 
-        protected DbConnectionInfo getSelectedConnection()
+        protected internal DbConnectionInfo getSelectedConnection()
         {
             if (comboConfig.SelectedItem == null)
                 return null;
@@ -279,6 +277,7 @@ namespace lib.util
                 if (ReloadConfig != null)
                     ReloadConfig(this, EventArgs.Empty);
 
+                loadConnections();
                 showMessage("Configuration reloaded.");
             }
             catch (Exception ex)
@@ -304,16 +303,35 @@ namespace lib.util
             txtUser.ReadOnly = isReadOnly;
             txtPassword.ReadOnly = isReadOnly;
 
-            comboConfig.Items.Clear();
-            foreach (object _key in connections.Keys)
-                comboConfig.Items.Add(_key);
-            if (comboConfig.Items.Count > 0)
-                comboConfig.SelectedIndex = 0;
+            try
+            {
+                loadConnections();
+            }
+            catch (Exception ex)
+            {
+                showError(ex);
+            }
 
             // Auto-start runs only after the config list is filled and index 0 is selected, so the
             // first configuration is used.
             if (isAutoStart)
                 startService();
+        }
+
+        /// <summary>
+        /// Reads the configurations of config/db/local_file_system_dbconfig.xml into the combo and
+        /// selects the first.
+        /// </summary>
+        private void loadConnections()
+        {
+            connections = new DbConnectionInfoService().getConnections();
+            comboConfig.Items.Clear();
+            foreach (object _key in connections.Keys)
+                comboConfig.Items.Add(_key);
+            if (comboConfig.Items.Count > 0)
+                comboConfig.SelectedIndex = 0;
+            else
+                showMessage("No configuration found in config/db/local_file_system_dbconfig.xml.");
         }
 
         private void stopListening()

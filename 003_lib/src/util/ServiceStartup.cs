@@ -40,6 +40,15 @@ namespace lib.util
                 }
             }
 
+            ServiceStartup _service = null;
+            _form.StartService += delegate (object a_sender, EventArgs a_e)
+            {
+                DbConnectionInfo _info = _form.getSelectedConnection();
+                if (_info == null)
+                    throw new InvalidOperationException("No configuration is selected.");
+                _service = new ServiceStartup(_info, _form.cbSessions.Checked);
+            };
+
             System.Windows.Forms.Application.Run(_form);
             return true;
         }

@@ -1,18 +1,6 @@
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Export.Html;
-using GrapeCity.ActiveReports.Export.Html.Section;
-using GrapeCity.ActiveReports.Export.Pdf;
-using GrapeCity.ActiveReports.Export.Pdf.Section;
-using GrapeCity.ActiveReports.Export.Word;
-using GrapeCity.ActiveReports.Export.Xml;
-using lib.action;
-using lib.common;
 using lib.info;
-using lib.rdb;
-using lib.rdb2;
 using lib.service;
 using lib.ui.control;
-using lib.xml;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,11 +10,18 @@ using System.IO;
 using System.Web;
 using System.Web.Configuration;
 using System.Windows.Forms;
+
+using System.Security.Cryptography;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Export.Html;
+using GrapeCity.ActiveReports.Export.Html.Section;
+using GrapeCity.ActiveReports.Export.Pdf;
+using GrapeCity.ActiveReports.Export.Pdf.Section;
+using GrapeCity.ActiveReports.Export.Word;
+using GrapeCity.ActiveReports.Export.Xml;
 using GrapeCity.ActiveReports.Export.Excel;
 using GrapeCity.ActiveReports.Export.Excel.Section;
-
 using Word = GrapeCity.ActiveReports.Export.Word.Section;
-using System.Security.Cryptography;
 
 namespace lib.util
 {

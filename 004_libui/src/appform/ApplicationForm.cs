@@ -1,28 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Janus.Windows.UI;
-using Dapfor.Net;
-using Janus.Windows.UI.Dock;
 using lib.util;
 using System.Runtime.Remoting;
 using System.Timers;
-using lib.ui.form;
-using Janus.Windows.UI.CommandBars;
-using lib.ui.util;
-using lib.util.module;
-using lib.ui.doc.ax;
-using lib.ui.doc.ar;
-using lib.client;
-using lib.client.util;
-using lib.ui.doc;
-using lib.util.constant;
-using lib.ui.component;
-using lib.ui.util.ar;
 using System.Threading.Tasks;
-using lib.util.dxp.inf;
-using Janus.Windows.Common;
-using Janus.Windows.Menu;
-using status;
 
 namespace lib.ui.appform
 {

@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using lib.ui.form;
 using lib.data;
-using lib.common;
-using lib.client;
 
 namespace lib.ui.appform
 {

@@ -6,8 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using lib.data;
 using lib.ui.control;
-using lib.ui.form;
-using lib.ui.module;
 
 namespace lib.ui.appform {
 	/// <summary>

@@ -1,16 +1,8 @@
 using System.Windows.Forms;
-using lib.ui.controlform;
-using lib.ui.collection;
 using System.ComponentModel;
 using lib.ui.control;
-using lib.ui.util;
-using lib.ui.service;
 using System.Data;
 using System.Data.SqlClient;
-using lib.ui.config;
-using lib.common;
-using lib.common.constants;
-using lib.client;
 
 namespace lib.ui.appform
 {

@@ -1,4 +1,3 @@
-using lib.ui.collection;
 using lib.ui.control;
 using System;
 using System.ComponentModel;
@@ -8,17 +7,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Dapfor.Net;
-using lib.common;
 using lib.data;
-using lib.processor;
 using lib.info;
-using lib.sql;
-using lib.basis;
-using lib.client;
-using lib.ui.form;
 
-using Janus.Windows.GridEX;
 
 namespace lib.ui.appform {
 	#region UIViewReportJobItem

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using Dapfor.Net;
+using lib.info;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Export.Excel.Section;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
@@ -13,11 +13,6 @@ using GrapeCity.ActiveReports.Export.Word.Section;
 using GrapeCity.ActiveReports.Export.Xml.Section;
 using GrapeCity.ActiveReports.Export.Image.Section;
 using GrapeCity.ActiveReports.Viewer.Win;
-using lib.basis;
-using lib.client;
-using lib.common;
-using lib.info;
-using lib.ui.form;
 
 namespace lib.ui.appform 
 {

@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Janus.Windows.GridEX;
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Viewer.Win;
 
 using lib.info;
 using lib.data;
 using lib.ui.control;
-using lib.ui.form;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Viewer.Win;
 
 namespace lib.ui.appform {
 	/// <summary>

@@ -4,15 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using lib.data;
-using lib.ui.form;
 using lib.ui.control;
-using lib.ui.module;
-using lib.common;
 using lib.info;
-using Janus.Windows.GridEX;
-using Janus.Windows.CalendarCombo;
-using Janus.Windows.Schedule;
-using Janus.Windows.GridEX.EditControls;
 
 namespace lib.ui.appform {
 	/// <summary>

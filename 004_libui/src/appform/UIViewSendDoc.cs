@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
-using lib.ui.events;
 using System.Data;
-using lib.xml;
 
 using System.Net.Mail;
 using System.Collections.Generic;
-using lib.ui.message;
 
 namespace lib.ui.appform
 {      

@@ -4,9 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using lib.data;
-using lib.common;
 using lib.ui.control;
-using lib.ui.module;
 
 namespace lib.ui.appform {
 	/// <summary>

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using lib.client;
 
-using SmartUtility;
 
 namespace lib.ui.appform
 {

@@ -1,9 +1,6 @@
-using SmartUtility;
 using System.ComponentModel;
 
-using lib.client.control;
 
-using lib.ui.design;
 namespace lib.ui.appform
 {
     /// <summary>

@@ -10,13 +10,8 @@ using System.ComponentModel.Design;
 
 using lib.data;
 using lib.util;
-using lib.app;
-using lib.client;
-using lib.dflt;
 
-using lib.ui.util;
 
-using Janus.Windows.GridEX;
 
 namespace lib.ui.control
 {

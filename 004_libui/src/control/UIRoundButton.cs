@@ -4,9 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Janus.Windows.GridEX;
 using lib.info;
-using Janus.Windows.GridEX.EditControls;
 
 namespace lib.ui.control
 {

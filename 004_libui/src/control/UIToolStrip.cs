@@ -1,4 +1,3 @@
-using lib.ui.form.input;
 using System.Windows.Forms;
 
 namespace lib.ui.control

@@ -1,4 +1,3 @@
-using lib.ui.form.input;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using System;
-using lib.docgen;
 
 namespace lib.data.QuataDor {
   public class QuataDorFile {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 
-using lib.util.database;
 
 namespace lib.util.GTNAPI
 {

@@ -1,7 +1,6 @@
 using System;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
-using lib.common;
 
 namespace lib.report.gartevo
 {

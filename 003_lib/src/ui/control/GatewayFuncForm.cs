@@ -6,30 +6,23 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
-using lib.action;
 using lib.service;
 using lib.info;
-using lib.rdb;
 using lib.ui.control;
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.SectionReportModel;
 
-using lib.common;
-using lib.sbs.wgs.data;
-using lib.mq;
 using lib.util;
 using System.Data.Odbc;
-using lib.rdb2;
 
 using System.Data.OracleClient;
 
 
-using lib.bochke2ee;
 using System.Runtime.Remoting;
 using System.Data.SqlClient;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.SectionReportModel;
 
 namespace lib.ui.control
 {

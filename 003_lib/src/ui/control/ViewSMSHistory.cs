@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
 
-using lib.common;
 using lib.ui.control;
 using lib.util;
-using lib.action;
 
 namespace lib.ui.control
 {

@@ -1,0 +1,8 @@
+namespace lib.streaming
+{
+    public enum MessageFormatMethod
+    {
+        Binary,
+        Text
+    }
+}

@@ -1,0 +1,8 @@
+namespace lib.util
+{
+    public enum LogAdapterType
+    {
+        File,
+        Console
+    }
+}

@@ -1,0 +1,11 @@
+namespace lib.util
+{
+    public enum LogLevel
+    {
+        Debug,
+        Info,
+        Warning,
+        Error,
+        PerfLogging
+    }
+}

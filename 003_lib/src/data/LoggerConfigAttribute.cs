@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace lib.data
+{
+    public class LoggerConfigAttribute
+    {
+        public IDictionary loggerConfigMapping = new Hashtable();
+    }
+}

@@ -1,0 +1,6 @@
+namespace lib.data
+{
+    public class UserAccountConfigAttribute
+    {
+    }
+}

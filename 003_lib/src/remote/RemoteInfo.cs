@@ -1,0 +1,9 @@
+using System;
+
+namespace lib.remote
+{
+    [Serializable]
+    public class RemoteInfo
+    {
+    }
+}

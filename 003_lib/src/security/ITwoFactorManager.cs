@@ -1,0 +1,6 @@
+namespace lib.security
+{
+    public interface ITwoFactorManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace lib.security
+{
+    public enum ResourceType
+    {
+        SERVER
+    }
+}

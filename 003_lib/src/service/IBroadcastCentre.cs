@@ -1,0 +1,10 @@
+using lib.service;
+using lib.util;
+
+namespace lib.service
+{
+    public interface IBroadcastCentre
+    {
+        void connectServerService();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace lib.service
+{
+    [Serializable]
+    public class PLMatchedSummary
+    {
+    }
+}

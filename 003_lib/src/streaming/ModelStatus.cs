@@ -1,0 +1,10 @@
+namespace lib.streaming
+{
+    public enum ModelStatus
+    {
+        Unchanged,
+        Added,
+        Updated,
+        Deleted
+    }
+}

@@ -1,0 +1,9 @@
+namespace lib.util
+{
+    public enum EventLogLevel
+    {
+        INFORMATION,
+        WARNING,
+        ERROR
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace lib.util
+{
+    [Serializable]
+    public class SystemLog
+    {
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using lib.util;
+using Xunit;
+
+namespace tests
+{
+    /// <summary>
+    /// S1: the server's start screen as server.exe runs it, through ServiceStartup.startService.
+    /// </summary>
+    public class ServerStartTest
+    {
+        /// <summary>
+        /// Runs startService with the arguments, checks the form once it is idle, then ends its
+        /// message loop.
+        /// </summary>
+        internal static void runServer(string[] a_args, Action<ServerStartForm> a_check)
+        {
+            Exception _failure = null;
+            Thread _thread = new Thread(() =>
+            {
+                EventHandler _idle = null;
+                _idle = (s, e) =>
+                {
+                    Application.Idle -= _idle;
+                    try
+                    {
+                        a_check((ServerStartForm)Application.OpenForms[0]);
+                    }
+                    catch (Exception ex)
+                    {
+                        _failure = ex;
+                    }
+                    Application.ExitThread();
+                };
+                Application.Idle += _idle;
+                ServiceStartup.startService(a_args);
+            });
+            _thread.SetApartmentState(ApartmentState.STA);
+            _thread.Start();
+            Assert.True(_thread.Join(60000), "the start screen did not close");
+            if (_failure != null)
+                throw new Exception(_failure.Message, _failure);
+        }
+
+        internal static T field<T>(object a_obj, string a_name)
+        {
+            return (T)a_obj.GetType().GetField(a_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_obj);
+        }
+
+        [Fact]
+        public void listsTheShippedConfigurationAndStartsIt()
+        {
+            runServer(new string[0], form =>
+            {
+                ComboBox combo = field<ComboBox>(form, "comboConfig");
+                Assert.Equal(new object[] { "backend@127.0.0.1" }, new object[] { combo.SelectedItem });
+                Assert.Single(combo.Items);
+                Button start = field<Button>(form, "btnStart");
+                Assert.True(start.Enabled);
+
+                start.PerformClick();
+
+                Assert.Equal("", field<Label>(form, "lblError").Text);
+                Assert.False(start.Enabled);
+                Assert.False(combo.Enabled);
+            });
+        }
+
+        [Fact]
+        public void autoStartsAndLocksTheLoginWhenReadOnly()
+        {
+            runServer(new[] { "-AUTO", "-readonly", "-other" }, form =>
+            {
+                Assert.True(form.isAutoStart);
+                Assert.True(form.isReadOnly);
+                Assert.False(form.isWaitMode);
+                Assert.True(field<TextBox>(form, "txtUser").ReadOnly);
+                Assert.True(field<TextBox>(form, "txtPassword").ReadOnly);
+                Assert.False(field<Button>(form, "btnStart").Enabled);
+            });
+        }
+    }
+}
