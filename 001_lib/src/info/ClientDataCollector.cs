@@ -2,6 +2,7 @@ using System.Data;
 using lib.data;
 using lib.util;
 using System.Runtime.CompilerServices;
+using lib.margin.interfaces;
 
 namespace lib.info
 {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using lib.data;
 using lib.icons;
 using lib.util;
+using lib.margin.interfaces;
 
 namespace lib.info;
 

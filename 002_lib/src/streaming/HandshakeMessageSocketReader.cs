@@ -9,13 +9,13 @@ namespace lib.streaming
     /// </summary>
     public class HandshakeMessageSocketReader : SocketReader
     {
-        private DataMessageSocketReaderEventHandler messageReceivedHandler;
-        private DataMessageSocketReaderEventHandler socketDisconnectedHandler;
+        private DataMessageSocketReader.DataMessageSocketReaderEventHandler messageReceivedHandler;
+        private DataMessageSocketReader.DataMessageSocketReaderEventHandler socketDisconnectedHandler;
         private int p_header_size;
         private MessageFormatMethod p_formatMethod;
         private Container components;
 
-        public event DataMessageSocketReaderEventHandler MessageReceived
+        public event DataMessageSocketReader.DataMessageSocketReaderEventHandler MessageReceived
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add { }
@@ -23,7 +23,7 @@ namespace lib.streaming
             remove { }
         }
 
-        public event DataMessageSocketReaderEventHandler SocketDisconnected
+        public event DataMessageSocketReader.DataMessageSocketReaderEventHandler SocketDisconnected
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add { }

@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using lib.data;
 using lib.service;
 using lib.util;
+using lib.margin.interfaces;
 
 namespace lib.info
 {

@@ -7,6 +7,5 @@ namespace lib.service
     {
         void connectServerService();
         void processEvent(string a_eventType, WatchDogEventData a_eventData);
-        void goProcessEvent(object state);
     }
 }

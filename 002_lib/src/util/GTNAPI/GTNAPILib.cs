@@ -60,11 +60,11 @@ namespace lib.util.GTNAPI
                                               "Exception Type: " + we.GetType() + Environment.NewLine +
                                               "Inner Exception: " + we.InnerException;
 
-                Log.get().writeError(concatenatedMessage, 0);
+                Log.Error(concatenatedMessage);
             }
             catch (Exception ex)
             {
-                Log.get().writeError("Exception: " + ex.Message, 0);
+                Log.Error("Exception: " + ex.Message);
             }
 
             // Null means no token was obtained. The caller must check for it before calling the
@@ -155,8 +155,8 @@ namespace lib.util.GTNAPI
             {
                 // Only WebException is handled. Other exceptions, including the serial parsing one
                 // above, propagate.
-                Log.get().writeError("API request failed: " + url, 0);
-                Log.get().writeError(ex.GetType() + " " + ex.StackTrace, 0);
+                Log.Error("API request failed: " + url);
+                Log.Error(ex.GetType() + " " + ex.StackTrace);
             }
 
             return null;
@@ -217,8 +217,8 @@ namespace lib.util.GTNAPI
             // 捕获 WebException 异常  
             catch (WebException ex)
             {
-                Log.get().writeError("API request failed: " + url, 0);
-                Log.get().writeError(ex.GetType() + " " + ex.StackTrace, 0);
+                Log.Error("API request failed: " + url);
+                Log.Error(ex.GetType() + " " + ex.StackTrace);
             }
 
             return null;
@@ -283,8 +283,8 @@ namespace lib.util.GTNAPI
             // 捕获 WebException 异常  
             catch (WebException ex)
             {
-                Log.get().writeError("API request failed: " + url, 0);
-                Log.get().writeError(ex.GetType() + " " + ex.StackTrace, 0);
+                Log.Error("API request failed: " + url);
+                Log.Error(ex.GetType() + " " + ex.StackTrace);
             }
 
             return null;
@@ -342,8 +342,8 @@ namespace lib.util.GTNAPI
             // 捕获 WebException 异常  
             catch (WebException ex)
             {
-                Log.get().writeError("API request failed: " + url, 0);
-                Log.get().writeError(ex.GetType() + " " + ex.StackTrace, 0);
+                Log.Error("API request failed: " + url);
+                Log.Error(ex.GetType() + " " + ex.StackTrace);
             }
 
             return null;

@@ -1,0 +1,6 @@
+namespace lib.info
+{
+    public interface IDataTableValidator
+    {
+    }
+}

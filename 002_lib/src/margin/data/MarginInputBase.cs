@@ -1,0 +1,6 @@
+namespace lib.margin.data
+{
+    public class MarginInputBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace lib.margin.data
+{
+    public abstract class MarginOutputBase
+    {
+        public abstract decimal getBaseMarketValue();
+    }
+}

@@ -1,0 +1,12 @@
+namespace lib.data
+{
+    public enum ObjectFieldType
+    {
+        Null,
+        String,
+        Int,
+        Decimal,
+        DateTime,
+        Object
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+
+namespace lib.data
+{
+    /// <summary>
+    /// Named values handed with a SQL key: the engine binds each to the ":name" parameter of the
+    /// statement. A condition added as { "where", field, operator, value } binds the value to the
+    /// field's name.
+    /// </summary>
+    [Serializable]
+    public class ParameterRow : IEnumerable
+    {
+        private OrderedDictionary values = new OrderedDictionary();
+        private string tableName;
+
+        public int size()
+        {
+            return values.Count;
+        }
+
+        public IDictionary getKeyMappingSet()
+        {
+            return values;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return values.Keys.GetEnumerator();
+        }
+
+        public void add(string a_key, object a_value)
+        {
+            values[a_key] = a_value;
+        }
+
+        public void addParameter(string a_key, object a_value)
+        {
+            add(a_key, a_value);
+        }
+
+        public void addNullParameter(string a_key)
+        {
+            add(a_key, null);
+        }
+
+        public void Add(string a_clause, string a_field, string a_operator, object a_value)
+        {
+            add(a_field, a_value);
+        }
+
+        public void setString(string a_key, string a_value)
+        {
+            add(a_key, a_value);
+        }
+
+        public void putAll(ParameterRow a_row)
+        {
+            foreach (DictionaryEntry _entry in a_row.values)
+                values[_entry.Key] = _entry.Value;
+        }
+
+        public object this[string a_key]
+        {
+            get { return values[a_key]; }
+            set { values[a_key] = value; }
+        }
+
+        public object getValue(string a_key)
+        {
+            return values[a_key];
+        }
+
+        public object getData(string a_key)
+        {
+            return values[a_key];
+        }
+
+        public object getParameter(string a_key)
+        {
+            return values[a_key];
+        }
+
+        public string getTableName()
+        {
+            return tableName;
+        }
+
+        public object getObj(string a_key, object a_default)
+        {
+            return values[a_key] ?? a_default;
+        }
+
+        public string getString(string a_key)
+        {
+            return getString(a_key, null);
+        }
+
+        public string getString(string a_key, string a_default)
+        {
+            object _value = values[a_key];
+            return _value == null ? a_default : Convert.ToString(_value);
+        }
+
+        public int getInt(string a_key)
+        {
+            return Convert.ToInt32(values[a_key]);
+        }
+
+        public decimal getDecimal(string a_key)
+        {
+            return Convert.ToDecimal(values[a_key]);
+        }
+
+        public decimal getDecimal(string a_key, decimal a_default)
+        {
+            object _value = values[a_key];
+            return _value == null ? a_default : Convert.ToDecimal(_value);
+        }
+
+        public DateTime getDateTime(string a_key)
+        {
+            return Convert.ToDateTime(values[a_key]);
+        }
+
+        public DateTime? getDateTimeS(string a_key)
+        {
+            object _value = values[a_key];
+            return _value == null ? (DateTime?)null : Convert.ToDateTime(_value);
+        }
+
+        public ObjectFieldType getObjFieldType(string a_key)
+        {
+            object _value = values[a_key];
+            if (_value == null)
+                return ObjectFieldType.Null;
+            if (_value is string)
+                return ObjectFieldType.String;
+            if (_value is int || _value is long || _value is short)
+                return ObjectFieldType.Int;
+            if (_value is decimal || _value is double || _value is float)
+                return ObjectFieldType.Decimal;
+            if (_value is DateTime)
+                return ObjectFieldType.DateTime;
+            return ObjectFieldType.Object;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace lib.data
+{
+    [Serializable]
+    public class UserDefinedTableType
+    {
+    }
+}
