@@ -2,6 +2,8 @@ using System;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using lib.data;
+using lib.info;
 using lib.util;
 using Xunit;
 
@@ -60,12 +62,20 @@ namespace tests
                 Assert.Single(combo.Items);
                 Button start = field<Button>(form, "btnStart");
                 Assert.True(start.Enabled);
+                ServerInfo.CurrentDBEngine = null;
 
                 start.PerformClick();
 
                 Assert.Equal("", field<Label>(form, "lblError").Text);
                 Assert.False(start.Enabled);
                 Assert.False(combo.Enabled);
+
+                // S2: the service runs its data engine on the chosen configuration.
+                ServerDBEngine engine = Assert.IsType<ServerDBEngine>(ServerInfo.CurrentDBEngine);
+                DbConnectionInfo info = engine.getSiteConnectionInfo(Util.CO_SYSTEM_SITE);
+                Assert.Equal("backend@127.0.0.1", info.name);
+                Assert.Equal(DbConnectionInfo.DBType.MySQL, info.dbType);
+                Assert.True(Math.Abs((engine.getSysDateTime() - DateTime.Now).TotalMinutes) < 2);
             });
         }
 

@@ -20,6 +20,7 @@ namespace lib.data
     {
         // Key 為 site id, value 為 DbConnectionInfo
         private IDictionary siteConnections;
+        private IDictionary backupConnections;
         private IDictionary sqlTranslationSqlServer;
         private IDictionary sqlTranslationOracle;
         private IDictionary sqlTranslationDefault;
@@ -49,6 +50,20 @@ namespace lib.data
         /// 設定 site 的連線設定檔
         /// </summary>
         /// <param name="a_conn"></param>
+        /// <summary>
+        /// Keeps the present site connections, as resetSiteConnectionInfo restores them.
+        /// </summary>
+        public void updateBackupConnectionInfo()
+        {
+            this.backupConnections = new Hashtable(this.siteConnections);
+        }
+
+        public void resetSiteConnectionInfo()
+        {
+            if (this.backupConnections != null)
+                this.siteConnections = new Hashtable(this.backupConnections);
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void setSiteConnectionInfo(IDictionary a_conn)
         {
@@ -222,7 +237,6 @@ namespace lib.data
         {
             DbDataAdapter adaptor;
 
-            // MySQL connections reach the final throw, so no adapter is made for them.
             if (a_conn is SqlConnection)
             {
                 adaptor = new SqlDataAdapter((SqlCommand)a_select_command);
@@ -246,10 +260,17 @@ namespace lib.data
                 adaptor.DeleteCommand = a_delete_command as System.Data.Odbc.OdbcCommand;
             }
 #pragma warning restore 219
+            else if (a_conn is MySqlConnection)
+            {
+                adaptor = new MySqlDataAdapter((MySqlCommand)a_select_command);
+                adaptor.InsertCommand = a_insert_command as MySqlCommand;
+                adaptor.UpdateCommand = a_update_command as MySqlCommand;
+                adaptor.DeleteCommand = a_delete_command as MySqlCommand;
+            }
             else
                 throw new ArgumentOutOfRangeException("a_conn", a_conn, "Unsupport connection type");
 
-            // Only SQL Server and Oracle adapters are passed on; for ODBC nothing happens.
+            // Only SQL Server and Oracle adapters are passed on; for ODBC and MySQL nothing happens.
             this.displayDataAdaptorSql(a_conn, adaptor);
 
             return adaptor;

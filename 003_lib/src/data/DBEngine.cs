@@ -6,6 +6,7 @@ using lib.info;
 using lib.service;
 using lib.util;
 using MySql.Data.MySqlClient;
+using lib.valueChange;
 
 namespace lib.data
 {
@@ -27,67 +28,67 @@ namespace lib.data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int executeRemoteTransaction(string a_remote_site, Transaction a_tran)
         {
-            return this.serverDBEngine.executeRemoteTransaction(a_remote_site, null, a_tran);
+            return this.serverDBEngine.executeRemoteTransaction(a_remote_site, a_tran);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTableByToken(string a_token, string a_site, string a_sql_key, ParameterRow a_row)
         {
-            return this.serverDBEngine.retrieveTableByToken(a_token, a_site, a_sql_key, a_row);
+            return this.serverDBEngine.retrieveTable(a_site, a_sql_key, a_row);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveRemoteTable(string a_remote_site, string a_key, ParameterRow a_row, SqlParameterRow a_replace_row)
         {
-            return this.serverDBEngine.retrieveRemoteTable(a_remote_site, a_key, a_row, a_replace_row);
+            return this.serverDBEngine.retrieveRemoteTable(a_remote_site, a_key, a_row, a_replace_row, -1);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int executeTransaction(Transaction a_tran)
         {
-            return this.serverDBEngine.executeTransaction(null, a_tran);
+            return this.serverDBEngine.executeTransaction(this.getRequestSiteId(), a_tran);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IDictionary retrieveTables(IDictionary a_list)
         {
-            return this.serverDBEngine.retrieveTables(null, null, a_list);
+            return this.serverDBEngine.retrieveTables(this.getRequestSiteId(), a_list);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataSet retrieveTables(string a_key, ParameterRow a_row, SqlParameterRow a_replace_row)
         {
-            return this.serverDBEngine.retrieveTables(null, null, a_key, a_row, a_replace_row);
+            return this.serverDBEngine.retrieveTables(this.getRequestSiteId(), a_key, a_row, a_replace_row);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTable(string a_key, ParameterRow a_row, SqlParameterRow a_replace_row, int a_max_record)
         {
-            return this.serverDBEngine.retrieveTable(null, null, a_key, a_row, a_replace_row, a_max_record);
+            return this.serverDBEngine.retrieveTable(this.getRequestSiteId(), a_key, a_row, a_replace_row, a_max_record);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTable(string a_key, ParameterRow a_row, SqlParameterRow a_replace_row)
         {
-            return this.serverDBEngine.retrieveTable(null, null, a_key, a_row, a_replace_row);
+            return this.serverDBEngine.retrieveTable(this.getRequestSiteId(), a_key, a_row, a_replace_row);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTable(string a_key, ParameterRow a_row)
         {
-            return this.serverDBEngine.retrieveTable(null, null, a_key, a_row);
+            return this.serverDBEngine.retrieveTable(this.getRequestSiteId(), a_key, a_row);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTableSchema(string a_key)
         {
-            return this.serverDBEngine.retrievedTableSchema(null, null, a_key);
+            return this.serverDBEngine.retrieveTableSchema(this.getRequestSiteId(), a_key, null);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataTable retrieveTableSchema(string a_key, SqlParameterRow a_sql_param)
         {
-            return this.serverDBEngine.retrievedTableSchema(null, null, a_key, a_sql_param);
+            return this.serverDBEngine.retrieveTableSchema(this.getRequestSiteId(), a_key, a_sql_param);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -109,7 +110,7 @@ namespace lib.data
             {
                 ParameterRow row = new ParameterRow();
                 row.add("0", a_control_key);
-                System.Data.DataTable table = CoreGloabls.Instance[CoreGloabls.GLOBAL_CACHE_ENGINE].retrieveTable(a_site, (string)infos[i], row, new SqlParameterRow());
+                System.Data.DataTable table = this.serverDBEngine.retrieveTableBySql(a_site, (string)infos[i], row, new SqlParameterRow(), -1);
                 // Any empty pass throws, so a control needs rows in all three tables.
                 if (table.Rows.Count == 0)
                     throw new exception.NoDataException("Not found control [" + a_control_key + "]'s sql statements");
@@ -128,8 +129,8 @@ namespace lib.data
                         dataList.Add("@" + paramName);
                     }
                     string str = dataList.join(",");
-                    System.Data.DataTable result = CoreGloabls.Instance[CoreGloabls.GLOBAL_CACHE_ENGINE].retrieveTable(a_site,
-                        "select sql_id, description from SQLStatement s where s.sql_id in (" + str + ") order by sql_id", inRow);
+                    System.Data.DataTable result = this.serverDBEngine.retrieveTableBySql(a_site,
+                        "select sql_id, description from SQLStatement s where s.sql_id in (" + str + ") order by sql_id", inRow, null, -1);
                     foreach (System.Data.DataRow r in result.Rows)
                         results[i] += Tools.dbToString(r[1]);
                     if (i == 0)
@@ -165,7 +166,7 @@ namespace lib.data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataSet retrieveControlDataSet(string a_control_key, ParameterRow a_row)
         {
-            return this.serverDBEngine.retrieveControlDataSet(null, null, a_control_key, this.getControlSql, a_row, false);
+            return this.serverDBEngine.retrieveControlDataSet(this.getRequestSiteId(), a_control_key, this.getControlSql, a_row, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -177,7 +178,7 @@ namespace lib.data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DataSet initControlDataSet(string a_control_key, bool a_has_primary_key)
         {
-            return this.serverDBEngine.retrieveControlDataSet(null, null, a_control_key, this.getControlSql, new ParameterRow(), a_has_primary_key);
+            return this.serverDBEngine.retrieveControlDataSet(this.getRequestSiteId(), a_control_key, this.getControlSql, new ParameterRow(), a_has_primary_key);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -193,19 +194,19 @@ namespace lib.data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string newSeqGuid()
         {
-            return this.serverDBEngine.newSeqGuid(this.getRequestSiteId());
+            return ServerLib.newSeqGuid();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DateTime getSysDate()
         {
-            return this.serverDBEngine.getSysDate(this.getRequestSiteId());
+            return this.serverDBEngine.getSysDate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DateTime getSysDateTime()
         {
-            return this.serverDBEngine.getSysDateTime(this.getRequestSiteId());
+            return this.serverDBEngine.getSysDateTime();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -215,7 +216,7 @@ namespace lib.data
             ParameterRow row = new ParameterRow();
             row.add("report_key", a_report_key);
             row.add("language_code", a_lang);
-            IDictionary dict = CoreGloabls.Instance[CoreGloabls.GLOBAL_CACHE_ENGINE].retrieveTables(keys, row, new SqlParameterRow());
+            IDictionary dict = this.serverDBEngine.retrieveLookupTables(this.getRequestSiteId(), new Hashtable { { keys[0], row }, { keys[1], row } });
             ReportCriteria reportCriteria = new ReportCriteria();
             reportCriteria.init((DataTable)dict["ReportCriteria"], (DataTable)dict["ReportCriteriaField"]);
             return reportCriteria;
@@ -286,13 +287,13 @@ namespace lib.data
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void removeTableCache(string a_sql_key, ParameterRow a_row)
         {
-            this.serverDBEngine.removeTableCache(null, null, a_sql_key, a_row);
+            this.serverDBEngine.clearTableCacheBySqlKey(this.getRequestSiteId(), a_sql_key);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void logSiteAuditTrail(System.Exception a_exception, AuditLogParameter a_param)
         {
-            this.serverDBEngine.logSiteAuditTrail(null, a_exception, a_param);
+            this.serverDBEngine.logSiteAuditTrail(this.getRequestSiteId(), a_exception, a_param);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -327,7 +328,7 @@ namespace lib.data
             ParameterRow row = new ParameterRow();
             // Quotes are doubled so each key stays a literal, e.g. ["a","b'c"] gives 'a','b''c'.
             row.add("feature_key_list", "'" + string.Join("','", a_keys.Select(k => k == null ? k : k.Replace("'", "''"))) + "'");
-            DataTable table = this.serverDBEngine.retrieveTable(null, a_site, "systemSettingGetConfigValue", row);
+            DataTable table = this.serverDBEngine.retrieveTable(a_site, "systemSettingGetConfigValue", row);
             if (table.Rows.Count == 0)
                 return new System.Collections.Hashtable();
             IDictionary hashtable = new Hashtable();
@@ -338,7 +339,7 @@ namespace lib.data
                 {
                     ParameterRow rowSign = new ParameterRow();
                     rowSign.add("feature_key", key);
-                    DataTable tableSign = this.serverDBEngine.retrieveTable(null, a_site, "systemSettingGetConfigValueOnly", rowSign);
+                    DataTable tableSign = this.serverDBEngine.retrieveTable(a_site, "systemSettingGetConfigValueOnly", rowSign);
                     if (tableSign.Rows.Count != 0)
                         hashtable[key] = Tools.dbToString(tableSign.Rows[0]["config_value"]);
                     else

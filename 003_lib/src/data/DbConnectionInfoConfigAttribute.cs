@@ -30,7 +30,7 @@ namespace lib.data {
       [ConfigurationElement("host_name")]String host_name, [ConfigurationElement("user")]String username, [ConfigurationElement("password")]String password, [ConfigurationElement("instance")]String instance) {
       DbConnectionInfo.DBType type = (DbConnectionInfo.DBType)System.Enum.Parse(typeof(DbConnectionInfo.DBType), name, true);
       DbConnectionInfo info;
-      if (type == DbConnectionInfo.DBType.SqlServer)
+      if (type == DbConnectionInfo.DBType.MySQL)
         info = new DbConnectionInfo();
       else
         info = new DbConnectionInfo();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Text;
 
 namespace lib.data
 {
@@ -12,6 +13,12 @@ namespace lib.data
     [Serializable]
     public class ParameterRow : IEnumerable
     {
+        public enum CacheScope
+        {
+            All,
+            IgnoreSysVar
+        }
+
         private OrderedDictionary values = new OrderedDictionary();
         private string tableName;
 
@@ -20,9 +27,27 @@ namespace lib.data
             return values.Count;
         }
 
-        public IDictionary getKeyMappingSet()
+        /// <summary>
+        /// The names of the entries, in the order they were added.
+        /// </summary>
+        public KeyMappingSet getKeyMappingSet()
         {
-            return values;
+            return new KeyMappingSet(values.Keys);
+        }
+
+        public class KeyMappingSet : IEnumerable
+        {
+            public readonly ICollection Keys;
+
+            internal KeyMappingSet(ICollection a_keys)
+            {
+                Keys = a_keys;
+            }
+
+            public IEnumerator GetEnumerator()
+            {
+                return Keys.GetEnumerator();
+            }
         }
 
         public IEnumerator GetEnumerator()
@@ -128,6 +153,22 @@ namespace lib.data
         {
             object _value = values[a_key];
             return _value == null ? (DateTime?)null : Convert.ToDateTime(_value);
+        }
+
+        /// <summary>
+        /// The entries as "name=value;" text, the system variables (names starting with "CO_")
+        /// left out when asked.
+        /// </summary>
+        public string getCacheName(CacheScope a_scope)
+        {
+            StringBuilder _name = new StringBuilder();
+            foreach (DictionaryEntry _entry in values)
+            {
+                if (a_scope == CacheScope.IgnoreSysVar && ((string)_entry.Key).StartsWith("CO_"))
+                    continue;
+                _name.Append(_entry.Key).Append('=').Append(_entry.Value).Append(';');
+            }
+            return _name.ToString();
         }
 
         public ObjectFieldType getObjFieldType(string a_key)

@@ -31,6 +31,7 @@ namespace lib.data {
       connMgr = new ConnectionManager();
       allSites = new String[] { Util.CO_SYSTEM_SITE };
       showStatTimer = new TimerProcess(new ShowStatTimer(this));
+      showStatTimer.start();
     }
     
     public void connectServerService() {
@@ -294,7 +295,7 @@ namespace lib.data {
           retry = false;
           if (a_tran == null) {
 
-            if (getSiteConnectionDBType(Util.CO_SYSTEM_SITE) == DbConnectionInfo.DBType.SQL) {
+            if (getSiteConnectionDBType(Util.CO_SYSTEM_SITE) == DbConnectionInfo.DBType.MySQL) {
               rows = a_table.Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted );
             } else {
               rows = a_table.Select();
@@ -498,7 +499,7 @@ namespace lib.data {
     }
 
     private AuditTrailLogger getSiteAuditTrailLogger(String a_site) {
-      bool isDbSqlSite = getSiteConnectionDBType(a_site) == DbConnectionInfo.DBType.SQL;
+      bool isDbSqlSite = getSiteConnectionDBType(a_site) == DbConnectionInfo.DBType.MySQL;
       AuditTrailLogger logger = null;
       if (isDbSqlSite) {
         siteAuditLog.TryGetValue(a_site, out logger);
@@ -873,7 +874,7 @@ namespace lib.data {
     }
       
     private DbConnectionInfo.DBType getSiteConnectionDBType(string a_site) {
-      return getSiteConnectionInfo(a_site).type;
+      return getSiteConnectionInfo(a_site).dbType;
     }
 
     public DbConnectionInfo getSiteConnectionInfo(string a_site) {
@@ -1032,8 +1033,8 @@ namespace lib.data {
 
       String result;
       DbConnectionInfo info = getSiteConnectionInfo(a_site);
-      switch (info.type) {
-        case DbConnectionInfo.DBType.SQL:
+      switch (info.dbType) {
+        case DbConnectionInfo.DBType.MySQL:
           result = a_sql;
           break;
         default:
@@ -1058,7 +1059,7 @@ namespace lib.data {
           dataAdapter.adapter.Fill(a_dataset, 0, a_max_record, "Table1");
         } else {
           dataAdapter.adapter.TableMappings.Add(m);
-          dataAdapter.adapter.Fill(a_dataset);
+          dataAdapter.adapter.Fill(a_dataset, "Table1");
         }
       } catch (Exception e) {
         Util.log("SQL Error:" + Environment.NewLine + "  sql=[" + Util.replaceHtmlSpecialChar(a_sql) + "]" + Environment.NewLine + "  error_message:" + e.Message);

@@ -246,7 +246,7 @@ namespace lib.info
                                     lib.util.DebugMini.Error("Should not reach here !!");
                                     break;
                                 case TypeCode.DBNull://2:
-                                    DebugMini.Error("Should not reach here !!");
+                                    lib.util.DebugMini.Error("Should not reach here !!");
                                     break;
                                 default:
                                     // Other type codes are written as serialized bytes with no

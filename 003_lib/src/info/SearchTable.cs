@@ -8,6 +8,7 @@ using lib.info;
 using lib.util;
 using DataTable = System.Data.DataTable;
 using Exception = System.Exception;
+using STSdb.Data;
 
 namespace lib.info
 {

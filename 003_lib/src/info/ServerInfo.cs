@@ -7,6 +7,7 @@ using lib.data;
 using lib.service;
 using lib.util;
 using lib.margin.interfaces;
+using lib.OverSeer;
 
 namespace lib.info
 {

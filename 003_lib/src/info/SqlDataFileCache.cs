@@ -4,6 +4,7 @@ using System.IO;
 using System.Security.Cryptography;
 using lib.data;
 using lib.util;
+using lib.fastSerialization;
 
 namespace lib.info
 {
@@ -524,6 +525,9 @@ namespace lib.info
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void registerPreloadCache(string a_preload_sql, bool a_sys_site_only, string a_cache_sql, params string[] a_other_shared_cached_sqls)
         {
+            if (this.preloadSql == null)
+                this.preloadSql = new Dictionary<string, PreloadCacheInfo>();
+            this.preloadSql[a_cache_sql] = new PreloadCacheInfo(a_sys_site_only, a_preload_sql, a_cache_sql, a_other_shared_cached_sqls);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -534,31 +538,63 @@ namespace lib.info
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void reloadAllCaches()
         {
+            if (this.preloadSql != null)
+                foreach (PreloadCacheInfo info in this.preloadSql.Values)
+                    this.reloadCache(info);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void reloadSqlKeyCache(string a_site, string a_sqlkey)
         {
+            PreloadCacheInfo info;
+            if (this.preloadSql != null && this.preloadSql.TryGetValue(a_sqlkey, out info))
+                this.reloadCache(a_site, info);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void reloadSiteCache(string a_site)
         {
+            if (this.preloadSql != null)
+                foreach (PreloadCacheInfo info in this.preloadSql.Values)
+                    this.reloadCache(a_site, info);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void reloadCache(PreloadCacheInfo a_info)
         {
+            foreach (string site in a_info.sys_site_only ? new string[] { Util.CO_SYSTEM_SITE } : ServerInfo.CurrentDBEngine.getAllSiteId())
+                this.reloadCache(site, a_info);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void reloadCache(string a_site, PreloadCacheInfo a_info)
         {
+            this.reloadCache(a_site, a_info.preload_sql, a_info.cache_sql, a_info.other_shared_cached_sqls);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void reloadCache(string a_site, string a_preload_sql, string a_cache_sql, params string[] a_other_shared_cached_sqls)
         {
+            // Each row of the preload statement is one parameter row of the cached statement; the
+            // other statements share the cached data.
+            this.removeSqlKeyCache(a_site, a_cache_sql);
+            foreach (string other in a_other_shared_cached_sqls)
+                this.removeSqlKeyCache(a_site, other);
+            foreach (DataRow row in ServerInfo.CurrentDBEngine.retrieveTable(a_site, a_preload_sql, null, null).Rows)
+            {
+                ParameterRow param = new ParameterRow();
+                foreach (DataColumn col in row.Table.Columns)
+                    param.add(col.ColumnName, row[col]);
+                this.addSql(ServerInfo.CurrentDBEngine.retrieveTable(a_site, a_cache_sql, param, null), a_site, a_cache_sql, param, null);
+                ulong id = this.findCacheId(a_site, a_cache_sql, param, null);
+                foreach (string other in a_other_shared_cached_sqls)
+                {
+                    this.addDataRefCount(id);
+                    Dictionary<string, ulong> cache = this.createOrOpenSiteSqlKeyCache(a_site, other);
+                    lock (cache)
+                        cache.Add(this.getCacheKey(param, null), id);
+                }
+            }
         }
 
         /// <summary>

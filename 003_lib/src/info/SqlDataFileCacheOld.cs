@@ -170,6 +170,13 @@ namespace lib.info
             return null;
         }
 
+        /// <summary>
+        /// Adds no members. It is BaseSearchTable&lt;T&gt; under a nested name.
+        /// </summary>
+        public class FileCache<T> : BaseSearchTable<T>
+        {
+        }
+
         public enum DataRowValueState
         {
             /// <summary>

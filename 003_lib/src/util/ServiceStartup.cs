@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 
 using lib.data;
+using lib.info;
 using lib.security;
 using lib.service;
 
@@ -67,6 +68,12 @@ namespace lib.util
         private void init(DbConnectionInfo a_info, bool a_restore_security_sess)
         {
             debugOut("Initializing service (restore sessions: {0})", a_restore_security_sess);
+            ServerDBEngine _engine = new ServerDBEngine();
+            _engine.connectServerService();
+            _engine.setSystemConnectionInfo(a_info);
+            _engine.resetSiteConnectionInfo();
+            ServerInfo.CurrentDBEngine = _engine;
+            CoreGloabls.Instance["SiteUuid"] = Util.CO_SYSTEM_SITE;
             // Calls displayCLRMonitors every 60 seconds, starting 60 seconds after init. The timer
             // is kept in a field so it lives as long as this object.
             sysTimer = new System.Threading.Timer(new TimerCallback(ServerLib.displayCLRMonitors), null, 60000, 60000);

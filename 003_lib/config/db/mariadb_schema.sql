@@ -1,0 +1,79 @@
+-- MariaDB schema of the server's data engine, and the SQL keys the engine's jobs use.
+-- Loaded by .ci/run into the database named in local_file_system_dbconfig.xml.
+
+-- The given statements call SQL Server's getdate().
+DROP FUNCTION IF EXISTS getdate;
+CREATE FUNCTION getdate() RETURNS DATETIME NOT DETERMINISTIC RETURN NOW();
+
+-- SQL keys: the statement of each key, and the parameters of lookup keys
+-- (SQLP_TYPE_CTGRY 'F' a fixed value, 'C' a column of the caller's row).
+CREATE TABLE IF NOT EXISTS T_SQL (
+  SQL_PK_ID VARCHAR(100) NOT NULL PRIMARY KEY,
+  SQL_STATEMENT1 TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS T_SQL_PARAM (
+  SQL_PK_ID VARCHAR(100) NOT NULL,
+  SQLP_NAME VARCHAR(100) NOT NULL,
+  SQLP_VALUE VARCHAR(255),
+  SQLP_TYPE_CTGRY CHAR(1) NOT NULL,
+  PRIMARY KEY (SQL_PK_ID, SQLP_NAME)
+);
+
+-- The key and update fields of each control table.
+CREATE TABLE IF NOT EXISTS T_CONTROL_INFO_DEF (
+  CNTL_PK_ID VARCHAR(100) NOT NULL PRIMARY KEY,
+  CNTL_PK VARCHAR(255) NOT NULL,
+  CNTL_TABLE_UPD_CHNG VARCHAR(1000) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS T_AUDIT_TRAIL (
+  AC_ID VARCHAR(100),
+  AC_OPERATION VARCHAR(20),
+  AC_REC_KEY VARCHAR(255),
+  AC_TBL_ROW_KEY VARCHAR(255),
+  AC_TBL_NAME VARCHAR(100),
+  AC_STATUS_1 VARCHAR(20),
+  AC_STATUS_2 VARCHAR(20),
+  AC_AUDIT_DEFAULT VARCHAR(255)
+);
+
+-- The statements of the controls (DBEngine.getControlSql).
+CREATE TABLE IF NOT EXISTS SQLStatement (
+  sql_id VARCHAR(100) NOT NULL PRIMARY KEY,
+  description TEXT
+);
+
+-- Report criteria (DBEngine.retrieveReportCriteria).
+CREATE TABLE IF NOT EXISTS T_REPORT_CRITERIA (
+  report_key VARCHAR(100) NOT NULL,
+  language_code VARCHAR(10) NOT NULL,
+  title VARCHAR(255),
+  PRIMARY KEY (report_key, language_code)
+);
+CREATE TABLE IF NOT EXISTS T_REPORT_CRITERIA_FIELD (
+  report_key VARCHAR(100) NOT NULL,
+  language_code VARCHAR(10) NOT NULL,
+  field_name VARCHAR(100) NOT NULL,
+  seq INT NOT NULL,
+  PRIMARY KEY (report_key, language_code, field_name)
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('SQLStatement', 'select sql_id, description from SQLStatement'),
+  ('SQLStatementById', 'select sql_id, description from SQLStatement where sql_id = :sql_id'),
+  ('SQLStatementLookup', 'select sql_id, description from SQLStatement where sql_id like ''#PREFIX#%'' order by #ORDER#'),
+  ('ReportCriteria', 'select report_key, language_code, title from T_REPORT_CRITERIA where report_key = :report_key and language_code = :language_code'),
+  ('ReportCriteriaField', 'select field_name, seq from T_REPORT_CRITERIA_FIELD where report_key = :report_key and language_code = :language_code order by seq');
+
+REPLACE INTO T_SQL_PARAM (SQL_PK_ID, SQLP_NAME, SQLP_VALUE, SQLP_TYPE_CTGRY) VALUES
+  ('SQLStatementLookup', 'PREFIX', 'prefix', 'C'),
+  ('SQLStatementLookup', 'ORDER', 'sql_id', 'F');
+
+REPLACE INTO T_CONTROL_INFO_DEF (CNTL_PK_ID, CNTL_PK, CNTL_TABLE_UPD_CHNG) VALUES
+  ('SQLStatement', 'sql_id', 'description');
+
+REPLACE INTO T_REPORT_CRITERIA (report_key, language_code, title) VALUES
+  ('RptUserListing', 'eng', 'User Listing');
+REPLACE INTO T_REPORT_CRITERIA_FIELD (report_key, language_code, field_name, seq) VALUES
+  ('RptUserListing', 'eng', 'user_code', 1),
+  ('RptUserListing', 'eng', 'user_name', 2);

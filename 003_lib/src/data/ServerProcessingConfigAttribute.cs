@@ -1,0 +1,9 @@
+namespace lib.data
+{
+    /// <summary>
+    /// The server's processing settings file.
+    /// </summary>
+    public class ServerProcessingConfigAttribute
+    {
+    }
+}
