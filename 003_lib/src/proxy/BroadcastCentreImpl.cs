@@ -8,6 +8,7 @@ using lib.service;
 
 namespace lib.proxy {
 	using static lib.definition.LogDef;
+using lib.mq;
 
 	/// <summary>
 	/// Stub for IBroadcastCentre. Arguments are decoded by position and cast directly, so the

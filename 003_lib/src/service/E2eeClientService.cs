@@ -17,6 +17,9 @@ using lib.util.client;
 using lib.proxy;
 
 using Timer = System.Timers.Timer;
+using com.isprint.am.client;
+using com.isprint.am;
+using com.isprint.am.dto.bean;
 
 
 namespace lib.service {

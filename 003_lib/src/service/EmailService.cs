@@ -9,7 +9,6 @@ using lib.info;
 using lib.util;
 using MySql.Data.MySqlClient;
 using lib.proxy;
-using ELog = lib.exception.ExceptionLog;
 
 
 namespace lib.service {

@@ -5,8 +5,8 @@ namespace lib.service
     public interface ILocationService
     {
         void initService();
-        string DbFilename { get; set; }
-        string DbDownloadPath { get; set; }
+        string DbFilename { set; }
+        string DbDownloadPath { set; }
         void loadEngine();
         void connectServerService();
         string getIpOrigin(string a_ip_adress);

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using lib.util;
 using lib.data;
 using lib.info;
+using lib.mq;
 
 namespace lib.service
 {

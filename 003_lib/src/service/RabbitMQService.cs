@@ -1,6 +1,7 @@
 using lib.info;
 using System.Runtime.CompilerServices;
 using lib.util;
+using lib.mq;
 
 namespace lib.service
 {

@@ -54,6 +54,7 @@ namespace lib.service
 
             this.connector = new SocketConnector(a_host, a_port);
             this.init();
+            this.ensureConnected();
         }
 
         private void init()
@@ -116,6 +117,7 @@ namespace lib.service
                 }
 
                 this.msgReader.startListen(this.connector.getClientSocket(), this.encoding, this.endOfMsg);
+                this.connector.getClientSocket().Send(this.encoding.GetBytes(new ApiMessage(ApiMessage.API_HANDSHAKE).ToString()));
             }
 
             // Checked again rather than using the connectServer result, since the socket may also
@@ -313,8 +315,11 @@ namespace lib.service
 
     public class SystemLogEventArgs : EventArgs
     {
+        public SystemLog log;
+
         public SystemLogEventArgs(SystemLog a_log)
         {
+            this.log = a_log;
         }
     }
 

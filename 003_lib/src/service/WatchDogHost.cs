@@ -41,14 +41,16 @@ namespace lib.service
         /// </summary>
         private Queue<byte[]> unsentMsg = new Queue<byte[]>();
         /// <summary>
-        /// Never set in this class, so logMessage returns at once unless it is set somewhere else.
+        /// Set once the host listens, so logMessage sends from then on.
         /// </summary>
         private bool _sendLog;
 
         public WatchDogHost(string a_host, int a_port)
         {
-            this.listener = new StreamingSocketListener("WatchDogHost", a_host, a_port);
+            this.listener = new StreamingSocketListener();
             this.init();
+            this.listener.Listen(a_host, a_port);
+            this._sendLog = true;
         }
 
         private void init()
@@ -79,9 +81,9 @@ namespace lib.service
 
         private void listener_StreamingSocketConnected(object sender, StreamingSocketListenerEventArgs e)
         {
-            this.debugOut("socket", e.id, "' connected!!");
+            this.debugOut("socket", e.socket.id, "' connected!!");
 
-            this.msgReader.startListen(e.socket, this.encoding, this.endOfMsg);
+            this.msgReader.startListen(e.socket.socket, this.encoding, this.endOfMsg);
         }
 
         private void msgReader_SocketDisconnected(object sender, SocketReaderEventArgs e)
@@ -146,7 +148,7 @@ namespace lib.service
             switch (l_recvMsg.apiName)
             {
                 case ApiMessage.API_HANDSHAKE:
-                    l_ackMsg = l_recvMsg.apiName + this.separator + "(protocol)welcomeHandshake";
+                    l_ackMsg = l_recvMsg.apiName + this.separator + "(protocol)welcomeHandshake" + this.endOfMsg;
                     if (this.listener.send(a_socket, l_ackMsg) == false)
                     {
                         this.debugOut("**processApiMessage() failed to acknowledge ", l_recvMsg.apiName);
@@ -157,6 +159,8 @@ namespace lib.service
                     {
                         // Add throws if a_id is already a key with a different socket.
                         this.registeredSockets.Add(a_id, a_socket);
+                        // Messages that reached no client go to the newly registered one.
+                        ThreadPool.QueueUserWorkItem(this.funcSendMsg);
                     }
                     break;
                 default:

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Collections;
 using System.Threading;
+using lib.mq;
 
 
 namespace lib.streaming
@@ -164,18 +165,18 @@ namespace lib.streaming
 		{
 			// Free up the current listener
 			if ( this.listener != null)
-				this.listener.stopListening();
+				this.listener.Stop();
 
-            this.listener = new StreamingSocketListener( a_port_no);
+            this.listener = new StreamingSocketListener();
 
             // The handler is attached before startListening, so a connection accepted right after
             // start is still reported.
             this.listener.StreamingSocketConnected += new StreamingSocketListenerEventHandler( this.listener_StreamingSocketConnected);
 
 			if ( a_ip != null && a_ip.Length > 0)
-				this.listener.startListening( a_ip);
+				this.listener.Listen( a_ip, a_port_no);
             else
-                this.listener.startListening();
+                this.listener.Listen( a_port_no);
 
             // Must be true before the worker is queued. processMsg loops only while isListening,
             // so it would exit at once otherwise.
@@ -195,7 +196,7 @@ namespace lib.streaming
         public virtual void stopListening()
 		{
 			if ( this.listener != null)
-				this.listener.stopListening();
+				this.listener.Stop();
 
             // Clear the flag first, then Set, so the waiting worker wakes, sees false and leaves
             // its loop.
@@ -226,7 +227,7 @@ namespace lib.streaming
                         {
                             // A matching socket that is no longer running is unregistered along
                             // with its filter, and null is returned.
-                            if( !socket.isRunning())
+                            if( !socket.socket.Connected)
                             {
                                 unregisterStreamingSocket( a_id);
                                 break;
@@ -264,8 +265,7 @@ namespace lib.streaming
             // Prepare the object for sending across the network
             StreamingBinaryMessageData transData = formatMsg( a_obj.MessageData);
 
-            // The base formatMsg returns null, so nothing is queued unless a subclass overrides
-            // it.
+            // Nothing is queued when formatMsg gives no data.
             if ( transData != null)
             {
                 // Send the data 
@@ -347,7 +347,7 @@ namespace lib.streaming
 
                     if ( val1.CompareTo( val2) == 0)
                     {
-                        StreamingSocket socket = (StreamingSocket)this.listener.getWorkingSocketById( filter.getSocketId());
+                        StreamingSocket socket = this.listener.getStreamingSocket( filter.getSocketId());
                         if ( socket == null)
                             continue;
 
@@ -355,7 +355,7 @@ namespace lib.streaming
                         // that locks the same socket.
                         lock ( socket)
                         {
-                            socket.sendMessage( (StreamingBinaryMessageData) content.Data);
+                            socket.write( (StreamingBinaryMessageData) content.Data);
                         }
                     }
                 }
@@ -410,14 +410,14 @@ namespace lib.streaming
         }
 
         /// <summary>
-        /// Format the content to be transmitted to the sockets.
-        /// To be overrided by descendents
+        /// Format the content to be transmitted to the sockets: by default the object in its
+        /// binary serialized form. Descendents may override it.
         /// </summary>
 		/// <param name="a_obj"></param>
 		/// <returns></returns>
         public virtual StreamingBinaryMessageData formatMsg( Object a_obj)
         {
-            return null;
+            return new StreamingBinaryMessageData( a_obj, lib.info.Serializer.Serialize( a_obj));
         }
 
         public virtual void setFilter( String a_id, StreamingFilter a_filter)
@@ -444,9 +444,9 @@ namespace lib.streaming
             StreamingFilter filter = this.getFilter( a_id);
             if( filter != null)
             {
-                StreamingSocket socket = (StreamingSocket) this.listener.getWorkingSocketById( filter.getSocketId());
+                StreamingSocket socket = this.listener.getStreamingSocket( filter.getSocketId());
                 if( socket != null)
-                    this.listener.removeSocket( socket);
+                    this.listener.unregisterSocket( socket.id);
 
                 this.removeFilter( a_id);
             }
@@ -511,7 +511,7 @@ namespace lib.streaming
 
 		private void listener_StreamingSocketConnected( object sender, StreamingSocketListenerEventArgs e)
 		{
-			onSocketCreated( new StreamingSourceEventArgs( e.socket.Key));
+			onSocketCreated( new StreamingSourceEventArgs( e.socket.id));
         }
 
 		#endregion -- event handler --

@@ -7,13 +7,14 @@ using System.Runtime.Remoting.Channels.Tcp;
 using lib.service;
 using lib.util;
 using lib.ui;
+using lib.mq;
 
 namespace lib.streaming
 {
     /// <summary>
     /// Streaming message broadcast centre
     /// </summary>
-    public class BroadcastCentre : StreamingSource, IBroadcastCentre
+    public class BroadcastCentre : AbstractStreamingSource, IBroadcastCentre
     {
         /// <summary>
         /// Read back through isPortRemoting. It defaults to false.

@@ -15,6 +15,7 @@ namespace lib.streaming
 	{
 		public Socket socket;
 		public string id;
+		public StreamingFilter filter;
 		
 		private StreamingSocketListener listener = null;
 		
@@ -108,6 +109,9 @@ namespace lib.streaming
 			// The socket is registered before the event is raised, so handlers can already look it
 			// up by id.
 			sockets[ a_socket.id ] = a_socket;
+
+			if ( sendSocketId )
+				a_socket.writeId();
 			
 			if ( StreamingSocketConnected != null )
 			{
@@ -183,6 +187,43 @@ namespace lib.streaming
 			return ( true );
 		}
 		
+		/// <summary>
+		/// Filters by filter id; each is also set on the socket whose id it names.
+		/// </summary>
+		private IDictionary filters = Hashtable.Synchronized( new Hashtable() );
+
+		public void setFilter( string a_id, StreamingFilter a_filter )
+		{
+			filters[ a_id ] = a_filter;
+			StreamingSocket socket = getStreamingSocket( a_filter.getSocketId() );
+			if ( socket != null )
+				socket.filter = a_filter;
+		}
+
+		public StreamingFilter getFilter( string a_id )
+		{
+			return (StreamingFilter) filters[ a_id ];
+		}
+
+		public StreamingFilter removeFilter( string a_id )
+		{
+			StreamingFilter filter = getFilter( a_id );
+			filters.Remove( a_id );
+			return filter;
+		}
+
+		public ArrayList getAllFilter()
+		{
+			lock ( filters.SyncRoot )
+				return new ArrayList( filters.Values );
+		}
+
+		public ArrayList getAllWorkingSocket()
+		{
+			lock ( sockets )
+				return new ArrayList( sockets.Values );
+		}
+
 		private void debugOut( object a_msg, params object[] a_param )
 		{
 			if ( System.Threading.Thread.CurrentThread.Name == null )

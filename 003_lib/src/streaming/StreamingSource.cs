@@ -135,6 +135,24 @@ namespace lib.streaming
 		
 		private void init()
 		{
+			this.listener = new SocketListener();
+			this.listener.SocketConnected += new SocketListenerEventHandler( listener_SocketConnected );
+
+			clientRawMsgReader = new RawMessageSocketReader();
+			clientRawMsgReader.MessageReceived += new SocketReaderEventHandler( clientRawMsgReader_MessageReceived );
+			clientRawMsgReader.SocketDisconnected += new SocketReaderEventHandler( clientRawMsgReader_SocketDisconnected );
+			serverRawMsgReader = new RawMessageSocketReader();
+			serverRawMsgReader.MessageReceived += new SocketReaderEventHandler( serverRawMsgReader_MessageReceived );
+			serverRawMsgReader.SocketDisconnected += new SocketReaderEventHandler( serverRawMsgReader_SocketDisconnected );
+			clientHeaderMsgReader = new HeaderMessageSocketReader();
+			clientHeaderMsgReader.MessageReceived += new HeaderMessageSocketReaderEventHandler( clientHeaderMsgReader_MessageReceived );
+			clientHeaderMsgReader.SocketDisconnected += new HeaderMessageSocketReaderEventHandler( clientHeaderMsgReader_SocketDisconnected );
+			serverHeaderMsgReader = new HeaderMessageSocketReader();
+			serverHeaderMsgReader.MessageReceived += new HeaderMessageSocketReaderEventHandler( serverHeaderMsgReader_MessageReceived );
+			serverHeaderMsgReader.SocketDisconnected += new HeaderMessageSocketReaderEventHandler( serverHeaderMsgReader_SocketDisconnected );
+
+			funcSendToServer = new WaitCallback( sendToServer );
+			funcSendToClient = new WaitCallback( sendToClient );
 		}
 		
 		#region Component Designer generated code
@@ -198,7 +216,6 @@ namespace lib.streaming
 			
 			init();
 			
-			// Requires listener to have been assigned beforehand. init does not create it.
 			this.listener.Listen( a_port );
 		}
 		
@@ -282,6 +299,8 @@ namespace lib.streaming
 				connector = new NATSocketConnector( clientSocket, item.dest, item.port );
 				
 				addMapping( connector );
+				serverSocketMapping[ connector.serverSocket ] = connector;
+				( serverMsgMode == ConnectMode.Raw ? (SocketReader) serverRawMsgReader : serverHeaderMsgReader ).startListen( connector.serverSocket );
 				
 				debugOut( "NAT mapped. local:", clientSocket.LocalEndPoint, ", remote:", clientSocket.RemoteEndPoint,
 			        	  "=>" + item.dest, item.port );
@@ -308,6 +327,8 @@ namespace lib.streaming
 			createNATSocket( e.socket );
 			
 			increaseReceiveBufferSize( e.socket, 10240 );
+
+			( clientMsgMode == ConnectMode.Raw ? (SocketReader) clientRawMsgReader : clientHeaderMsgReader ).startListen( e.socket );
 		}
 
 
@@ -505,7 +526,8 @@ namespace lib.streaming
 		{
 			SocketReaderEventArgs e = ( SocketReaderEventArgs ) state;
 			
-			System.Net.Sockets.Socket clientSocket = e.socket;
+			// The message came on the server socket; it goes to the client mapped to it.
+			System.Net.Sockets.Socket clientSocket = ( (NATSocketConnector) serverSocketMapping[ e.socket ] ).clientSocket;
 			byte[] msg = e.rawMessage;
 			byte[] tuning_header = e.header;
 			

@@ -11,6 +11,7 @@ using System.IO;
 using lib.util;
 using lib.data;
 using lib.info;
+using lib.mq;
 namespace lib.util
 {
     /// <summary>

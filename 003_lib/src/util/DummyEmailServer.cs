@@ -9,6 +9,7 @@ using System.Net.Security;
 using lib.util;
 using lib.data;
 using lib.info;
+using lib.mq;
 
 namespace lib.util
 {

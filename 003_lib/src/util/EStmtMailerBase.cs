@@ -8,6 +8,7 @@ using lib.data;
 using lib.service;
 using lib.ui;
 using lib.util;
+using lib.mq;
 
 
 namespace lib.util

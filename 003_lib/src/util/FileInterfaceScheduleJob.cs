@@ -6,6 +6,7 @@ using lib.exception;
 using lib.data;
 using System.Web;
 using System.Data;
+using lib.mq;
 
 namespace lib.util
 {

@@ -12,6 +12,7 @@ using lib.info;
 
 
 using System.Data.SqlClient;
+using lib.mq;
 namespace lib.util
 {
     public partial class FileInterfaceScheduler : System.ComponentModel.Component
