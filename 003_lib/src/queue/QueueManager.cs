@@ -15,7 +15,7 @@ namespace lib.queue
     /// <summary>
     /// キューを管理するサービス(汎用)
     /// </summary>
-    public class QueueManager : StreamingSource, IQueueManager
+    public class QueueManager : AbstractStreamingSource, IQueueManager
     {
         /// <summary>
         /// Each key is a fresh value from IndexCreater and is set once in init. Every per-instance
@@ -50,7 +50,7 @@ namespace lib.queue
         private IContainer components;
 
         /// <summary>
-        /// Nothing in this class assigns or reads this field.
+        /// Distributes a queue of a site on the thread pool after a message is queued.
         /// </summary>
         private WaitCallback funcDistributeObject;
 
@@ -77,6 +77,7 @@ namespace lib.queue
             sMsg.state = ServiceState.STOP;
             this.serviceStateMessage = sMsg;
             threads = new KeyItemProcess();
+            funcDistributeObject = new WaitCallback(this.distributeObject);
             defaultQueueTypeClass = new Hashtable();
 
             // Each of the three calls creates its own IndexCreater. This keeps the queue-type,
@@ -233,6 +234,7 @@ namespace lib.queue
                     // null.
                     l_list.enqueue(msg.obj as IStoreable);
                 }
+                ThreadPool.QueueUserWorkItem(funcDistributeObject, new DistributionRequest(msg.site, a_queue_type));
             }
             catch (Exception ex)
             {

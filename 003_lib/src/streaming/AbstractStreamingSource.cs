@@ -17,6 +17,8 @@ namespace lib.streaming
 
 		public event StreamingSourceEventHandler SocketCreated;
 
+		public event StreamingSourceEventHandler SocketRemoving;
+
 		#endregion -- event --
 
 		#region -- private fields --
@@ -446,7 +448,11 @@ namespace lib.streaming
             {
                 StreamingSocket socket = this.listener.getStreamingSocket( filter.getSocketId());
                 if( socket != null)
+                {
+                    if ( this.SocketRemoving != null)
+                        this.SocketRemoving( this, new StreamingSourceEventArgs( socket.id, socket));
                     this.listener.unregisterSocket( socket.id);
+                }
 
                 this.removeFilter( a_id);
             }
@@ -507,11 +513,79 @@ namespace lib.streaming
 
         #endregion -- public properties, methosd --
 
+        #region -- properties and services --
+
+        private lib.util.HasProperty properties = new lib.util.HasProperty();
+
+        public string IdxDebug
+        {
+            get { return this.properties.IdxDebug; }
+        }
+
+        public object getProperty( string a_name)
+        {
+            return this.properties.getProperty( a_name);
+        }
+
+        public void setProperty( string a_name, object a_value)
+        {
+            this.properties.setProperty( a_name, a_value);
+        }
+
+        public object getValue( string a_name)
+        {
+            return this.properties.getValue( a_name);
+        }
+
+        public object getService( string a_name)
+        {
+            return this.properties.getService( a_name);
+        }
+
+        public void setService( string a_name, object a_service)
+        {
+            this.properties.setService( a_name, a_service);
+        }
+
+        /// <summary>
+        /// The state of the service; it distributes while it runs.
+        /// </summary>
+        public lib.message.ServiceStateMessage serviceStateMessage { get; set; }
+
+        public lib.util.ServiceState serviceState
+        {
+            get { return this.serviceStateMessage == null ? lib.util.ServiceState.STOP : this.serviceStateMessage.state; }
+        }
+
+        protected void sendExceptionMessage( Exception a_exception)
+        {
+            lib.util.DebugMini.Error( this.GetType().Name, a_exception);
+        }
+
+        /// <summary>
+        /// Takes the components of the container into this source's container.
+        /// </summary>
+        protected void applyContainer( IContainer a_container)
+        {
+            foreach ( IComponent component in new ArrayList( a_container.Components))
+                this.components.Add( component);
+        }
+
+        /// <summary>
+        /// The condition that limits a table of the source to the rows of this server.
+        /// </summary>
+        protected string getServerQuery( System.Data.DataTable a_table)
+        {
+            return "1 = 1";
+        }
+
+        #endregion
+
         #region -- event handler --
 
 		private void listener_StreamingSocketConnected( object sender, StreamingSocketListenerEventArgs e)
 		{
-			onSocketCreated( new StreamingSourceEventArgs( e.socket.id));
+			onSocketCreated( new StreamingSourceEventArgs( e.socket.id, e.socket));
         }
 
 		#endregion -- event handler --

@@ -16,6 +16,13 @@ namespace lib.streaming
 		public Socket socket;
 		public string id;
 		public StreamingFilter filter;
+		public readonly string IdxServerQueueManager = "ServerQueueManager";
+		private Hashtable properties = Hashtable.Synchronized( new Hashtable() );
+
+		public object getProperty( string a_name )
+		{
+			return properties[ a_name ];
+		}
 		
 		private StreamingSocketListener listener = null;
 		

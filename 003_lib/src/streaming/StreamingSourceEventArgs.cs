@@ -9,10 +9,12 @@ namespace lib.streaming
     public class StreamingSourceEventArgs : EventArgs
     {
         public string key;
+        public StreamingSocket socket;
 
-        public StreamingSourceEventArgs(string a_key)
+        public StreamingSourceEventArgs(string a_key, StreamingSocket a_socket)
         {
             key = a_key;
+            socket = a_socket;
         }
     }
 }

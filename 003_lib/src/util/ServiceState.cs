@@ -1,0 +1,9 @@
+namespace lib.util
+{
+    public enum ServiceState
+    {
+        STOP,
+        BEFORE_DISTRIBUTION,
+        RUN
+    }
+}
