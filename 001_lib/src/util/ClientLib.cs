@@ -17,6 +17,7 @@ using lib.Properties;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using System.Threading;
+using lib.message;
 
 #pragma warning restore 1574,1591
 

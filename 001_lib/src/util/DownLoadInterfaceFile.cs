@@ -9,6 +9,7 @@ using lib.data;
 
 using System.IO.Compression;
 using System.Security.Cryptography;
+using lib.message;
 
 #pragma warning restore 1591
 

@@ -10,6 +10,7 @@ using lib.data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using lib.message;
 
 #pragma warning restore 1591
 

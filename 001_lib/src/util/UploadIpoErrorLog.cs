@@ -3,6 +3,7 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using lib.data;
 using lib.info;
+using lib.message;
 
 namespace lib.util
 {

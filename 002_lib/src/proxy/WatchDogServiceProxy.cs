@@ -118,6 +118,21 @@ namespace lib.proxy
         }
 
         /// <summary>
+        /// Decodes the event type and data of a processEvent request and hands them to the call;
+        /// the reply is null, as processEvent returns nothing.
+        /// </summary>
+        protected void processEvent_2_client(byte[] a_data, out byte[] a_return_data, System.Action<object[]> a_call)
+        {
+            a_call((object[])lib.info.Serializer.Deserialize(a_data));
+            a_return_data = null;
+        }
+
+        protected void a574ca4e869276c5b2cd6393b75a9b099_2_client(byte[] a_data, out byte[] a_return_data, System.Action<object[]> a_call)
+        {
+            processEvent_2_client(a_data, out a_return_data, a_call);
+        }
+
+        /// <summary>
         /// constructor
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

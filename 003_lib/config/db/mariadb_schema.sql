@@ -77,3 +77,18 @@ REPLACE INTO T_REPORT_CRITERIA (report_key, language_code, title) VALUES
 REPLACE INTO T_REPORT_CRITERIA_FIELD (report_key, language_code, field_name, seq) VALUES
   ('RptUserListing', 'eng', 'user_code', 1),
   ('RptUserListing', 'eng', 'user_name', 2);
+
+-- Client login sessions (SecurityServiceUtil's token check).
+CREATE TABLE IF NOT EXISTS T_LOGIN_SESSION (
+  session_token VARCHAR(100) NOT NULL PRIMARY KEY,
+  app_kind VARCHAR(20),
+  last_request_time VARCHAR(40),
+  last_screen_time VARCHAR(40)
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('DI0005', 'select :p0 as caller, :p1 as remark'),
+  ('SE00026', 'select session_token from T_LOGIN_SESSION where session_token = :p0 and app_kind <> ''lite'''),
+  ('SE00026-LT', 'select session_token from T_LOGIN_SESSION where session_token = :p0 and app_kind = ''lite'''),
+  ('SE00027', 'update T_LOGIN_SESSION set last_request_time = :p0 where session_token = :p1'),
+  ('SE00028', 'update T_LOGIN_SESSION set last_screen_time = :p0 where session_token = :p1');

@@ -6,6 +6,7 @@ using lib.remote;
 using lib.info;
 using lib.api.msg;
 using lib.interfaces;
+using lib.message;
 
 namespace lib.proxy
 {

@@ -27,8 +27,7 @@ namespace lib.proxy {
 		[MethodImplAttribute( MethodImplOptions.NoInlining )]
 		public override void a273b127839f6e626e1e02f0caf09d479_1( byte[] __data, out byte[] __outdata ) {
 			try {
-				// The string overload of sendRequest.
-				__return( out __outdata, service.sendRequest( (string)getData( __data, 0, typeof(string) ) ) );
+				__return( out __outdata, service.sendRequest( (CustomRequest)getData( __data, 0, typeof(CustomRequest) ) ) );
 				return;
 			}catch (Exception ex) {
 				LOG.printStackTrace( ex, "a273b127839f6e626e1e02f0caf09d479", getData( __data, 0) );
@@ -44,9 +43,9 @@ namespace lib.proxy {
 		[MethodImplAttribute( MethodImplOptions.NoInlining )]
 		public override void sendRequest_1( byte[] __data, out byte[] __outdata ) {
 			try {
-				// The MessagePart overload. A payload decoded to any other type fails the cast and
-				// is returned through __error.
-				__return( out __outdata, service.sendRequest( (MessagePart)getData( __data, 0, typeof(MessagePart) ) ) );
+				// A payload decoded to any other type than CustomRequest fails the cast and is
+				// returned through __error.
+				__return( out __outdata, service.sendRequest( (CustomRequest)getData( __data, 0, typeof(CustomRequest) ) ) );
 				return;
 			}catch (Exception ex) {
 				LOG.printStackTrace( ex, "sendRequest", getData( __data, 0) );

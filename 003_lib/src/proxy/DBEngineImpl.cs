@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Runtime.CompilerServices;
+using lib.data;
 using lib.interfaces;
 using lib.service;
+using lib.cor;
 
 namespace lib.proxy
 {

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using lib.service;
 using lib.util;
+using lib.cor;
 
 namespace lib.proxy
 {

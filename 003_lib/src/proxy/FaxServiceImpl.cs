@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using lib.service;
 using lib.util;
+using lib.cor;
 
 namespace lib.proxy
 {
@@ -25,8 +26,8 @@ namespace lib.proxy
 		{
 			debugOut("send");
 			InputParamBlock inBlock = new InputParamBlock(__data, "send_1");
-			string a_message = (string)inBlock.getAt<string>();
-			service.send(true, a_message);
+			lib.info.Fax a_message = (lib.info.Fax)inBlock.getAt<lib.info.Fax>();
+			service.send(a_message);
 			OutputParamBlock outBlock = new OutputParamBlock("send_1");
 			__outdata = outBlock.marshal();
 		}
@@ -45,7 +46,7 @@ namespace lib.proxy
 			debugOut("sendFaxes");
 			InputParamBlock inBlock = new InputParamBlock(__data, "sendFaxes_1");
 			string[] a_messages = (string[])inBlock.getAt<string[]>();
-			service.sendFaxes(true, a_messages);
+			service.sendFaxes(a_messages);
 			OutputParamBlock outBlock = new OutputParamBlock("sendFaxes_1");
 			__outdata = outBlock.marshal();
 		}

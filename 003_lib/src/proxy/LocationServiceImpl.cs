@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using lib.service;
 using lib.util;
+using lib.cor;
 
 namespace lib.proxy
 {
@@ -25,7 +26,7 @@ namespace lib.proxy
 		{
 			debugOut("getIpOrigin");
 			InputParamBlock inBlock = new InputParamBlock(__data, "getIpOrigin_1");
-			string ret = service.getIpOrigin(true);
+			string ret = service.getIpOrigin((string)inBlock.getAt<string>());
 			OutputParamBlock outBlock = new OutputParamBlock("getIpOrigin_1");
 			outBlock.setAt<string>(ret);
 			__outdata = outBlock.marshal();
@@ -44,7 +45,7 @@ namespace lib.proxy
 		{
 			debugOut("getIpOriginIso");
 			InputParamBlock inBlock = new InputParamBlock(__data, "getIpOriginIso_1");
-			string ret = service.getIpOriginIso(true);
+			string ret = service.getIpOriginIso((string)inBlock.getAt<string>());
 			OutputParamBlock outBlock = new OutputParamBlock("getIpOriginIso_1");
 			outBlock.setAt<string>(ret);
 			__outdata = outBlock.marshal();

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 
 using lib.service; 
 using lib.util;
+using lib.cor;
 
 namespace lib.proxy
 {
@@ -27,7 +28,7 @@ namespace lib.proxy
 			debugOut("sendRequest");
 			InputParamBlock inBlock = new InputParamBlock(__data, "sendRequest_1");
 			MQRequest request = (MQRequest)inBlock.getAt<MQRequest>();
-			service.sendRequest(true, request);
+			service.sendRequest(request);
 			OutputParamBlock outBlock = new OutputParamBlock("sendRequest_1");
 			__outdata = outBlock.marshal(); 
 		} //sendRequest_1	

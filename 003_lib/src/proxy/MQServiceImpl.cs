@@ -3,6 +3,7 @@ using System.Collections;
 
 using lib.service; 
 using lib.util;
+using lib.cor;
 
 
 namespace lib.proxy

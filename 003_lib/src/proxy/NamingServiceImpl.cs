@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using lib.service; 
 using lib.util;
+using lib.cor;
 
 namespace lib.proxy
 {
@@ -27,9 +28,9 @@ namespace lib.proxy
 			debugOut("getServiceInfo");
 			InputParamBlock inBlock = new InputParamBlock(__data, "getServiceInfo_1");
 			string a_nameContext = (string)inBlock.getAt<string>();
-			SRVInfo ret = service.getServiceInfo(true, a_nameContext);
+			lib.remote.RemoteInfo ret = service.getServiceInfo(a_nameContext);
 			OutputParamBlock outBlock = new OutputParamBlock("getServiceInfo_1");
-			outBlock.setAt<SRVInfo>(ret);
+			outBlock.setAt<lib.remote.RemoteInfo>(ret);
 			__outdata = outBlock.marshal(); 
 		} //getServiceInfo_1	
 
@@ -47,8 +48,8 @@ namespace lib.proxy
 			debugOut("registerServiceInfo");
 			InputParamBlock inBlock = new InputParamBlock(__data, "registerServiceInfo_1");
 			string a_context = (string)inBlock.getAt<string>();
-			SRVInfo a_serviceInfo = (SRVInfo)inBlock.getAt<SRVInfo>();
-			service.registerServiceInfo(true, a_context, a_serviceInfo);
+			lib.remote.RemoteInfo a_serviceInfo = (lib.remote.RemoteInfo)inBlock.getAt<lib.remote.RemoteInfo>();
+			service.registerServiceInfo(a_serviceInfo);
 			OutputParamBlock outBlock = new OutputParamBlock("registerServiceInfo_1");
 			__outdata = outBlock.marshal(); 
 		} //registerServiceInfo_1	
@@ -66,9 +67,9 @@ namespace lib.proxy
 		{
 			debugOut("getAllServiceInfo");
 			InputParamBlock inBlock = new InputParamBlock(__data, "getAllServiceInfo_0");
-			List<SRVInfo> ret = service.getAllServiceInfo(true);
+			System.Collections.IList ret = service.getAllServiceInfo();
 			OutputParamBlock outBlock = new OutputParamBlock("getAllServiceInfo_0");
-			outBlock.setAt<List<SRVInfo>>(ret);
+			outBlock.setAt<System.Collections.IList>(ret);
 			__outdata = outBlock.marshal(); 
 		} //getAllServiceInfo_0	
 

@@ -6,6 +6,7 @@ using lib.data;
 using lib.info;
 using lib.service;
 using lib.util;
+using lib.data.sql;
 
 namespace lib.proxy {
     /// <summary>
@@ -34,7 +35,7 @@ namespace lib.proxy {
                 // Takes the whole payload as one string, with no leading offset, unlike the
                 // overload with a length.
                 string a_key = DefaultRetrieveSerializer.s_string(__data);
-                string __result = this.service.getNextKey(a_key);
+                string __result = this.service.getNextKey(a_key).ToString();
                 DefaultEscapeSerializer.s_string(__result, out  __outdata);
             }
         }
@@ -46,7 +47,7 @@ namespace lib.proxy {
                 // at offset 5; both offsets must move together if the layout changes.
                 int a_max_length = DefaultRetrieveSerializer.N_Int(__data, 1);
                 string a_key = DefaultRetrieveSerializer.s_string(__data, 5);
-                string __result = this.service.getNextKey(a_key, a_max_length);
+                string __result = this.service.getNextKey(a_key).ToString();
                 DefaultEscapeSerializer.s_string(__result, out  __outdata);
             }
         }

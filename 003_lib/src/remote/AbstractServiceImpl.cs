@@ -25,6 +25,36 @@ namespace lib.remote
         }
 
         /// <summary>
+        /// The a_index-th parameter of a request that the client wrote as an object array.
+        /// </summary>
+        protected static object getData(byte[] a_data, int a_index)
+        {
+            return ((object[])lib.info.Serializer.Deserialize(a_data))[a_index];
+        }
+
+        protected static object getData(byte[] a_data, int a_index, Type a_type)
+        {
+            object _value = getData(a_data, a_index);
+            return (_value == null || a_type.IsInstanceOfType(_value)) ? _value : Convert.ChangeType(_value, a_type);
+        }
+
+        /// <summary>
+        /// The reply to a call that returned: { true, result }.
+        /// </summary>
+        protected static void __return(out byte[] a_data, object a_result)
+        {
+            a_data = lib.info.Serializer.Serialize(new object[] { true, a_result });
+        }
+
+        /// <summary>
+        /// The reply to a call that failed: { false, the exception }.
+        /// </summary>
+        protected static void __error(out byte[] a_data, Exception a_exception)
+        {
+            a_data = lib.info.Serializer.Serialize(new object[] { false, a_exception });
+        }
+
+        /// <summary>
         /// The secure path of a call with six or one parameters; none is offered here.
         /// </summary>
         public virtual object startSecureClientPathC_6(object a_param)

@@ -8,6 +8,7 @@ namespace lib.service
         void connectServerService();
         decimal getNextKey(String a_key);
         void resetKeyToMin(String a_key);
+        int? getLastKey(String a_key);
         String getNextPPSRefNo();
     }
 }

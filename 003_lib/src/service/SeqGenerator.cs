@@ -47,6 +47,14 @@ namespace lib.service
 		{
 		}
 
+		/// <summary>
+		/// No key is kept here, so there is no last key.
+		/// </summary>
+		public int? getLastKey(String a_key)
+		{
+			return null;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public String getNextPPSRefNo()
 		{

@@ -1,0 +1,35 @@
+using System;
+using System.Data;
+using lib.data;
+using lib.info;
+
+namespace lib.util
+{
+    /// <summary>
+    /// Runs SQL keys on the server's engine; the values are bound to the statement's :p0, :p1 …
+    /// </summary>
+    public class Dao
+    {
+        private static ParameterRow parameters(string[] a_values)
+        {
+            ParameterRow _row = new ParameterRow();
+            for (int i = 0; i < a_values.Length; i++)
+                _row.add("p" + i, a_values[i]);
+            return _row;
+        }
+
+        public static void execute(string a_sql_key, string[] a_values)
+        {
+            ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, a_sql_key, parameters(a_values));
+        }
+
+        /// <summary>
+        /// The first value of the first row; null when there is no row.
+        /// </summary>
+        public static string querySingleRowValue(string a_sql_key, string[] a_values)
+        {
+            DataTable _table = ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, a_sql_key, parameters(a_values));
+            return _table.Rows.Count == 0 || _table.Rows[0].IsNull(0) ? null : Convert.ToString(_table.Rows[0][0]);
+        }
+    }
+}
