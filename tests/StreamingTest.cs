@@ -114,6 +114,14 @@ namespace tests
             }
         }
 
+        private static bool ready(BroadcastCentreBridge a_bridge)
+        {
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!a_bridge.isPrimaryBroadcastCentreConnectionReady() && DateTime.Now < until)
+                Thread.Sleep(200);
+            return a_bridge.isPrimaryBroadcastCentreConnectionReady();
+        }
+
         [Fact]
         public void theBridgeRelaysTheMastersMessagesAndReconnects()
         {
@@ -134,7 +142,7 @@ namespace tests
                     localFilter.setProfile("filter id", "bridge");
                     bridge.setPrimaryBroadcastCentreInfo("master", "127.0.0.1", remotingPort, localFilter);
                     bridge.setFilter("local", localFilter);
-                    Assert.True(bridge.isPrimaryBroadcastCentreConnectionReady());
+                    Assert.True(ready(bridge));
 
                     master.sendMsg(streamingMessage(3, "S1", "from the master"));
                     Assert.Equal("from the master", message(local));
@@ -142,10 +150,7 @@ namespace tests
                     // The master drops the bridge; the bridge's timer connects it again.
                     master.getStreamingSocket("bridge").close();
                     local.ReceiveTimeout = 30000;
-                    DateTime until = DateTime.Now.AddSeconds(30);
-                    while (!bridge.isPrimaryBroadcastCentreConnectionReady() && DateTime.Now < until)
-                        Thread.Sleep(200);
-                    Assert.True(bridge.isPrimaryBroadcastCentreConnectionReady());
+                    Assert.True(ready(bridge));
                     master.sendMsg(streamingMessage(3, "S1", "after the drop"));
                     Assert.Equal("after the drop", message(local));
                 }

@@ -11,7 +11,7 @@ namespace lib.report
     /// Shared header template; as a UIReportTemplate it is filled through initTemplate rather than
     /// from a data source.
     /// </summary>
-    public class RptTemplateBRARAVEX : GrapeCity.ActiveReports.SectionReport, lib.util.UIReportTemplate
+    public class RptTemplateBRARAVEX : GrapeCity.ActiveReports.SectionReport, lib.info.UIReportTemplate
     {
         private GrapeCity.ActiveReports.SectionReportModel.PageHeader PageHeader;
         /// <summary>

@@ -12,6 +12,7 @@ using lib.util;
 using lib.data;
 using lib.info;
 using lib.mq;
+using Quiksoft.EasyMail.SMTP;
 namespace lib.util
 {
     /// <summary>

@@ -10,6 +10,7 @@ using lib.util;
 using lib.data;
 using lib.info;
 using lib.mq;
+using Quiksoft.EasyMail.SMTP;
 
 namespace lib.util
 {

@@ -46,5 +46,9 @@ namespace lib.util
         public virtual void stop()
         {
         }
+
+        public abstract string queueSend(ParameterRow a_param, string a_smtp_server, string a_smtp_user_and_pwd, System.Collections.Generic.IList<lib.info.Email> a_emails, string a_attach_server_path, string a_securityMode, int a_timeout);
+
+        public abstract string queueSend(ParameterRow a_param, string a_smtp_server, string a_smtp_user_and_pwd, lib.info.Email a_email, string a_attach_server_path, string a_securityMode, int a_timeout);
     }
 }

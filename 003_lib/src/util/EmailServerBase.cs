@@ -18,7 +18,7 @@ namespace lib.util
     /// Base for e-mail servers; it declares the SMTP settings and a send method that takes an
     /// attachment directory, and leaves container wiring and notify-code sending to subclasses.
     /// </summary>
-    public abstract class EmailServerBase : Component, EmailServer
+    public abstract partial class EmailServerBase : Component, EmailServer
     {
         private string _SMTP;
         private string _SMTPUserPassword;
@@ -40,17 +40,25 @@ namespace lib.util
         }
 
         /// <summary>
-        /// The notify-code overload is abstract, so each concrete server defines how a_data fills
-        /// in the message.
+        /// The notify-code overload sends the content as it is through the server's SMTP settings;
+        /// a concrete server may define how a_data fills in the message first.
         /// </summary>
-        public abstract void sendEmail(String a_notifyCode, String a_lang, String a_fromAddr,
-                                        String a_toAddr, String a_subject, String a_content, System.Collections.IDictionary a_data);
+        public virtual void sendEmail(String a_notifyCode, String a_lang, String a_fromAddr,
+                                        String a_toAddr, String a_subject, String a_content, System.Collections.IDictionary a_data)
+        {
+            Email _email = new Email();
+            _email.FromAddress = a_fromAddr ?? EmailFrom;
+            _email.ToAddress = a_toAddr;
+            _email.Subject = a_subject;
+            _email.Content.ContentText = a_content;
+            sendEmail(SMTP, SMTPUserPassword, _email, null, SMTPSecurityMode, SMTPTimeout);
+        }
 
-        public string SMTP { get { return null; } set { } }
-        public string SMTPUserPassword { get { return null; } set { } }
-        public string SMTPSecurityMode { get { return null; } set { } }
-        public int SMTPTimeout { get { return 0; } set { } }
+        public string SMTP { get { return _SMTP; } set { _SMTP = value; } }
+        public string SMTPUserPassword { get { return _SMTPUserPassword; } set { _SMTPUserPassword = value; } }
+        public string SMTPSecurityMode { get { return _SMTPSecurityMode; } set { _SMTPSecurityMode = value; } }
+        public int SMTPTimeout { get { return _SMTPTimeout; } set { _SMTPTimeout = value; } }
 
-        public string EmailFrom { get { return null; } set { } }
+        public string EmailFrom { get { return _EmailFrom; } set { _EmailFrom = value; } }
     }
 }

@@ -10,7 +10,9 @@ namespace lib.util {
 	// ========================================================================================
     public  abstract partial class SMSServerBase : System.ComponentModel.Component, SMSServer
     {
-        public  abstract string sendSMS(string a_mobile, string a_msg, string a_lang, string a_code, string a_ref, string a_params, bool a_resend);
+        public virtual string sendSMS(string a_mobile, string a_msg, string a_lang, string a_code, string a_ref, string a_params, bool a_resend) {
+            return null;
+        }
 
         public string sendSMS(string a_mobile, string a_msg, string a_lang) {
             // The short overload passes empty code, ref and params, and false for a_resend.

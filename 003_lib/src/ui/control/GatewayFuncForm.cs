@@ -56,7 +56,7 @@ namespace lib.ui.control
         private GroupBox gbReport;
         private UILabel uiLabel2;
         private UILabel uiLabel1;
-        private TextBox txtReportSite;
+        private System.Windows.Forms.TextBox txtReportSite;
         private ComboBox cbReportFromMonth;
         private ComboBox cbReportFromYear;
         private UIButton btnGetReport;
@@ -68,7 +68,7 @@ namespace lib.ui.control
         private UILabel uiLabel5;
         private UILabel uiLabel4;
         private UILabel uiLabel3;
-        private TextBox txtHistorySite;
+        private System.Windows.Forms.TextBox txtHistorySite;
         private UIButton btnGetHistory;
         private ComboBox cbReportToMonth;
         private ComboBox cbReportToYear;

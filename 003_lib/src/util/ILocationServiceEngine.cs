@@ -1,4 +1,4 @@
-namespace lib.service
+namespace lib.util
 {
     public interface ILocationServiceEngine
     {

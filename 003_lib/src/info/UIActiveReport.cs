@@ -1,0 +1,29 @@
+using GrapeCity.ActiveReports;
+
+namespace lib.info
+{
+    /// <summary>
+    /// A report to run: the section report of its class, or, for a report without a static
+    /// layout, a report laid out from its data.
+    /// </summary>
+    public class UIActiveReport
+    {
+        private SectionReport report;
+        private SectionReport dataDefBasedReport = new SectionReport();
+
+        public void setReport(SectionReport a_report)
+        {
+            report = a_report;
+        }
+
+        public object getReport()
+        {
+            return report;
+        }
+
+        public object getDataDefBasedReport()
+        {
+            return dataDefBasedReport;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace lib.service
+{
+    public class BankSecuritiesMessageAdapter
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace lib.ui.control
+{
+    public class UIPanel : Panel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace lib.util
+{
+    public class WatchDogEventProcessorPelvodexMivotra : WatchDogEventProcessor
+    {
+    }
+}
