@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,7 +30,7 @@ namespace tests
                     Application.Idle -= _idle;
                     try
                     {
-                        a_check((ServerStartForm)Application.OpenForms[0]);
+                        a_check(Application.OpenForms.OfType<ServerStartForm>().First());
                     }
                     catch (Exception ex)
                     {

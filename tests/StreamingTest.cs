@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
@@ -114,19 +115,20 @@ namespace tests
             }
         }
 
-        private static bool ready(BroadcastCentreBridge a_bridge)
+        private static bool waitFor(Func<bool> a_condition)
         {
             DateTime until = DateTime.Now.AddSeconds(30);
-            while (!a_bridge.isPrimaryBroadcastCentreConnectionReady() && DateTime.Now < until)
-                Thread.Sleep(200);
-            return a_bridge.isPrimaryBroadcastCentreConnectionReady();
+            bool met;
+            while (!(met = a_condition()) && DateTime.Now < until)
+                Thread.Sleep(100);
+            return met;
         }
 
         [Fact]
         public void theBridgeRelaysTheMastersMessagesAndReconnects()
         {
             int remotingPort = freePort();
-            TcpChannel channel = new TcpChannel(remotingPort);
+            TcpChannel channel = new TcpChannel(new Hashtable { { "name", "master" + remotingPort }, { "port", remotingPort } }, null, null);
             ChannelServices.RegisterChannel(channel, false);
             BroadcastCentre master = new BroadcastCentre();
             master.startListening("127.0.0.1", freePort());
@@ -142,7 +144,7 @@ namespace tests
                     localFilter.setProfile("filter id", "bridge");
                     bridge.setPrimaryBroadcastCentreInfo("master", "127.0.0.1", remotingPort, localFilter);
                     bridge.setFilter("local", localFilter);
-                    Assert.True(ready(bridge));
+                    Assert.True(waitFor(bridge.isPrimaryBroadcastCentreConnectionReady));
 
                     master.sendMsg(streamingMessage(3, "S1", "from the master"));
                     Assert.Equal("from the master", message(local));
@@ -150,7 +152,8 @@ namespace tests
                     // The master drops the bridge; the bridge's timer connects it again.
                     master.getStreamingSocket("bridge").close();
                     local.ReceiveTimeout = 30000;
-                    Assert.True(ready(bridge));
+                    Assert.True(waitFor(() => !bridge.isPrimaryBroadcastCentreConnectionReady()));
+                    Assert.True(waitFor(bridge.isPrimaryBroadcastCentreConnectionReady));
                     master.sendMsg(streamingMessage(3, "S1", "after the drop"));
                     Assert.Equal("after the drop", message(local));
                 }

@@ -92,3 +92,66 @@ REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
   ('SE00026-LT', 'select session_token from T_LOGIN_SESSION where session_token = :p0 and app_kind = ''lite'''),
   ('SE00027', 'update T_LOGIN_SESSION set last_request_time = :p0 where session_token = :p1'),
   ('SE00028', 'update T_LOGIN_SESSION set last_screen_time = :p0 where session_token = :p1');
+
+-- The server-set rows of each site (SiteConfig; the API controllers).
+CREATE TABLE IF NOT EXISTS T_SERVER_SET (
+  site VARCHAR(20) NOT NULL,
+  server_id VARCHAR(50) NOT NULL,
+  api_class VARCHAR(50),
+  server_class VARCHAR(255),
+  enabled_flag VARCHAR(10),
+  exec_grp VARCHAR(20),
+  remark VARCHAR(255),
+  ip1 VARCHAR(50),
+  ip2 VARCHAR(50),
+  active_ip VARCHAR(5),
+  PRIMARY KEY (site, server_id)
+);
+
+-- The notifications that the e-mail servers sent (DefaultEmailServer).
+CREATE TABLE IF NOT EXISTS SEMT_NOTIFICATION_LOG (
+  NOTIFICATION_ID INT AUTO_INCREMENT PRIMARY KEY,
+  TO_EMAIL VARCHAR(255), CC_EMAIL VARCHAR(255), BCC_EMAIL VARCHAR(255), FROM_EMAIL VARCHAR(255),
+  LANGUAGE VARCHAR(10), NOTIFY_CODE VARCHAR(50), STATUS VARCHAR(5), SEND_TIME DATETIME,
+  SJ VARCHAR(255), BODY TEXT, TABLE_NAME VARCHAR(100), PURCHASE_ORD_ID VARCHAR(50), SALES_ORD_ID VARCHAR(50),
+  ALLOCATION_RUNNING_ID VARCHAR(50), SUPPLIER_SEQ VARCHAR(50), AO_SEQ VARCHAR(50), RO_SEQ VARCHAR(50), PO_SEQ VARCHAR(50),
+  ATT1 VARCHAR(255), ATT2 VARCHAR(255), ATT3 VARCHAR(255), ATT4 VARCHAR(255), ATT5 VARCHAR(255),
+  SITE_SEQ VARCHAR(20), WEB_USER VARCHAR(50), WEB_TIME DATETIME, Err_Subject VARCHAR(255)
+);
+
+-- Report functions and schedule jobs (ReportScheduler).
+CREATE TABLE IF NOT EXISTS T_REPORT_FUNC (
+  func_code VARCHAR(50) NOT NULL PRIMARY KEY,
+  func_class VARCHAR(255) NOT NULL,
+  init_param VARCHAR(255),
+  init_param2 VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS T_REPORT_SCHEDULE_JOB (
+  job_id VARCHAR(50) NOT NULL PRIMARY KEY,
+  job_name VARCHAR(100),
+  schedule_day INT NOT NULL,
+  schedule_time VARCHAR(5),
+  mode VARCHAR(10),
+  start_time VARCHAR(5),
+  end_time VARCHAR(5),
+  export_checksum VARCHAR(64),
+  time_period VARCHAR(20)
+);
+CREATE TABLE IF NOT EXISTS T_REPORT_SCHEDULE_JOB_ITEM (
+  job_id VARCHAR(50) NOT NULL,
+  seq INT NOT NULL,
+  func_code VARCHAR(50) NOT NULL,
+  param_setting VARCHAR(1000),
+  group_filter VARCHAR(255),
+  export_file_name VARCHAR(255),
+  export_file_format VARCHAR(10),
+  export_file_path VARCHAR(255),
+  sftp_file_path VARCHAR(255),
+  PRIMARY KEY (job_id, seq)
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('ServerSet', 'select * from T_SERVER_SET where site = :site'),
+  ('ReportFunction', 'select * from T_REPORT_FUNC'),
+  ('ReportScheduleJob', 'select * from T_REPORT_SCHEDULE_JOB'),
+  ('ReportScheduleJobItem', 'select * from T_REPORT_SCHEDULE_JOB_ITEM where job_id = :job_id order by seq');

@@ -5,5 +5,7 @@ namespace lib.info
     [Serializable]
     public class CustomRequest
     {
+        public string userCode;
+        public string rawRequestID;
     }
 }

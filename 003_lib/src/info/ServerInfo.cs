@@ -15,6 +15,8 @@ namespace lib.info
 	{
         public static string HostName = null;
 
+        public const string FAIL_KEY = "FAIL";
+
         private const string IdxLanguage = "idx_language";
 
         private static IDictionary baseCcy = new Hashtable();

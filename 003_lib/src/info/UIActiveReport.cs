@@ -16,12 +16,12 @@ namespace lib.info
             report = a_report;
         }
 
-        public object getReport()
+        public SectionReport getReport()
         {
             return report;
         }
 
-        public object getDataDefBasedReport()
+        public SectionReport getDataDefBasedReport()
         {
             return dataDefBasedReport;
         }

@@ -14,6 +14,8 @@ namespace lib.interfaces
 		void stopApiClient(String a_server_id);
 		String findApiclientStatus(String a_server_id);
 		lib.api.msg.BuiltInAPIMessage sendSyncMessage(String a_server_id, lib.api.msg.BuiltInAPIMessage a_msg);
+		lib.info.CustomReply sendCustomRequest(String a_server_id, lib.info.CustomRequest a_req);
+		void sendAsyncMessage(String a_server_id, lib.api.msg.BuiltInAPIMessage a_msg, lib.api.msg.BuiltInAPIMessageCallBackEntry a_callback);
 	}
 
 	public
@@ -29,6 +31,8 @@ namespace lib.interfaces
 		void stop();
 		String getStatus();
 		lib.api.msg.BuiltInAPIMessage sendSyncMessage(lib.api.msg.BuiltInAPIMessage a_msg);
+		lib.info.CustomReply sendCustomRequest(lib.info.CustomRequest a_req);
+		void sendAsyncMessage(lib.api.msg.BuiltInAPIMessage a_msg, lib.api.msg.BuiltInAPIMessageCallBackEntry a_callback);
 	}
 
     /// <summary>

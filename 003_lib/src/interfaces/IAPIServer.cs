@@ -8,6 +8,9 @@ namespace lib.interfaces
     public interface IAPIServer
     {
         void start(String a_server_id, String a_sites, String a_hosts, int a_port, String a_encrypt_info, String a_remark);
+        void init();
+        void startServer();
+        IAPIClient getClient(String a_user_code);
     }
 
     /// <summary>

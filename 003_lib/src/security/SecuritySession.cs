@@ -15,5 +15,15 @@ namespace lib.security
         public string mClientAppKind;
         public string mClientIpAddress;
         public string mScreenClientVersion;
+
+        public string getSite()
+        {
+            return site;
+        }
+
+        public string getUsername()
+        {
+            return mUsername;
+        }
     }
 }

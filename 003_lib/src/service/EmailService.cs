@@ -133,13 +133,14 @@ public SMTPRouting(string a_notifyCode, string a_smtpID) {
         public string SMTPID
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get { return null; }
+get { return this._smtpID; }
         }
 
         /// <summary>
-        /// Rates this row for one notify code. The value is unsigned, so it is never negative.
+        /// Rates this row for one notify code: 2 when its list names the code, 1 when the row is
+        /// for ALL codes, 0 when it does not apply. The value is unsigned, so it is never negative.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-public uint getPriorityRating(string a_notifyCode) { return (0); }
+public uint getPriorityRating(string a_notifyCode) { return Array.IndexOf(this._notifyCodes, a_notifyCode) >= 0 ? 2u : Array.IndexOf(this._notifyCodes, "ALL") >= 0 ? 1u : 0u; }
     }
 }

@@ -55,9 +55,42 @@ namespace lib.streaming
         private StreamingFilter filter;
         private string socketId;
 
+        /// <summary>
+        /// The port and service name of a streaming source that a row does not name.
+        /// </summary>
+        public const int DEF_PORT = 9100;
+        public const string DEF_SERVICE_NAME = "StreamingSource";
+
         public StreamingSocketConnector(string a_register_method_name)
         {
             registerMethodName = a_register_method_name;
+        }
+
+        /// <summary>
+        /// A connector to the default service at the address; when the source cannot be reached it
+        /// is returned unconnected, for its owner to replace later.
+        /// </summary>
+        public static StreamingSocketConnector getInstance(string a_service_address, int a_service_port)
+        {
+            StreamingSocketConnector connector = new StreamingSocketConnector(IPConnector.HostListener.RegisterMethodName);
+            try
+            {
+                connector.prepareClientCallback();
+                connector.connect(DEF_SERVICE_NAME, a_service_address, a_service_port, null);
+            }
+            catch (Exception)
+            {
+                connector.disconnect();
+            }
+            return connector;
+        }
+
+        /// <summary>
+        /// Hands a custom request to the source's sendCustomRequest and returns its reply.
+        /// </summary>
+        public CustomReply sendCustomRequest(CustomRequest a_req)
+        {
+            return (CustomReply)source.GetType().GetMethod("sendCustomRequest", new Type[] { typeof(CustomRequest) }).Invoke(source, new object[] { a_req });
         }
 
         /// <summary>
@@ -85,7 +118,8 @@ namespace lib.streaming
             socketId = Encoding.ASCII.GetString(readFully(socket, 36));
             m_socket = socket;
             new Thread(readLoop) { IsBackground = true }.Start(socket);
-            setFilter(a_filter);
+            if (a_filter != null)
+                setFilter(a_filter);
         }
 
         /// <summary>

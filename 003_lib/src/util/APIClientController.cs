@@ -8,6 +8,7 @@ using lib.info;
 using lib.interfaces;
 using lib.service;
 using lib.streaming;
+using lib.alarm;
 
 namespace lib.util {
     /// <summary>
@@ -138,14 +139,14 @@ namespace lib.util {
             if(apiClient == null) {
                 apiClient = createApiClient(a_row);
                 if(apiClient != null) {
-                    apiClient.startClient();
+                    apiClient.start(server_id, a_row["site"].ToString(), null, 0, null, a_row["remark"].ToString(), false);
                 }
             } else {
                 AlarmManager.setAlarm(EVENT.DUPLICATED_START_TRY, "ApiClient::" + server_id);
             }
             // The connect also runs for a client that already existed.
             if(a_connect_now && apiClient != null) {
-                apiClient.connectServer();
+                apiClient.ensureConnected();
             }
 
             debugOut("API Client {0} is created.", apiClient);
@@ -176,7 +177,7 @@ namespace lib.util {
             if(row != null) {
                 IAPIClient client = (IAPIClient)apiClients[a_server_id];
                 if(client != null) {
-                    connected = client.clientStatus;
+                    connected = client.getStatus();
                 }
             }
             return connected;
@@ -188,7 +189,7 @@ namespace lib.util {
         /// </summary>
         public CustomReply sendCustomRequest(String a_server_id, CustomRequest a_req) {
             IAPIClient apiClient = (IAPIClient)apiClients[a_server_id];
-            if(apiClient == null || !apiClient.connectedStatusFlag) {
+            if(apiClient == null || !apiClient.ensureConnected()) {
                 DataRow row = (DataRow)apiClientsServerInfo[a_server_id];
                 startApiClient(row != null ? row["site"].ToString() : null, a_server_id);
             }
@@ -222,7 +223,7 @@ namespace lib.util {
             IAPIClient apiClient = (IAPIClient)apiClients[a_server_id];
 
             if(apiClient != null) {
-                debugOut("API Client already started :" + a_server_id, TraceType.Warning);
+                debugOut("API Client already started :" + a_server_id, LogLevel.Warning);
                 return;
             } else {
                 DataRow row = (DataRow)apiClientsServerInfo[a_server_id];
@@ -247,7 +248,7 @@ namespace lib.util {
             IAPIClient apiClient = (IAPIClient)apiClients[a_server_id];
 
             if(apiClient != null) {
-                apiClient.disconnectServer();
+                apiClient.stop();
                 apiClients.Remove(a_server_id);
             }
         }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using lib.info;
 using lib.interfaces;
 using lib.service;
+using lib.alarm;
 
 namespace lib.util {
     /// <summary>
@@ -146,7 +147,7 @@ namespace lib.util {
         /// </summary>
         public CustomReply sendCustomRequest(String a_server_id, CustomRequest a_req) {
             IAPIServer server = (IAPIServer)servers[a_server_id];
-            if((server == null) || (!server.getClient(a_req.userCode).connectedStatusFlag)) {
+            if((server == null) || (!server.getClient(a_req.userCode).ensureConnected())) {
                 startServer(getServerInfo(EnvInfo.getHostServerId(), a_server_id));
             }
             server = (IAPIServer)servers[a_server_id];

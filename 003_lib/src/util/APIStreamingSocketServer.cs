@@ -4,25 +4,36 @@ using System.Data;
 using lib.info;
 using lib.interfaces;
 using lib.streaming;
+using lib.alarm;
 
 namespace lib.util {
     /// <summary>
     /// Wraps a StreamingSocketConnector and raises its events again with this object as sender. A
     /// timer replaces the connector after it drops.
     /// </summary>
-    public class APIStreamingSocketServer : Component {
+    public class APIStreamingSocketServer : Component, IAPIServer, IAPIClient {
         public String userCode;
         System.ComponentModel.IContainer components;
         String siteId;
+        String serverId;
+        APIClientController clientHost;
         StreamingSocketConnectorEventHandler aq;
         StreamingSocketConnectorEventHandler ar;
-        TimerProcess reconnectTimer;
+        ITimerProcess reconnectTimer;
 
         public APIStreamingSocketServer(System.ComponentModel.IContainer container) {
             InitializeComponent();
         }
 
         public APIStreamingSocketServer() {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The form in which the API controllers create it by class name.
+        /// </summary>
+        public APIStreamingSocketServer(String a_server_id, String a_remark) {
+            serverId = a_server_id;
             InitializeComponent();
         }
 
@@ -62,14 +73,14 @@ namespace lib.util {
         /// Returns at once while connected. Otherwise the old connector is disconnected and a new
         /// one is fetched and wired.
         /// </summary>
-        public void ensureConnected() {
+        public bool ensureConnected() {
 
-            if(streamSocketConnector != null && streamSocketConnector.connected) {
-                return;
+            if(streamSocketConnector != null && streamSocketConnector.isConnectionOkay()) {
+                return true;
             }
             if(streamSocketConnector != null) {
                 debugOut("StreamCon Disconnect");
-                streamSocketConnector.Disconnect();
+                streamSocketConnector.disconnect();
             }
             streamSocketConnector = null;
 
@@ -112,6 +123,7 @@ namespace lib.util {
                 reconnectTimer = new ReconnectTimer(this);
                 ServerTimerProc.getInstance().setTimerEvent(reconnectTimer);
             }
+            return streamSocketConnector.isConnectionOkay();
         }
 
         private void InitializeComponent() {
@@ -147,15 +159,68 @@ namespace lib.util {
                 userCode = userCode.PadRight(8, '0');
                 return streamSocketConnector.sendCustomRequest(a_req);
             } else {
-                lib.api.msg.BuiltInAPIMessage reply = new lib.api.msg.BuiltInAPIMessage();
-                reply.setSiteId(siteId);
-                reply.setServerId(lib.service.ServiceDefine.SERVER_ID.SOCKET_STREAM_SVR);
-                reply.setCustomRequestId(a_req.rawRequestID);
-                reply.setCurrentProcessMsg(ServerUtils.SUCCESS_KEY);
+                lib.api.msg.BuiltInAPIMessage reply = new lib.api.msg.BuiltInAPIMessage(System.Text.Encoding.UTF8);
+                reply.setElementValue("site_id", siteId);
+                reply.setElementValue("server_id", lib.service.ServiceDefine.SERVER_ID.SOCKET_STREAM_SVR);
+                reply.setElementValue("custom_request_id", a_req.rawRequestID);
+                reply.setElementValue("current_process_msg", ServerUtils.SUCCESS_KEY);
                 return reply;
             }
 
         }
+
+        #region IAPIServer, IAPIClient
+
+        public void start(String a_server_id, String a_sites, String a_hosts, int a_port, String a_encrypt_info, String a_remark) {
+            serverId = a_server_id;
+            start(a_sites);
+        }
+
+        public void start(String a_server_id, String a_sites, String a_hosts, int a_port, String a_encrypt_info, String a_remark, Boolean a_connect_now) {
+            start(a_server_id, a_sites, a_hosts, a_port, a_encrypt_info, a_remark);
+        }
+
+        public void init() {
+            SiteConfig.getInstance();
+        }
+
+        public void startServer() {
+            start(siteId);
+        }
+
+        /// <summary>
+        /// One link to the stream server serves every user; the user's code goes with the request.
+        /// </summary>
+        public IAPIClient getClient(String a_user_code) {
+            userCode = a_user_code;
+            return this;
+        }
+
+        public void setHost(APIClientController a_api_client_controller) {
+            clientHost = a_api_client_controller;
+        }
+
+        public void stop() {
+            if(streamSocketConnector != null) {
+                streamSocketConnector.disconnect();
+            }
+        }
+
+        public String getStatus() {
+            return streamSocketConnector != null && streamSocketConnector.isConnectionOkay() ? ServerUtils.SUCCESS_KEY : ServerInfo.FAIL_KEY;
+        }
+
+        /// <summary>
+        /// The stream server takes custom requests only; other messages get no reply.
+        /// </summary>
+        public lib.api.msg.BuiltInAPIMessage sendSyncMessage(lib.api.msg.BuiltInAPIMessage a_msg) {
+            return null;
+        }
+
+        public void sendAsyncMessage(lib.api.msg.BuiltInAPIMessage a_msg, lib.api.msg.BuiltInAPIMessageCallBackEntry a_callback) {
+        }
+
+        #endregion
 
         /// <summary>
         /// Each run reconnects only if there is no connector or it is not connected.
@@ -175,7 +240,7 @@ namespace lib.util {
 
             public void run() {
                 try {
-                    if(host != null && (host.streamSocketConnector == null || host.streamSocketConnector.connected == false)) {
+                    if(host != null && (host.streamSocketConnector == null || host.streamSocketConnector.isConnectionOkay() == false)) {
                         debugOut("ReconnectTimer is executing");
                         host.ensureConnected();
                     }

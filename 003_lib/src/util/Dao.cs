@@ -18,6 +18,17 @@ namespace lib.util
             return _row;
         }
 
+        /// <summary>
+        /// Runs a statement whose ":name" parameters take the values of a_params by their keys.
+        /// </summary>
+        public static void update(string a_sql, System.Collections.IDictionary a_params)
+        {
+            ParameterRow _row = new ParameterRow();
+            foreach (System.Collections.DictionaryEntry _param in a_params)
+                _row.add((string)_param.Key, _param.Value);
+            ServerInfo.CurrentDBEngine.retrieveTableBySql(Util.CO_SYSTEM_SITE, a_sql, _row, null, -1);
+        }
+
         public static void execute(string a_sql_key, string[] a_values)
         {
             ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, a_sql_key, parameters(a_values));

@@ -41,6 +41,13 @@ namespace lib.util
 
 
 
+        private static DefaultEmailServer instance;
+
+        public static DefaultEmailServer getInstance()
+        {
+            return instance ?? (instance = new DefaultEmailServer());
+        }
+
         private WaitCallback funcProcess;
         private Hashtable processingItems;
         private Hashtable markSuccessItems;
@@ -325,6 +332,8 @@ namespace lib.util
 
         private void sendEmailMethod(string a_smtp_server, string a_smtp_user_and_pwd, Email a_email, string a_attach_dir, string a_security_mode, int a_smtp_timeout)
         {
+            using (SmtpClient client = createSmtpClient(a_smtp_server, a_smtp_user_and_pwd, a_security_mode, a_smtp_timeout))
+                client.Send(constructMailMessage(a_email, a_attach_dir));
         }
         public override void sendEmail(string a_smtp_server, string a_smtp_user_and_pwd, Email a_email, string a_attach_dir, string a_security_mode, int a_smtp_timeout)
         {

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Net.Mail;
@@ -20,6 +22,27 @@ namespace lib.util
         protected SecuritySession user
         {
             get { return SecurityServiceUtil.getRequestSecuritySession(); }
+        }
+
+        /// <summary>
+        /// The content type of an attachment by its file extension.
+        /// </summary>
+        protected static NameValueCollection content_type_mapping = new NameValueCollection
+        {
+            { ".pdf", "application/pdf" }, { ".txt", "text/plain" }, { ".csv", "text/csv" }, { ".htm", "text/html" }, { ".html", "text/html" },
+            { ".xls", "application/vnd.ms-excel" }, { ".xlsx", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet" },
+            { ".doc", "application/msword" }, { ".rtf", "application/rtf" }, { ".zip", "application/zip" },
+            { ".jpg", "image/jpeg" }, { ".png", "image/png" }, { ".gif", "image/gif" }
+        };
+
+        /// <summary>
+        /// Runs a statement on the server's database; the table's values are bound to the
+        /// statement's ":name" parameters by their keys.
+        /// </summary>
+        protected string updateDB(string a_sql, IDictionary a_params)
+        {
+            Dao.update(a_sql, a_params);
+            return "";
         }
 
         public virtual void sendEmail(string a_smtp_server, string a_smtp_user_and_pwd, IList<Email> a_emails, string a_attach_dir, string a_security_mode, int a_smtp_timeout)

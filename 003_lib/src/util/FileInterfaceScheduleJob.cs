@@ -208,7 +208,7 @@ namespace lib.util
                 string message = "Next schedule time: " + (base_time < next ? base_time : next).ToString();
                 debugOut(message);
                 // Sends an email on every call.
-                DefaultEmailServer.getInstance().sendEmail("system@mailhost.example", site_id + CommonConstant.HELP_DESK_EMAIL, "Next Not Bank File Process time", message, null);
+                DefaultEmailServer.getInstance().sendEmail(null, null, "system@mailhost.example", site_id + CommonConstant.HELP_DESK_EMAIL, "Next Not Bank File Process time", message, null);
                 return (base_time < next ? base_time : next);
             }
             catch (Exception e)

@@ -39,8 +39,12 @@ namespace lib.util
             return rpt;
         }
 
+        /// <summary>
+        /// Gives the report the section report of the parameter's report class.
+        /// </summary>
         public static void initReport(UIActiveReport a_report, ReportParam a_param)
         {
+            a_report.setReport((SectionReport)TypeHelper.CreateInstance(a_param.getReportClass(), new object[0]));
         }
 
         public static void initBilingualHeader(UIActiveReport a_report, ReportParam a_param)

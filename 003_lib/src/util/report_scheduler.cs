@@ -1,3 +1,4 @@
+using lib.data;
 using lib.info;
 using lib.service;
 using lib.ui.control;
@@ -59,8 +60,52 @@ namespace lib.util
         {
         }
 
+        /// <summary>
+        /// Reads the report functions and the schedule jobs with their items (SQL keys
+        /// ReportFunction, ReportScheduleJob and ReportScheduleJobItem).
+        /// </summary>
         public void loadConfig()
         {
+            functions = new Hashtable();
+            foreach (DataRow r in ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, "ReportFunction", new ParameterRow(), null).Rows)
+            {
+                ReportFunc func = new ReportFunc();
+                func.funcCode = r["func_code"].ToString();
+                func.funcClass = r["func_class"].ToString();
+                func.initParam = r["init_param"].ToString();
+                func.initParam2 = r["init_param2"].ToString();
+                functions[func.funcCode] = func;
+            }
+            scheduleJobs = new List<ReportScheduleJob>();
+            foreach (DataRow r in ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, "ReportScheduleJob", new ParameterRow(), null).Rows)
+            {
+                ReportScheduleJob job = new ReportScheduleJob();
+                job.ID = r["job_id"].ToString();
+                job.Name = r["job_name"].ToString();
+                job.ScheduleDay = Convert.ToInt32(r["schedule_day"]);
+                job.ScheduleTime = r["schedule_time"].ToString();
+                job.Mode = r["mode"].ToString();
+                job.StartTime = r["start_time"].ToString();
+                job.EndTime = r["end_time"].ToString();
+                job.ExportChecksum = r.IsNull("export_checksum") ? null : r["export_checksum"].ToString();
+                job.TimePeriod = r["time_period"].ToString();
+                job.JobItems = new List<ReportScheduleJobItem>();
+                ParameterRow param = new ParameterRow();
+                param.add("job_id", job.ID);
+                foreach (DataRow r2 in ServerInfo.CurrentDBEngine.retrieveTable(Util.CO_SYSTEM_SITE, "ReportScheduleJobItem", param, null).Rows)
+                {
+                    ReportScheduleJobItem item = new ReportScheduleJobItem();
+                    item.FuncCode = r2["func_code"].ToString();
+                    item.ParamSetting = r2["param_setting"].ToString();
+                    item.GroupFilter = r2["group_filter"].ToString();
+                    item.ExportFileName = r2["export_file_name"].ToString();
+                    item.ExportFileFormat = r2["export_file_format"].ToString();
+                    item.ExportFilePath = r2["export_file_path"].ToString();
+                    item.SftpFilePath = r2["sftp_file_path"].ToString();
+                    job.JobItems.Add(item);
+                }
+                scheduleJobs.Add(job);
+            }
         }
 
         public void start()
@@ -83,20 +128,46 @@ namespace lib.util
 
         public void runAdhocReportSchedule(String a_scheduleId)
         {
+            if (scheduleJobs == null)
+                loadConfig();
+            foreach (ReportScheduleJob job in scheduleJobs)
+            {
+                if (job.ID == a_scheduleId)
+                    runReportSchedule(job, DateTime.Now);
+            }
         }
 
         private void checkReportSchedule()
         {
         }
 
+        /// <summary>
+        /// Exports each item's report to its file; returns how many were run.
+        /// </summary>
         private int runReportSchedule(ReportScheduleJob a_job, DateTime a_time)
         {
-            return 0;
+            int count = 0;
+            foreach (ReportScheduleJobItem item in a_job.JobItems)
+            {
+                ReportFunc func = (ReportFunc)functions[item.FuncCode];
+                ReportParam param = new ReportParam();
+                param.reportClass = func.funcClass;
+                param.reportName = func.funcCode;
+                exportReport(param, Path.Combine(item.ExportFilePath, item.ExportFileName), item.ExportFileFormat, a_job.ExportChecksum, item);
+                count++;
+            }
+            return count;
         }
 
+        /// <summary>
+        /// The SHA-256 of the text's UTF-8 bytes, in lower-case hex.
+        /// </summary>
         String ComputeSha256Hash(string rawData)
         {
-            return null;
+            using (SHA256 sha256 = SHA256.Create())
+            {
+                return BitConverter.ToString(sha256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(rawData))).Replace("-", "").ToLowerInvariant();
+            }
         }
 
         // Execute the report and refresh the checksum if no exportChecksum is provided
@@ -147,7 +218,7 @@ namespace lib.util
                     pdf.Export(rpt.getReport().Document, stdout);
                     stdout.Close();
                 }
-                normalLog("FFF ", "Collect all report name param: " + item.ReportParam);
+                normalLog("FFF ", "Collect all report name param: " + item.ParamSetting);
             }
             else if (generatedCheckSum == exportCheckSum)
             {
@@ -157,7 +228,7 @@ namespace lib.util
                     pdf.Export(rpt.getReport().Document, stdout);
                     stdout.Close();
                 }
-                normalLog("26", "Collect all report name param: " + item.ReportParam);
+                normalLog("26", "Collect all report name param: " + item.ParamSetting);
             }
             else
             {
@@ -207,21 +278,21 @@ namespace lib.util
         {
         }
 
-        public String ID { get { return null; } set { } }
-        public String Name { get { return null; } set { } }
-        public int ScheduleDay { get { return 0; } set { } }
-        public String ScheduleTime { get { return null; } set { } }
-        public DateTime NextRunTime { get { return new DateTime(); } set { } }
-        public String Mode { get { return null; } set { } }
-        public String StartTime { get { return null; } set { } }
-        public String EndTime { get { return null; } set { } }
+        public String ID { get { return _jobId; } set { _jobId = value; } }
+        public String Name { get { return _jobName; } set { _jobName = value; } }
+        public int ScheduleDay { get { return _jobScheduleDay; } set { _jobScheduleDay = value; } }
+        public String ScheduleTime { get { return _jobScheduleTime; } set { _jobScheduleTime = value; } }
+        public DateTime NextRunTime { get { return _nextRunTime; } set { _nextRunTime = value; } }
+        public String Mode { get { return _mode; } set { _mode = value; } }
+        public String StartTime { get { return _startTime; } set { _startTime = value; } }
+        public String EndTime { get { return _endTime; } set { _endTime = value; } }
         /// <summary>
         /// Expected checksum checked by exportReport; when it is null, exportReport writes the file
         /// unchecked.
         /// </summary>
-        public String ExportChecksum { get { return null; } set { } }
-        public String TimePeriod { get { return null; } set { } }
-        public List<ReportScheduleJobItem> JobItems { get { return null; } set { } }
+        public String ExportChecksum { get { return _exportChecksum; } set { _exportChecksum = value; } }
+        public String TimePeriod { get { return _timePeriod; } set { _timePeriod = value; } }
+        public List<ReportScheduleJobItem> JobItems { get { return _jobItems; } set { _jobItems = value; } }
 
         private String _jobId;
         private String _jobName;

@@ -16,7 +16,7 @@ namespace lib.api.msg
     /// plain fields.
     /// </summary>
     [Serializable]
-    public class BuiltInAPIMessage
+    public class BuiltInAPIMessage : lib.info.CustomReply
     {
         private Encoding DefaultEncoding = null;
 
@@ -74,10 +74,13 @@ namespace lib.api.msg
 
         public BuiltInAPIMessage(Encoding a_encoding)
         {
+            Encoding = a_encoding;
+            json = new JObject();
         }
 
         public void setElementValue(string a_name, object a_value)
         {
+            json[a_name] = a_value == null ? JValue.CreateNull() : JToken.FromObject(a_value);
         }
 
         private void setElementValueByPath(string a_name, object a_value)
@@ -96,7 +99,7 @@ namespace lib.api.msg
 
         public string getElementValue(string a_name)
         {
-            return null;
+            return (string)json[a_name];
         }
 
         public object getObjectValue(string a_name)

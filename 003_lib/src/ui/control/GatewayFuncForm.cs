@@ -92,14 +92,7 @@ namespace lib.ui.control
             Text = "SMS Gateway Routing and History";
 
             this._host = a_host;
-            // The routing manager gets its own connector from the configured database settings
-            // when the component is a mock, and otherwise reuses the host's shared connector.
-            _routingManager = new SMSRoutingManager()
-            {
-                dbConnector = _host.Component.IsMock
-                    ? ApplicationServiceConnector.CreateDatabaseConnector(_host.AppConfig.DbConfig)
-                    : _host.DatabaseConnector
-            };
+            _routingManager = new SMSRoutingManager();
 
             // Controls are built first and then filled by initContent, so initContent can rely on
             // every control existing.

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Threading;
+using lib.info;
+using lib.util;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace tests
+{
+    /// <summary>
+    /// S8: the schedulers run their due tasks, and the report scheduler exports a job's report checked by its checksum.
+    /// </summary>
+    public class SchedulerTest
+    {
+        [Fact]
+        public void schedulerRunsTheTaskOfTheCurrentHourOnly()
+        {
+            ManualResetEvent now = new ManualResetEvent(false);
+            ManualResetEvent later = new ManualResetEvent(false);
+            Scheduler scheduler = new Scheduler();
+            scheduler.addDailyJob(DateTime.Now.ToString("yyyyMMddHH"), () => now.Set());
+            scheduler.addDailyJob(DateTime.Now.AddDays(1).ToString("yyyyMMdd"), () => later.Set());
+            Assert.True(now.WaitOne(15000));
+            Assert.False(later.WaitOne(0));
+        }
+
+        [Fact]
+        public void dateTimeSchedulerRunsADueJobWithItsData()
+        {
+            object received = null;
+            ManualResetEvent ran = new ManualResetEvent(false);
+            ManualResetEvent early = new ManualResetEvent(false);
+            DateTimeScheduler scheduler = new DateTimeScheduler();
+            scheduler.addJob("due", DateTime.Now.AddMinutes(-1).ToString("G"), data => { received = data; ran.Set(); }, "payload");
+            scheduler.addJob("future", DateTime.Now.AddDays(1).ToString("G"), data => early.Set(), null);
+            Assert.True(ran.WaitOne(10000));
+            Assert.Equal("payload", received);
+            Assert.False(early.WaitOne(0));
+        }
+
+        private static void execute(string a_sql, string a_checksum, string a_path)
+        {
+            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
+            {
+                conn.Open();
+                MySqlCommand command = new MySqlCommand(a_sql, conn);
+                command.Parameters.AddWithValue("@checksum", (object)a_checksum ?? DBNull.Value);
+                command.Parameters.AddWithValue("@path", a_path);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static void reportJob(string a_checksum, string a_path)
+        {
+            execute("replace into T_REPORT_FUNC (func_code, func_class) values ('RPT_USERS', 'lib.report.RptUserListing')", null, a_path);
+            execute("replace into T_REPORT_SCHEDULE_JOB (job_id, job_name, schedule_day, schedule_time, export_checksum) values ('JOB1', 'Users', 127, '09:00', @checksum)", a_checksum, a_path);
+            execute("replace into T_REPORT_SCHEDULE_JOB_ITEM (job_id, seq, func_code, export_file_name, export_file_format, export_file_path) values ('JOB1', 1, 'RPT_USERS', 'users.pdf', 'pdf', @path)", null, a_path);
+        }
+
+        [Fact]
+        public void reportSchedulerExportsOnlyWhenTheChecksumMatches()
+        {
+            ServerInfo.CurrentDBEngine = DataEngineTest.engine();
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "users.pdf");
+            // SHA-256 of the report's text, "lib.report.RptUserListing"
+            string checksum = "c3424bae51b9e06892d24672f3cf29f6c6abb0e130466a92bbd1c4308412d58a";
+            try
+            {
+                reportJob(null, dir);
+                ReportScheduler scheduler = new ReportScheduler();
+                scheduler.runAdhocReportSchedule("JOB1");
+                Assert.True(File.Exists(file));
+
+                reportJob("not the checksum", dir);
+                scheduler.loadConfig();
+                scheduler.runAdhocReportSchedule("JOB1");
+                Assert.False(File.Exists(file));
+
+                reportJob(checksum, dir);
+                scheduler.loadConfig();
+                scheduler.runAdhocReportSchedule("JOB1");
+                Assert.True(File.Exists(file));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
