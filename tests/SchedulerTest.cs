@@ -89,5 +89,42 @@ namespace tests
                 Directory.Delete(dir, true);
             }
         }
+    
+        [Fact]
+        public void fileInterfaceJobRunsOnItsWeekdaysAndAfterHolidays()
+        {
+            ServerInfo.CurrentDBEngine = DataEngineTest.engine();
+            execute("replace into SYS_M_HOLIDAY (HOLIDAY, SITE_SEQ) values ('2031-03-04', 'HKG')", null, null);
+            FileInterfaceScheduleJob job = new FileInterfaceScheduleJob();
+            job.ScheduleDay = FileInterfaceScheduleDay.MONDAY | FileInterfaceScheduleDay.WEDNESDAY;
+            job.ScheduleTime = "09:00";
+            Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextRunTime(new DateTime(2031, 3, 4, 10, 0, 0)));
+            Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 4, 8, 0, 0), true, "23:00", "0"));
+            Assert.Equal(new DateTime(2031, 3, 3, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 3, 8, 0, 0), true, "23:00", "0"));
+        }
+
+        [Fact]
+        public void fileInterfaceSchedulerExportsADueJobsReport()
+        {
+            ServerInfo.CurrentDBEngine = DataEngineTest.engine();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "users.pdf");
+            execute("replace into DOB_M_FileInterfaceScheduleJob (Seq, Item, ScheduleDay, ScheduleTime, IsActive) values ('FI1', 'Users export', 1, '', 'Y')", null, file);
+            execute("replace into DOB_M_FileInterfaceScheduleJobItem (Item, File_Seq, FileUploadDownload, FileName, FileFormat) values ('Users export', 'EX1', 'O', 'users.pdf', 'pdf')", null, file);
+            execute("replace into DOB_M_FileInterfaceFileExport (Seq, FileName, FileFormat, ExportFile_Type, ExportFileReport_Seq) values ('EX1', 'users.pdf', 'pdf', 1, 'R1')", null, file);
+            execute("replace into DOB_M_FileInterfaceReport (Seq, ReportClass, ReportName) values ('R1', 'lib.report.RptUserListing', 'Users')", null, file);
+            execute("replace into DOB_M_FileInterfaceStoredProcedure (File_Seq, OrderInSeq, StoredProcedure, FilePath, FileFormat, Status) values ('EX1', 0, 'DB#C:select 1', @path, 'pdf', 'Y')", null, file);
+            execute("delete from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'", null, file);
+
+            FileInterfaceScheduler scheduler = new FileInterfaceScheduler();
+            scheduler.loadConfig();
+            new FileInterfaceScheduler.FileInterfaceSchedulerTimer(scheduler).run();
+            Assert.True(File.Exists(file));
+            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
+            {
+                conn.Open();
+                Assert.Equal("Y", new MySqlCommand("select Export_Type from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'", conn).ExecuteScalar());
+            }
+            Directory.Delete(Path.GetDirectoryName(file), true);
+        }
     }
 }

@@ -155,3 +155,68 @@ REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
   ('ReportFunction', 'select * from T_REPORT_FUNC'),
   ('ReportScheduleJob', 'select * from T_REPORT_SCHEDULE_JOB'),
   ('ReportScheduleJobItem', 'select * from T_REPORT_SCHEDULE_JOB_ITEM where job_id = :job_id order by seq');
+
+-- File interface jobs, their exports, reports and procedures, runs and upload status
+-- (FileInterfaceScheduler), and the holidays and working days of its next run.
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceScheduleJob (
+  Seq VARCHAR(20) NOT NULL PRIMARY KEY,
+  Item VARCHAR(100) NOT NULL,
+  ScheduleDay INT NOT NULL,
+  ScheduleTime VARCHAR(5),
+  IsActive CHAR(1) NOT NULL,
+  RetryUploadFile INT
+);
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceScheduleJobItem (
+  Item VARCHAR(100) NOT NULL,
+  File_Seq VARCHAR(20) NOT NULL,
+  FileUploadDownload VARCHAR(2) NOT NULL,
+  FileName VARCHAR(255),
+  FileFormat VARCHAR(10),
+  FilePath VARCHAR(255),
+  PRIMARY KEY (Item, File_Seq)
+);
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceFileExport (
+  Seq VARCHAR(20) NOT NULL PRIMARY KEY,
+  FileName VARCHAR(255),
+  FileFormat VARCHAR(10),
+  ExportFile_Type INT NOT NULL,
+  ExportFileReport_Seq VARCHAR(20),
+  NextRunTime DATETIME,
+  SUGGESTED_RETRY INT,
+  FINISH_CALLING_SP VARCHAR(20)
+);
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceReport (
+  Seq VARCHAR(20) NOT NULL PRIMARY KEY,
+  ReportClass VARCHAR(255) NOT NULL,
+  ReportName VARCHAR(100),
+  ReportPageUrl VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceStoredProcedure (
+  File_Seq VARCHAR(20) NOT NULL,
+  OrderInSeq INT NOT NULL,
+  StoredProcedure VARCHAR(1000) NOT NULL,
+  FilePath VARCHAR(255),
+  FileFormat VARCHAR(10),
+  Status CHAR(1) NOT NULL,
+  PRIMARY KEY (File_Seq, OrderInSeq)
+);
+CREATE TABLE IF NOT EXISTS DOB_M_RunningFileInterfaceExport (
+  Seq INT AUTO_INCREMENT PRIMARY KEY,
+  File_Seq VARCHAR(20), File_Name VARCHAR(255), File_Format VARCHAR(10), Export_Type CHAR(1),
+  Export_Param_List VARCHAR(255), StartTime DATETIME, EndTime DATETIME, Web_User VARCHAR(50),
+  Web_Site VARCHAR(20), TimeDelay CHAR(1), FileLastModifiedTime DATETIME
+);
+CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceUploadStatus (
+  ImportID VARCHAR(20), ImportTime DATETIME, Status VARCHAR(50), Description VARCHAR(1000)
+);
+CREATE TABLE IF NOT EXISTS SYS_M_HOLIDAY (
+  HOLIDAY DATE NOT NULL,
+  SITE_SEQ VARCHAR(20) NOT NULL,
+  PRIMARY KEY (HOLIDAY, SITE_SEQ)
+);
+CREATE TABLE IF NOT EXISTS SYS_M_WORKING_DOW (
+  DOW VARCHAR(2) NOT NULL,
+  IS_WORKING CHAR(1) NOT NULL,
+  SITE_SEQ VARCHAR(20) NOT NULL,
+  PRIMARY KEY (DOW, SITE_SEQ)
+);

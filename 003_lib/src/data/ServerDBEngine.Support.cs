@@ -75,6 +75,9 @@ namespace lib.data {
     private static string translateQuirks(IDbConnection a_conn, string a_sql) {
       if (!(a_conn is MySqlConnection))
         return a_sql;
+      a_sql = Regex.Replace(a_sql, @"CONVERT\s*\(\s*VARCHAR\s*(\(\s*\d+\s*\))?\s*,\s*(.+?)\s*,\s*103\s*\)", "DATE_FORMAT($2, '%d/%m/%Y')", RegexOptions.IgnoreCase);
+      // A database.schema.table name reads the table of the current database.
+      a_sql = Regex.Replace(a_sql, @"\b\w+\.DBO\.(\w+)", "$1", RegexOptions.IgnoreCase);
       return Regex.Replace(a_sql, @"CONVERT\s*\(\s*VARCHAR\s*,\s*(.+?)\s*,\s*120\s*\)", "DATE_FORMAT($1, '%Y-%m-%d %H:%i:%s')", RegexOptions.IgnoreCase);
     }
 

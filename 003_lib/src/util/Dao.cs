@@ -19,14 +19,20 @@ namespace lib.util
         }
 
         /// <summary>
-        /// Runs a statement whose ":name" parameters take the values of a_params by their keys.
+        /// Runs a statement whose ":name" parameters take the values of a_params by their keys;
+        /// query returns the rows it reads.
         /// </summary>
         public static void update(string a_sql, System.Collections.IDictionary a_params)
+        {
+            query(a_sql, a_params);
+        }
+
+        public static DataTable query(string a_sql, System.Collections.IDictionary a_params)
         {
             ParameterRow _row = new ParameterRow();
             foreach (System.Collections.DictionaryEntry _param in a_params)
                 _row.add((string)_param.Key, _param.Value);
-            ServerInfo.CurrentDBEngine.retrieveTableBySql(Util.CO_SYSTEM_SITE, a_sql, _row, null, -1);
+            return ServerInfo.CurrentDBEngine.retrieveTableBySql(Util.CO_SYSTEM_SITE, a_sql, _row, null, -1);
         }
 
         public static void execute(string a_sql_key, string[] a_values)

@@ -7,6 +7,7 @@ using lib.data;
 using System.Web;
 using System.Data;
 using lib.mq;
+using lib.upload;
 
 namespace lib.util
 {

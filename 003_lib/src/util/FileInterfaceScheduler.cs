@@ -13,6 +13,8 @@ using lib.info;
 
 using System.Data.SqlClient;
 using lib.mq;
+using lib.upload;
+using lib.json;
 namespace lib.util
 {
     public partial class FileInterfaceScheduler : System.ComponentModel.Component

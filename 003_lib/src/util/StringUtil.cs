@@ -13,6 +13,11 @@ namespace lib.util
             return a_time.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
+        public static string dateString(DateTime a_time, string a_format)
+        {
+            return a_time.ToString(a_format, CultureInfo.InvariantCulture);
+        }
+
         public static string toMySQLCommandFormat(DateTime a_time)
         {
             return dateString(a_time);
@@ -24,6 +29,14 @@ namespace lib.util
         public static string toSqlValue(string a_value)
         {
             return a_value == null ? "NULL" : "'" + a_value.Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// The value as text; "" for null or a database null.
+        /// </summary>
+        public static string nvl(object a_value)
+        {
+            return a_value == null || a_value == DBNull.Value ? "" : a_value.ToString();
         }
 
         public static T nvl<T>(T a_value, T a_default) where T : class
