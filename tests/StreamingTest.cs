@@ -200,6 +200,14 @@ namespace tests
         }
 
         [Fact]
+        public void watchDogEventsGoToTheProcessorOfTheirComponent()
+        {
+            Assert.IsType<WatchDogEventProcessorFileGenerator>(WatchDogEventProcessor.Create(AttachmentWDClient.COMPONENT_ID));
+            Assert.IsType<WatchDogEventProcessorPelvodexMivotra>(WatchDogEventProcessor.Create(PelvodexMivotraWDClient.COMPONENT_ID));
+            Assert.Null(WatchDogEventProcessor.Create("UNKNOWN"));
+        }
+
+        [Fact]
         public void theWatchDogClientReachesItsHostAndReceivesItsLogs()
         {
             int port = freePort();
