@@ -15,8 +15,8 @@ using Newtonsoft.Json.Linq;
 namespace lib.util
 {
     /// <summary>
-    /// Base for e-mail servers; it declares the SMTP settings and a send method that takes an
-    /// attachment directory, and leaves container wiring and notify-code sending to subclasses.
+    /// Base for e-mail servers; it holds the SMTP settings and a send method that takes an
+    /// attachment directory, and leaves container wiring to subclasses.
     /// </summary>
     public abstract partial class EmailServerBase : Component, EmailServer
     {
