@@ -3,7 +3,6 @@ using System.Runtime.Remoting.Channels;
 using lib.api.msg;
 using lib.info;
 using lib.util;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace tests
@@ -16,15 +15,8 @@ namespace tests
     {
         private static void serverSet(string a_server_id, string a_api_class)
         {
-            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
-            {
-                conn.Open();
-                MySqlCommand command = new MySqlCommand("replace into T_SERVER_SET (site, server_id, api_class, server_class, enabled_flag, exec_grp, remark, ip1) "
-                    + "values ('SYS', @id, @api, 'lib.util.APIStreamingSocketServer', 'Y', '', '', '127.0.0.1')", conn);
-                command.Parameters.AddWithValue("@id", a_server_id);
-                command.Parameters.AddWithValue("@api", a_api_class);
-                command.ExecuteNonQuery();
-            }
+            DataEngineTest.sql("replace into T_SERVER_SET (site, server_id, api_class, server_class, enabled_flag, exec_grp, remark, ip1) "
+                + "values ('SYS', @id, @api, 'lib.util.APIStreamingSocketServer', 'Y', '', '', '127.0.0.1')", "@id", a_server_id, "@api", a_api_class);
         }
 
         [Fact]

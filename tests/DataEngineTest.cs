@@ -8,6 +8,7 @@ using lib.data;
 using lib.fastSerialization;
 using lib.info;
 using lib.util;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace tests
@@ -20,6 +21,22 @@ namespace tests
         internal static DbConnectionInfo shippedConnection()
         {
             return (DbConnectionInfo)new DbConnectionInfoService().getConnections()["backend@127.0.0.1"];
+        }
+
+        /// <summary>
+        /// Runs a statement straight on the shipped database, each "@name" taking the value after
+        /// that name; returns the first value it reads.
+        /// </summary>
+        internal static object sql(string a_sql, params object[] a_names_and_values)
+        {
+            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
+            {
+                conn.Open();
+                MySqlCommand command = new MySqlCommand(a_sql, conn);
+                for (int i = 0; i < a_names_and_values.Length; i += 2)
+                    command.Parameters.AddWithValue((string)a_names_and_values[i], a_names_and_values[i + 1] ?? DBNull.Value);
+                return command.ExecuteScalar();
+            }
         }
 
         internal static ServerDBEngine engine()

@@ -13,7 +13,6 @@ using lib.remote;
 using lib.security;
 using lib.service;
 using lib.util;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace tests
@@ -118,22 +117,11 @@ namespace tests
             }
         }
 
-        private static object loginSession(string a_sql)
-        {
-            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
-            {
-                conn.Open();
-                MySqlCommand command = new MySqlCommand(a_sql, conn);
-                command.Parameters.AddWithValue("@token", "TOKEN-1");
-                return command.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void clientSessionIsKeptOnTheThreadAndHandedToTheServerSession()
         {
             ServerInfo.CurrentDBEngine = DataEngineTest.engine();
-            loginSession("replace into T_LOGIN_SESSION (session_token, app_kind) values (@token, 'forex')");
+            DataEngineTest.sql("replace into T_LOGIN_SESSION (session_token, app_kind) values (@token, 'forex')", "@token", "TOKEN-1");
             using (new OperationContextScope((IContextChannel)new RequestChannel("sid~SITE1~1").GetTransparentProxy()))
             {
                 ClientSecuritySession session = new ClientSecuritySession("TOKEN-1", "SITE1", "ACC1");
@@ -149,7 +137,7 @@ namespace tests
                 Assert.Equal("alice", read.mUser);
             }
             // the token was found by SE00026 and its request time stamped by SE00027
-            Assert.NotEqual(DBNull.Value, loginSession("select last_request_time from T_LOGIN_SESSION where session_token = @token"));
+            Assert.NotEqual(DBNull.Value, DataEngineTest.sql("select last_request_time from T_LOGIN_SESSION where session_token = @token", "@token", "TOKEN-1"));
 
             ThreadContext.securitySession = new ServerSecuritySession(null, this, "SITE1", "alice");
             SecurityServiceUtil.startServerThreadSession(this, "SITE2");

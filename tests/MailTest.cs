@@ -8,7 +8,6 @@ using lib.security;
 using lib.service;
 using lib.util;
 using lib.util.client;
-using MySql.Data.MySqlClient;
 using Smtp;
 using SmsGateway;
 using Xunit;
@@ -20,17 +19,6 @@ namespace tests
     /// </summary>
     public class MailTest
     {
-        private static object logged(string a_subject)
-        {
-            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
-            {
-                conn.Open();
-                MySqlCommand command = new MySqlCommand("select WEB_USER from SEMT_NOTIFICATION_LOG where SJ = @sj", conn);
-                command.Parameters.AddWithValue("@sj", a_subject);
-                return command.ExecuteScalar();
-            }
-        }
-
         private static Email email(string a_subject)
         {
             Email mail = new Email();
@@ -64,7 +52,7 @@ namespace tests
                 Assert.Equal("client@localhost", smtp.Messages[0].To.Single());
                 Assert.Contains(subject, smtp.Messages[0].Data);
             }
-            Assert.Equal("mailer", logged(subject));
+            Assert.Equal("mailer", DataEngineTest.sql("select WEB_USER from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject));
         }
 
         [Fact]

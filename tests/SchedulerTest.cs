@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading;
 using lib.info;
 using lib.util;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace tests
@@ -39,23 +38,11 @@ namespace tests
             Assert.False(early.WaitOne(0));
         }
 
-        private static void execute(string a_sql, string a_checksum, string a_path)
-        {
-            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
-            {
-                conn.Open();
-                MySqlCommand command = new MySqlCommand(a_sql, conn);
-                command.Parameters.AddWithValue("@checksum", (object)a_checksum ?? DBNull.Value);
-                command.Parameters.AddWithValue("@path", a_path);
-                command.ExecuteNonQuery();
-            }
-        }
-
         private static void reportJob(string a_checksum, string a_path)
         {
-            execute("replace into T_REPORT_FUNC (func_code, func_class) values ('RPT_USERS', 'lib.report.RptUserListing')", null, a_path);
-            execute("replace into T_REPORT_SCHEDULE_JOB (job_id, job_name, schedule_day, schedule_time, export_checksum) values ('JOB1', 'Users', 127, '09:00', @checksum)", a_checksum, a_path);
-            execute("replace into T_REPORT_SCHEDULE_JOB_ITEM (job_id, seq, func_code, export_file_name, export_file_format, export_file_path) values ('JOB1', 1, 'RPT_USERS', 'users.pdf', 'pdf', @path)", null, a_path);
+            DataEngineTest.sql("replace into T_REPORT_FUNC (func_code, func_class) values ('RPT_USERS', 'lib.report.RptUserListing')");
+            DataEngineTest.sql("replace into T_REPORT_SCHEDULE_JOB (job_id, job_name, schedule_day, schedule_time, export_checksum) values ('JOB1', 'Users', 127, '09:00', @checksum)", "@checksum", a_checksum);
+            DataEngineTest.sql("replace into T_REPORT_SCHEDULE_JOB_ITEM (job_id, seq, func_code, export_file_name, export_file_format, export_file_path) values ('JOB1', 1, 'RPT_USERS', 'users.pdf', 'pdf', @path)", "@path", a_path);
         }
 
         [Fact]
@@ -94,7 +81,7 @@ namespace tests
         public void fileInterfaceJobRunsOnItsWeekdaysAndAfterHolidays()
         {
             ServerInfo.CurrentDBEngine = DataEngineTest.engine();
-            execute("replace into SYS_M_HOLIDAY (HOLIDAY, SITE_SEQ) values ('2031-03-04', 'HKG')", null, null);
+            DataEngineTest.sql("replace into SYS_M_HOLIDAY (HOLIDAY, SITE_SEQ) values ('2031-03-04', 'HKG')");
             FileInterfaceScheduleJob job = new FileInterfaceScheduleJob();
             job.ScheduleDay = FileInterfaceScheduleDay.MONDAY | FileInterfaceScheduleDay.WEDNESDAY;
             job.ScheduleTime = "09:00";
@@ -108,22 +95,18 @@ namespace tests
         {
             ServerInfo.CurrentDBEngine = DataEngineTest.engine();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "users.pdf");
-            execute("replace into DOB_M_FileInterfaceScheduleJob (Seq, Item, ScheduleDay, ScheduleTime, IsActive) values ('FI1', 'Users export', 1, '', 'Y')", null, file);
-            execute("replace into DOB_M_FileInterfaceScheduleJobItem (Item, File_Seq, FileUploadDownload, FileName, FileFormat) values ('Users export', 'EX1', 'O', 'users.pdf', 'pdf')", null, file);
-            execute("replace into DOB_M_FileInterfaceFileExport (Seq, FileName, FileFormat, ExportFile_Type, ExportFileReport_Seq) values ('EX1', 'users.pdf', 'pdf', 1, 'R1')", null, file);
-            execute("replace into DOB_M_FileInterfaceReport (Seq, ReportClass, ReportName) values ('R1', 'lib.report.RptUserListing', 'Users')", null, file);
-            execute("replace into DOB_M_FileInterfaceStoredProcedure (File_Seq, OrderInSeq, StoredProcedure, FilePath, FileFormat, Status) values ('EX1', 0, 'DB#C:select 1', @path, 'pdf', 'Y')", null, file);
-            execute("delete from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'", null, file);
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJob (Seq, Item, ScheduleDay, ScheduleTime, IsActive) values ('FI1', 'Users export', 1, '', 'Y')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJobItem (Item, File_Seq, FileUploadDownload, FileName, FileFormat) values ('Users export', 'EX1', 'O', 'users.pdf', 'pdf')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceFileExport (Seq, FileName, FileFormat, ExportFile_Type, ExportFileReport_Seq) values ('EX1', 'users.pdf', 'pdf', 1, 'R1')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceReport (Seq, ReportClass, ReportName) values ('R1', 'lib.report.RptUserListing', 'Users')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceStoredProcedure (File_Seq, OrderInSeq, StoredProcedure, FilePath, FileFormat, Status) values ('EX1', 0, 'DB#C:select 1', @path, 'pdf', 'Y')", "@path", file);
+            DataEngineTest.sql("delete from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'");
 
             FileInterfaceScheduler scheduler = new FileInterfaceScheduler();
             scheduler.loadConfig();
             new FileInterfaceScheduler.FileInterfaceSchedulerTimer(scheduler).run();
             Assert.True(File.Exists(file));
-            using (MySqlConnection conn = new MySqlConnection("server=127.0.0.1;user id=backend;password=backend;database=backend"))
-            {
-                conn.Open();
-                Assert.Equal("Y", new MySqlCommand("select Export_Type from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'", conn).ExecuteScalar());
-            }
+            Assert.Equal("Y", DataEngineTest.sql("select Export_Type from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'"));
             Directory.Delete(Path.GetDirectoryName(file), true);
         }
     }
