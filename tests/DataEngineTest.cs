@@ -99,17 +99,21 @@ namespace tests
             ServerDBEngine db = engine();
             string id = "C" + Guid.NewGuid().ToString("N").Substring(0, 8);
             DataTable first = statements(db);
-            first.Rows.Add(id, "original");
+            first.Rows.Add(id + "A", "original");
+            first.Rows.Add(id + "B", "original");
             writeBack(db, first);
 
             DataTable second = statements(db);
-            first.Rows.Cast<DataRow>().Single(r => (string)r["sql_id"] == id)["description"] = "first writer";
+            first.Rows.Cast<DataRow>().Single(r => (string)r["sql_id"] == id + "B")["description"] = "first writer";
             writeBack(db, first);
 
-            second.Rows.Cast<DataRow>().Single(r => (string)r["sql_id"] == id)["description"] = "second writer";
+            // The second batch writes A before it meets the conflict on B: the whole batch is rolled back.
+            second.Rows.Cast<DataRow>().Single(r => (string)r["sql_id"] == id + "A")["description"] = "second writer";
+            second.Rows.Cast<DataRow>().Single(r => (string)r["sql_id"] == id + "B")["description"] = "second writer";
             Exception error = Assert.ThrowsAny<Exception>(() => writeBack(db, second));
             Assert.Equal("msg346", error.Message);
-            Assert.Equal("first writer", byId(db, id)["description"]);
+            Assert.Equal("original", byId(db, id + "A")["description"]);
+            Assert.Equal("first writer", byId(db, id + "B")["description"]);
         }
 
         [Fact]
@@ -152,6 +156,9 @@ namespace tests
             ReportCriteria criteria = cache.retrieveReportCriteria("RptUserListing", "eng");
             Assert.Equal("User Listing", criteria.criteria.Rows[0]["title"]);
             Assert.Equal(new[] { "user_code", "user_name" }, criteria.fields.Rows.Cast<DataRow>().Select(r => (string)r["field_name"]).ToArray());
+
+            ClientInfo.CurrentDBEngine = cache;
+            Assert.Equal("User Listing", ClientInfo.reportCriteria("RptUserListing").root["title"]);
 
             CountingTransaction tran = new CountingTransaction();
             Assert.Equal(7, cache.executeTransaction(tran));

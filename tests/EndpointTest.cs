@@ -86,6 +86,8 @@ namespace tests
         {
             RecordingWatchDogService service = new RecordingWatchDogService();
             byte[] reply;
+            new WatchDogServiceImpl(service).a574ca4e869276c5b2cd6393b75a9b099_2(null, out reply);
+            Assert.False(service.processed.WaitOne(200));
             new WatchDogServiceImpl(service).processEvent_2(Serializer.Serialize(new object[] { "JOB_END", new WatchDogEventData() }), out reply);
             Assert.True(service.processed.WaitOne(5000));
             Assert.Equal("JOB_END", service.eventType);
@@ -144,6 +146,38 @@ namespace tests
             ServerSecuritySession started = (ServerSecuritySession)SecurityServiceUtil.getRequestSecuritySession();
             Assert.Equal("SITE2", started.site);
             Assert.Equal("alice", started.mUsername);
+        }
+
+        [Fact]
+        public void requestsOnTheirOwnSessionsAtOnceKeepTheirSessions()
+        {
+            ServerInfo.CurrentDBEngine = DataEngineTest.engine();
+            Exception failure = null;
+            Thread[] requests = new Thread[4];
+            for (int n = 0; n < requests.Length; n++)
+            {
+                string site = "SITE" + n;
+                requests[n] = new Thread(() =>
+                {
+                    try
+                    {
+                        for (int i = 0; i < 25; i++)
+                            using (new OperationContextScope((IContextChannel)new RequestChannel("sid" + Guid.NewGuid() + "~" + site + "~1").GetTransparentProxy()))
+                            {
+                                SecurityServiceUtil.setClientRequestSession(new ClientSecuritySession("TOKEN-" + site, site, null) { mUser = "alice", mClientIpAddress = "127.0.0.1" });
+                                Assert.Equal(site, SecurityServiceUtil.getClientRequestSession().site);
+                            }
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                });
+                requests[n].Start();
+            }
+            foreach (Thread request in requests)
+                request.Join();
+            Assert.Null(failure);
         }
     }
 }

@@ -45,6 +45,7 @@ namespace tests
             Assert.Equal(7.5m, FormulaEngine.Calculate("=IF(side=\"B\", qty*price, 0)", values));
             Assert.Equal(0m, FormulaEngine.Calculate("=IF(side=\"S\", qty*price, 0)", values));
             Assert.Equal("plain text", FormulaEngine.Calculate("plain text", values));
+            Assert.Equal(5m, FormulaEngine.Calculate("=$a1+$b2", new Dictionary<string, object> { { "a1", 2m }, { "b2", 3m } }));
         }
 
         [Fact]

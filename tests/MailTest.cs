@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
 using System.Linq;
 using lib.data;
 using lib.info;
@@ -68,6 +69,9 @@ namespace tests
                 Assert.True(smtp.waitFor(1, 5000));
                 Assert.Contains(subject, smtp.Messages[0].Data);
             }
+            for (int i = 0; i < 50 && Convert.ToInt32(DataEngineTest.sql("select count(*) from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject)) == 0; i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(Util.CO_SYSTEM_SITE, DataEngineTest.sql("select SITE_SEQ from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject));
         }
 
         [Fact]
@@ -96,14 +100,32 @@ namespace tests
             Assert.Equal("SMTP1", listed.SMTPID);
         }
 
-        private class LocalGatewaySMSServer : PelvodexSMSServer
+        /// <summary>
+        /// Runs a_call in a new application domain whose .config holds the appSettings value, as a
+        /// user's edited .config would, and returns the "result" it leaves there.
+        /// </summary>
+        private static object withSetting(string a_name, string a_value, CrossAppDomainDelegate a_call)
         {
-            public int port;
-
-            protected override string getHostInfo(string a_site)
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"" + a_name + "\" value=\"" + a_value + "\"/></appSettings></configuration>");
+            AppDomain domain = AppDomain.CreateDomain("settings", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
             {
-                return "127.0.0.1:" + port;
+                domain.DoCallBack(a_call);
+                return domain.GetData("result");
             }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+
+        private static void sendSms()
+        {
+            PelvodexSMSServer sms = new PelvodexSMSServer();
+            sms.start(Util.CO_SYSTEM_SITE);
+            AppDomain.CurrentDomain.SetData("result", sms.sendSMS("+852 9123-4567", "Your code is 1234", "eng"));
         }
 
         [Fact]
@@ -111,9 +133,7 @@ namespace tests
         {
             using (SmsGatewayListener gateway = new SmsGatewayListener())
             {
-                LocalGatewaySMSServer sms = new LocalGatewaySMSServer { port = gateway.Port };
-                sms.start(Util.CO_SYSTEM_SITE);
-                Assert.Equal("1000", sms.sendSMS("+852 9123-4567", "Your code is 1234", "eng"));
+                Assert.Equal("1000", withSetting("SMS_GATEWAY", "127.0.0.1:" + gateway.Port, sendSms));
                 Assert.Equal("85291234567", gateway.Requests.Single()[1]);
                 Assert.Equal("Your code is 1234", gateway.Requests.Single()[7]);
             }

@@ -76,6 +76,9 @@ namespace tests
             Assert.Contains(waiting, filters);
             Assert.True(waiting.Ready);
 
+            manager.setReady("d2", false);
+            Assert.Equal(new object[] { ready }, manager.getReadyDistributionFilters(type).Cast());
+
             // The work queue keeps the messages of its type.
             Order order = new Order();
             manager.queueMessage(type, new QueuedMessage(type, "S1", order));

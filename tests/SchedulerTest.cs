@@ -38,6 +38,34 @@ namespace tests
             Assert.False(early.WaitOne(0));
         }
 
+        private class FailingFirstProcess : ITimerProcess
+        {
+            public int runs;
+            public ManualResetEvent second = new ManualResetEvent(false);
+
+            public void run()
+            {
+                if (Interlocked.Increment(ref runs) == 1)
+                    throw new InvalidOperationException("first tick fails");
+                second.Set();
+            }
+
+            public int getInterval()
+            {
+                return 50;
+            }
+        }
+
+        [Fact]
+        public void timerGoesOnAfterAFailingTick()
+        {
+            FailingFirstProcess process = new FailingFirstProcess();
+            TimerProcess timer = new TimerProcess(process);
+            timer.start();
+            Assert.True(process.second.WaitOne(5000));
+            timer.stop();
+        }
+
         private static void reportJob(string a_checksum, string a_path)
         {
             DataEngineTest.sql("replace into T_REPORT_FUNC (func_code, func_class) values ('RPT_USERS', 'lib.report.RptUserListing')");
@@ -91,23 +119,38 @@ namespace tests
         }
 
         [Fact]
-        public void fileInterfaceSchedulerExportsADueJobsReport()
+        public void fileInterfaceSchedulerExportsADueJobsReportAndSql()
         {
             ServerInfo.CurrentDBEngine = DataEngineTest.engine();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "users.pdf");
-            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJob (Seq, Item, ScheduleDay, ScheduleTime, IsActive) values ('FI1', 'Users export', 1, '', 'Y')");
-            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJobItem (Item, File_Seq, FileUploadDownload, FileName, FileFormat) values ('Users export', 'EX1', 'O', 'users.pdf', 'pdf')");
-            DataEngineTest.sql("replace into DOB_M_FileInterfaceFileExport (Seq, FileName, FileFormat, ExportFile_Type, ExportFileReport_Seq) values ('EX1', 'users.pdf', 'pdf', 1, 'R1')");
+            // MariaDB itself writes the SQL export, so it goes straight into the shared temp folder.
+            string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJob (Seq, Item, ScheduleDay, ScheduleTime, IsActive) values ('FI1', 'Users export', 1, '', 'Y'), ('FI2', 'Users list', 1, '', 'Y')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceScheduleJobItem (Item, File_Seq, FileUploadDownload, FileName, FileFormat) values ('Users export', 'EX1', 'O', 'users.pdf', 'pdf'), ('Users list', 'EX2', 'O', 'users.csv', 'csv')");
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceFileExport (Seq, FileName, FileFormat, ExportFile_Type, ExportFileReport_Seq) values ('EX1', 'users.pdf', 'pdf', 1, 'R1'), ('EX2', 'users.csv', 'csv', 0, null)");
             DataEngineTest.sql("replace into DOB_M_FileInterfaceReport (Seq, ReportClass, ReportName) values ('R1', 'lib.report.RptUserListing', 'Users')");
-            DataEngineTest.sql("replace into DOB_M_FileInterfaceStoredProcedure (File_Seq, OrderInSeq, StoredProcedure, FilePath, FileFormat, Status) values ('EX1', 0, 'DB#C:select 1', @path, 'pdf', 'Y')", "@path", file);
-            DataEngineTest.sql("delete from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'");
-
-            FileInterfaceScheduler scheduler = new FileInterfaceScheduler();
-            scheduler.loadConfig();
-            new FileInterfaceScheduler.FileInterfaceSchedulerTimer(scheduler).run();
-            Assert.True(File.Exists(file));
-            Assert.Equal("Y", DataEngineTest.sql("select Export_Type from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'"));
-            Directory.Delete(Path.GetDirectoryName(file), true);
+            DataEngineTest.sql("replace into DOB_M_FileInterfaceStoredProcedure (File_Seq, OrderInSeq, StoredProcedure, FilePath, FileFormat, Status) values ('EX1', 0, 'DB#C:select 1', @path, 'pdf', 'Y'), ('EX2', 0, @export, null, 'csv', 'Y')",
+                "@path", file, "@export", "DB#C:select 'user1', 'Ann' into outfile '" + csv + "'");
+            try
+            {
+                FileInterfaceScheduler scheduler = new FileInterfaceScheduler();
+                scheduler.loadConfig();
+                new FileInterfaceScheduler.FileInterfaceSchedulerTimer(scheduler).run();
+                Assert.True(File.Exists(file));
+                Assert.Equal("user1\tAnn\n", File.ReadAllText(csv));
+                Assert.Equal("Y", DataEngineTest.sql("select Export_Type from DOB_M_RunningFileInterfaceExport where File_Seq = 'EX1'"));
+                Assert.Equal(0L, DataEngineTest.sql("select count(*) from DOB_M_RunningFileInterfaceExport where File_Seq in ('EX1', 'EX2') and EndTime is null"));
+            }
+            finally
+            {
+                foreach (string table in new[] { "DOB_M_FileInterfaceScheduleJob where Seq", "DOB_M_FileInterfaceScheduleJobItem where File_Seq", "DOB_M_FileInterfaceFileExport where Seq",
+                    "DOB_M_FileInterfaceStoredProcedure where File_Seq", "DOB_M_RunningFileInterfaceExport where File_Seq" })
+                    DataEngineTest.sql("delete from " + table + " in ('FI1', 'FI2', 'EX1', 'EX2')");
+                DataEngineTest.sql("delete from DOB_M_FileInterfaceReport where Seq = 'R1'");
+                if (Directory.Exists(Path.GetDirectoryName(file)))
+                    Directory.Delete(Path.GetDirectoryName(file), true);
+                File.Delete(csv);
+            }
         }
     }
 }

@@ -170,16 +170,20 @@ namespace tests
         [Fact]
         public void thePortForwarderRelaysBothWays()
         {
-            TcpListener backend = new TcpListener(IPAddress.Loopback, 0);
-            backend.Start();
+            int backendPort = freePort();
+            TcpListener backend = new TcpListener(IPAddress.Loopback, backendPort);
             int forwardPort = freePort();
             PortForwarder forwarder = new PortForwarder();
             forwarder.clientMsgMode = PortForwarder.ConnectMode.Raw;
             forwarder.serverMsgMode = PortForwarder.ConnectMode.Raw;
-            forwarder.addNATMapping("127.0.0.1:" + forwardPort, "127.0.0.1", ((IPEndPoint)backend.LocalEndpoint).Port);
+            forwarder.addNATMapping("127.0.0.1:" + forwardPort, "127.0.0.1", backendPort);
             forwarder.startListening(forwardPort);
             try
             {
+                // While the backend is down a client is taken and dropped; the forwarder goes on accepting.
+                using (Socket early = connect(forwardPort))
+                    Thread.Sleep(500);
+                backend.Start();
                 using (Socket client = connect(forwardPort))
                 {
                     client.Send(Encoding.ASCII.GetBytes("ping"));
@@ -208,22 +212,27 @@ namespace tests
         }
 
         [Fact]
-        public void theWatchDogClientReachesItsHostAndReceivesItsLogs()
+        public void theWatchDogClientsReachTheirHostAndReceiveItsLogs()
         {
             int port = freePort();
-            ManualResetEvent connected = new ManualResetEvent(false);
-            ManualResetEvent logged = new ManualResetEvent(false);
+            CountdownEvent connected = new CountdownEvent(2);
+            CountdownEvent logged = new CountdownEvent(2);
             SystemLog received = null;
 
-            // The client starts before its host is up, and connects once the host is there.
-            WatchDogClient client = new WatchDogClient("tests", "127.0.0.1", port);
-            client.HostConnected += (s, e) => connected.Set();
-            client.SystemLogReceived += (s, e) => { received = e.log; logged.Set(); };
+            // Two clients start before their host is up, and shake hands with it at once when it is there.
+            for (int i = 0; i < 2; i++)
+            {
+                WatchDogClient client = new WatchDogClient("tests" + i, "127.0.0.1", port);
+                client.HostConnected += (s, e) => connected.Signal();
+                client.SystemLogReceived += (s, e) => { received = e.log; logged.Signal(); };
+            }
             WatchDogHost host = new WatchDogHost("127.0.0.1", port);
-            Assert.True(connected.WaitOne(20000), "the client did not connect");
+            Assert.True(connected.Wait(20000), "a client did not connect");
+            // The host registers a client just after its acknowledgement.
+            Thread.Sleep(300);
 
             host.logMessage(DateTime.Now, "source", "module", EventLogLevel.WARNING, "disk full");
-            Assert.True(logged.WaitOne(10000), "no log reached the client");
+            Assert.True(logged.Wait(10000), "the log did not reach both clients");
             Assert.Equal("source", received.Source);
             Assert.Equal("module", received.Module);
             Assert.Equal("WARNING", received.Level);

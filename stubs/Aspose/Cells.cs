@@ -233,7 +233,8 @@ namespace Aspose.Cells
                 return true;
             if (_name.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
                 return false;
-            object _cell = cells.valueOf(_name);
+            // "$a1" is an absolute reference to cell a1.
+            object _cell = cells.valueOf(_name.Replace("$", ""));
             return (_cell is string _text && Decimal.TryParse(_text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal _num)) ? _num : _cell;
         }
 

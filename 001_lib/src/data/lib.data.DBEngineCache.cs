@@ -132,19 +132,19 @@ public class DBEngineCache : IDBEngine
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public DataTable retrieveTable(string a_key, ParameterRow a_row)
 	{
-		return null;
+		return dbEngine.retrieveTable(a_key, a_row);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public DataTable retrieveTable(string a_key, ParameterRow a_row, SqlParameterRow a_sql_param)
 	{
-		return null;
+		return dbEngine.retrieveTable(a_key, a_row, a_sql_param);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public DataTable retrieveTable(string a_key, ParameterRow a_row, SqlParameterRow a_sql_param, int a_max_record)
 	{
-		return null;
+		return dbEngine.retrieveTable(a_key, a_row, a_sql_param, a_max_record);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -56,6 +56,11 @@ namespace lib.proxy
         public void processEvent(string a_eventType , WatchDogEventData a_eventData)
         {
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void a574ca4e869276c5b2cd6393b75a9b099()
+        {
+        }
     }
 
 
@@ -127,9 +132,10 @@ namespace lib.proxy
             a_return_data = null;
         }
 
-        protected void a574ca4e869276c5b2cd6393b75a9b099_2_client(byte[] a_data, out byte[] a_return_data, System.Action<object[]> a_call)
+        protected void a574ca4e869276c5b2cd6393b75a9b099_2_client(byte[] a_data, out byte[] a_return_data, System.Action a_call)
         {
-            processEvent_2_client(a_data, out a_return_data, a_call);
+            a_call();
+            a_return_data = null;
         }
 
         /// <summary>

@@ -8,11 +8,11 @@ CREATE FUNCTION getdate() RETURNS DATETIME NOT DETERMINISTIC RETURN NOW();
 -- SQL keys: the statement of each key, and the parameters of lookup keys
 -- (SQLP_TYPE_CTGRY 'F' a fixed value, 'C' a column of the caller's row).
 CREATE TABLE IF NOT EXISTS T_SQL (
-  SQL_PK_ID VARCHAR(100) NOT NULL PRIMARY KEY,
+  SQL_PK_ID VARCHAR(100) COLLATE utf8mb4_bin NOT NULL PRIMARY KEY,
   SQL_STATEMENT1 TEXT NOT NULL
 );
 CREATE TABLE IF NOT EXISTS T_SQL_PARAM (
-  SQL_PK_ID VARCHAR(100) NOT NULL,
+  SQL_PK_ID VARCHAR(100) COLLATE utf8mb4_bin NOT NULL,
   SQLP_NAME VARCHAR(100) NOT NULL,
   SQLP_VALUE VARCHAR(255),
   SQLP_TYPE_CTGRY CHAR(1) NOT NULL,
@@ -63,7 +63,8 @@ REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
   ('SQLStatementById', 'select sql_id, description from SQLStatement where sql_id = :sql_id'),
   ('SQLStatementLookup', 'select sql_id, description from SQLStatement where sql_id like ''#PREFIX#%'' order by #ORDER#'),
   ('ReportCriteria', 'select report_key, language_code, title from T_REPORT_CRITERIA where report_key = :report_key and language_code = :language_code'),
-  ('ReportCriteriaField', 'select field_name, seq from T_REPORT_CRITERIA_FIELD where report_key = :report_key and language_code = :language_code order by seq');
+  ('ReportCriteriaField', 'select field_name, seq from T_REPORT_CRITERIA_FIELD where report_key = :report_key and language_code = :language_code order by seq'),
+  ('reportCriteria', 'select report_key as rpt_key, language_code as rs_language, title from T_REPORT_CRITERIA where report_key = :rpt_key and report_key = :rs_report_key and language_code = :rs_language');
 
 REPLACE INTO T_SQL_PARAM (SQL_PK_ID, SQLP_NAME, SQLP_VALUE, SQLP_TYPE_CTGRY) VALUES
   ('SQLStatementLookup', 'PREFIX', 'prefix', 'C'),
@@ -204,7 +205,7 @@ CREATE TABLE IF NOT EXISTS DOB_M_RunningFileInterfaceExport (
   Seq INT AUTO_INCREMENT PRIMARY KEY,
   File_Seq VARCHAR(20), File_Name VARCHAR(255), File_Format VARCHAR(10), Export_Type CHAR(1),
   Export_Param_List VARCHAR(255), StartTime DATETIME, EndTime DATETIME, Web_User VARCHAR(50),
-  Web_Site VARCHAR(20), TimeDelay CHAR(1), FileLastModifiedTime DATETIME
+  Web_Site VARCHAR(20), TimeDelay CHAR(1) DEFAULT 'N', FileLastModifiedTime DATETIME
 );
 CREATE TABLE IF NOT EXISTS DOB_M_FileInterfaceUploadStatus (
   ImportID VARCHAR(20), ImportTime DATETIME, Status VARCHAR(50), Description VARCHAR(1000)

@@ -170,14 +170,16 @@ namespace lib.data {
     /// <summary>
     /// Writes the given rows to table a_table_name by their state: inserts, updates keyed by the
     /// original primary key and update fields, deletes by the original key. An update or delete
-    /// that finds no row is an exclusive error (another writer changed the row): the count of
-    /// rows written so far is returned and Util.isDbExclusiveError tells of it.
+    /// that finds no row is an exclusive error (another writer changed the row): the
+    /// batch is rolled back, 0 is returned and Util.isDbExclusiveError tells of it. Without a given
+    /// transaction the batch runs in one of its own.
     /// </summary>
     private int executeDataTable(IDbConnection a_conn, IDbTransaction a_tran, DataTable a_log_table, string[] a_pk_fields, string[] a_update_fields,
                                  DataRow[] a_rows, DataRowVersion[] a_versions) {
       string table_name = (string)a_log_table.ExtendedProperties[Util.CO_TableName];
       bool closeConn;
       IDbConnection conn = openConn(Util.CO_SYSTEM_SITE, a_conn, out closeConn);
+      IDbTransaction tran = a_tran ?? conn.BeginTransaction();
       try {
         int result = 0;
         foreach (DataRow row in a_rows) {
@@ -208,21 +210,27 @@ namespace lib.data {
               continue;
           }
           IDbCommand comm = convertStatement(conn, new SqlStatement(sql, "{0}"));
-          comm.Transaction = a_tran;
+          comm.Transaction = tran;
           string symbol = connMgr.getParameterSymbol(conn);
           foreach (IDataParameter param in comm.Parameters) {
             bool original = !param.ParameterName.StartsWith(symbol);
             param.Value = row[param.ParameterName.Substring(1), original ? a_versions[1] : a_versions[0]];
           }
           if (comm.ExecuteNonQuery() == 0) {
+            if (a_tran == null)
+              tran.Rollback();
             Util.setDbExclusiveError("No row of " + table_name + " matched the original values of " + String.Join(",", originals.ConvertAll(f => f + "=" + row[f, a_versions[1]])));
             return 0;
           }
           a_log_table.ImportRow(row);
           result++;
         }
+        if (a_tran == null)
+          tran.Commit();
         return result;
       } finally {
+        if (a_tran == null)
+          tran.Dispose();
         if (closeConn)
           conn.Close();
       }

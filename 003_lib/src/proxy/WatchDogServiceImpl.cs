@@ -33,7 +33,7 @@ private void debugOut(object a_msg, params object[] a_param) {
 public override void a574ca4e869276c5b2cd6393b75a9b099_2(byte[] __data, out byte[] __outdata) {
 			// The lambda delays the service call, so the helper decides when it runs and what
 			// reply bytes to produce.
-			a574ca4e869276c5b2cd6393b75a9b099_2_client(__data,out __outdata, (a_core_input) => service.processEvent((string)a_core_input[0], (WatchDogEventData)a_core_input[1]));
+			a574ca4e869276c5b2cd6393b75a9b099_2_client(__data,out __outdata, ()=> service.a574ca4e869276c5b2cd6393b75a9b099());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public override void processEvent_2(byte[] __data, out byte[] __outdata) {

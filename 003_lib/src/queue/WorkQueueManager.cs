@@ -35,7 +35,6 @@ namespace lib.queue
     public class UserWorkQueueManager
     {
         private List<QueuedMessage> messages = new List<QueuedMessage>();
-        private Dictionary<string, bool> readySites = new Dictionary<string, bool>();
 
         public UserWorkQueueManager(string a_queue_type)
         {
@@ -60,14 +59,15 @@ namespace lib.queue
                 return messages.Exists(m => m.site == a_msg.site && Equals(m.obj, a_msg.obj));
         }
 
+        /// <summary>
+        /// Told when a site's distributor changed its state; the filters themselves hold it.
+        /// </summary>
         public void setReady(string a_site, string a_queue_type, bool a_ready)
         {
-            lock (readySites)
-                readySites[a_site] = a_ready;
         }
 
         /// <summary>
-        /// The filters of the type's distributors that are ready, or whose site was made ready.
+        /// The filters of the type's distributors that are ready.
         /// </summary>
         public IList getReadyDistributionFilters(string a_queue_type)
         {
@@ -75,10 +75,7 @@ namespace lib.queue
             foreach (QueuedMessage message in OtherQueue.Instance.getQueuedMessages())
             {
                 DistributionFilter filter = message.obj as DistributionFilter;
-                bool siteReady;
-                lock (readySites)
-                    readySites.TryGetValue(filter == null ? "" : filter.QueueName ?? "", out siteReady);
-                if (filter != null && filter.QueueType == a_queue_type && (filter.Ready || siteReady))
+                if (filter != null && filter.QueueType == a_queue_type && filter.Ready)
                     filters.Add(filter);
             }
             return filters;

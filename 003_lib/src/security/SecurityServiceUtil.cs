@@ -13,10 +13,9 @@ namespace lib.security
     {
         public static service.ISecurityService securityService = null;
         /// <summary>
-        /// Unlike the other tables this one is a plain Hashtable, so concurrent writers from
-        /// different requests are not serialized.
+        /// Maps each WCF session id to the client IP address of its requests.
         /// </summary>
-        private static IDictionary remoteRequestIpAddresses = new System.Collections.Hashtable();
+        private static IDictionary remoteRequestIpAddresses = Hashtable.Synchronized(new System.Collections.Hashtable());
         /// <summary>
         /// Holds the local time of the latest setClientRequestSession call for each WCF session id,
         /// overwritten on every call.

@@ -94,6 +94,12 @@ namespace lib.service
 
         private void msgReader_MessageReceived(object sender, SocketReaderEventArgs e)
         {
+            lock (this.msgReader)
+                this.receive(e);
+        }
+
+        private void receive(SocketReaderEventArgs e)
+        {
             this._socketBuffer += e.data.ToString();
             this.debugOut("receivedMessageCallback()", this._socketBuffer);
 
@@ -155,12 +161,15 @@ namespace lib.service
                     }
                     // Registration happens even if the acknowledgement failed; a socket already
                     // registered under any id is not added a second time.
-                    if (this.registeredSockets.ContainsValue(a_socket) == false)
+                    lock (this.registeredSockets)
                     {
-                        // Add throws if a_id is already a key with a different socket.
-                        this.registeredSockets.Add(a_id, a_socket);
-                        // Messages that reached no client go to the newly registered one.
-                        ThreadPool.QueueUserWorkItem(this.funcSendMsg);
+                        if (this.registeredSockets.ContainsValue(a_socket) == false)
+                        {
+                            // Add throws if a_id is already a key with a different socket.
+                            this.registeredSockets.Add(a_id, a_socket);
+                            // Messages that reached no client go to the newly registered one.
+                            ThreadPool.QueueUserWorkItem(this.funcSendMsg);
+                        }
                     }
                     break;
                 default:
@@ -211,11 +220,14 @@ namespace lib.service
         /// </summary>
         private void processMsgQueue(object state)
         {
-            int l_pending = this.unsentMsg.Count;
-            while (l_pending > 0 && this.unsentMsg.Count > 0)
+            lock (this.unsentMsg)
             {
-                this.sendMessage(this.unsentMsg.Dequeue());
-                l_pending = l_pending - 1;
+                int l_pending = this.unsentMsg.Count;
+                while (l_pending > 0 && this.unsentMsg.Count > 0)
+                {
+                    this.sendMessage(this.unsentMsg.Dequeue());
+                    l_pending = l_pending - 1;
+                }
             }
         }
 
@@ -224,6 +236,13 @@ namespace lib.service
         /// them during foreach would throw.
         /// </summary>
         private void sendMessage(byte[] a_msg)
+        {
+            lock (this.unsentMsg)
+                lock (this.registeredSockets)
+                    this.send(a_msg);
+        }
+
+        private void send(byte[] a_msg)
         {
             List<string> l_trash = new List<string>();
             int l_cnt = 0;

@@ -29,6 +29,10 @@ namespace lib.service
         {
         }
 
+        public void a574ca4e869276c5b2cd6393b75a9b099()
+        {
+        }
+
         /// <summary>
         /// Returns right away; the work runs later on a pool thread.
         /// </summary>

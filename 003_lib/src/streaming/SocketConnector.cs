@@ -28,10 +28,13 @@ namespace lib.streaming
             get { return getClientSocket(); }
         }
 
+        /// <summary>
+        /// Connects on first use; a failed connect throws its SocketException.
+        /// </summary>
         public Socket getClientSocket()
         {
             if (clientSocket == null)
-                connectServer();
+                connect();
             return clientSocket;
         }
 
@@ -39,15 +42,20 @@ namespace lib.streaming
         {
             try
             {
-                Socket _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                _socket.Connect(host, port);
-                clientSocket = _socket;
+                connect();
                 return true;
             }
             catch (SocketException)
             {
                 return false;
             }
+        }
+
+        private void connect()
+        {
+            Socket _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            _socket.Connect(host, port);
+            clientSocket = _socket;
         }
 
         public bool isSocketValid()

@@ -43,7 +43,14 @@ namespace lib.util
 
         private void tick(object state)
         {
-            process.run();
+            try
+            {
+                process.run();
+            }
+            catch (System.Exception ex)
+            {
+                BTLogger.logErrorMessage("TimerProcess.tick: " + ex);
+            }
         }
     }
 }

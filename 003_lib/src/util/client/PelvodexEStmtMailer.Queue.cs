@@ -6,6 +6,7 @@ using System.Threading;
 
 using lib.data;
 using lib.info;
+using lib.security;
 
 namespace lib.util.client
 {
@@ -32,6 +33,7 @@ namespace lib.util.client
 		private void process( object a_state)
 		{
 			object[] item = (object[]) this.processingItems[a_state];
+			SecurityServiceUtil.startServerThreadSession( this, this.site);
 			try
 			{
 				foreach ( Email email in (IList<Email>) item[3])

@@ -14,7 +14,7 @@ namespace lib.util.client
 		/// </summary>
 		protected override string getHostInfo( string a_site)
 		{
-			return "sms-mainland.example:9000";
+			return EnvInfo.getProp( "SMS_MAINLAND_GATEWAY", "sms-mainland.example:9000");
 		}
 
 		protected override string getApiCode()

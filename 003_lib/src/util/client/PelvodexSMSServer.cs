@@ -79,7 +79,7 @@ namespace lib.util.client
 
 		protected virtual string getHostInfo( string a_site)
 		{
-			return "sms.example:9000";
+			return EnvInfo.getProp( "SMS_GATEWAY", "sms.example:9000");
 		}
 
 		protected virtual string getApiCode()
