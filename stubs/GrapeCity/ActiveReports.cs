@@ -221,9 +221,19 @@ namespace GrapeCity.ActiveReports.Viewer.Win
     {
         public SectionDocument Document = new SectionDocument();
 
+        public bool SwitchToPageNoInput;
+        public bool ShowParameterPanel;
+
         public void LoadDocument(SectionReport a_report)
         {
             Document = a_report.Document;
+        }
+
+        /// <summary>
+        /// There is no printer behind the stand-in: printing sends nothing.
+        /// </summary>
+        public void Print()
+        {
         }
     }
 }

@@ -150,13 +150,13 @@ public class DBEngineCache : IDBEngine
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public DataTable retrieveTableSchema(string a_key)
 	{
-		return null;
+		return dbEngine.retrieveTableSchema(a_key);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public DataTable retrieveTableSchema(string a_key, SqlParameterRow a_sql_param)
 	{
-		return null;
+		return dbEngine.retrieveTableSchema(a_key, a_sql_param);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

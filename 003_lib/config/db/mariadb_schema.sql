@@ -221,3 +221,73 @@ CREATE TABLE IF NOT EXISTS SYS_M_WORKING_DOW (
   SITE_SEQ VARCHAR(20) NOT NULL,
   PRIMARY KEY (DOW, SITE_SEQ)
 );
+
+-- The client's screens (004_libui): each function reads the SQL key of its function code.
+CREATE TABLE IF NOT EXISTS static_param (
+  param_type VARCHAR(4) NOT NULL,
+  param_code VARCHAR(40) NOT NULL,
+  name VARCHAR(40),
+  numeric_default BIGINT,
+  char_default VARCHAR(40),
+  `numeric` BIGINT,
+  `char` VARCHAR(40),
+  prerequisite TINYINT(1) NOT NULL DEFAULT 0,
+  PRIMARY KEY (param_type, param_code)
+);
+CREATE TABLE IF NOT EXISTS checker_approval (
+  action VARCHAR(20) NOT NULL,
+  func_code VARCHAR(100) NOT NULL,
+  control_key_value VARCHAR(255) NOT NULL,
+  create_user VARCHAR(50),
+  create_time DATETIME NOT NULL,
+  remark VARCHAR(255),
+  PRIMARY KEY (action, func_code, control_key_value, create_time)
+);
+CREATE TABLE IF NOT EXISTS active_schedule (
+  sche_seq BIGINT NOT NULL PRIMARY KEY,
+  exe_status CHAR(1) NOT NULL,
+  prog_name VARCHAR(100),
+  sche_name VARCHAR(100),
+  sche_description VARCHAR(255),
+  hske_next_schedule_dt DATETIME,
+  sche_days_recur VARCHAR(20),
+  hske_max_retries INT,
+  hske_retries INT,
+  hske_last_runtime DATETIME,
+  hske_last_execute_by VARCHAR(50),
+  hske_last_execute_status VARCHAR(50),
+  func_param VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS report_master (
+  ReportCode VARCHAR(50) NOT NULL PRIMARY KEY,
+  ReportName VARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS export_option (
+  ExportOption VARCHAR(20) NOT NULL PRIMARY KEY,
+  Description VARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS report_job_item (
+  REPORT_JOB_CODE VARCHAR(20) NOT NULL,
+  CODE VARCHAR(18) NOT NULL,
+  NAME VARCHAR(1000),
+  REPORT_CODE VARCHAR(50),
+  EXPORT_OPTION VARCHAR(20),
+  USE_AUTO_DATE_PARAMS CHAR(1) NOT NULL DEFAULT '0',
+  ADV_AE_OPTIONS VARCHAR(1000) NOT NULL DEFAULT '',
+  PRIMARY KEY (REPORT_JOB_CODE, CODE)
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('appform.ViewSystemStaticParam', 'select param_type, param_code, numeric_default, char_default, `numeric`, `char`, name from static_param order by param_type, param_code'),
+  ('appform.ViewSystemStaticParamDetail', 'select param_type, param_code, name, numeric_default, char_default, `numeric`, `char`, prerequisite from static_param order by param_type, param_code'),
+  ('SmartUtility.UISystemParam', 'select `char` from static_param where param_code = :param_code'),
+  ('appform.ViewReportSchedule', 'select exe_status, prog_name, sche_seq, hske_next_schedule_dt, sche_days_recur, hske_max_retries, hske_retries, hske_last_runtime, hske_last_execute_by, hske_last_execute_status, func_param, sche_name, sche_description from active_schedule order by sche_seq'),
+  ('appform.ViewReportJobItem', 'select REPORT_JOB_CODE, CODE, NAME, REPORT_CODE, EXPORT_OPTION, USE_AUTO_DATE_PARAMS, ADV_AE_OPTIONS from report_job_item order by REPORT_JOB_CODE, CODE'),
+  ('SITE0_MST.Report', 'select ReportCode, ReportName from report_master order by ReportCode'),
+  ('SITE0_MST.Export', 'select ExportOption, Description from export_option order by ExportOption'),
+  ('SITE0_MST.ReportJobItemCount', 'select CODE from report_job_item where REPORT_JOB_CODE = :REPORT_JOB_CODE and CODE = :REPORT_JOB_ITEM_CODE');
+
+REPLACE INTO T_CONTROL_INFO_DEF (CNTL_PK_ID, CNTL_PK, CNTL_TABLE_UPD_CHNG) VALUES
+  ('static_param', 'param_type,param_code', 'numeric_default,char_default,numeric,char,name'),
+  ('checker_approval', 'action,func_code,control_key_value,create_time', 'create_user,remark'),
+  ('report_job_item', 'REPORT_JOB_CODE,CODE', 'NAME,REPORT_CODE,EXPORT_OPTION,USE_AUTO_DATE_PARAMS,ADV_AE_OPTIONS');

@@ -60,6 +60,28 @@ namespace lib.data
             values[a_key] = a_value;
         }
 
+        /// <summary>
+        /// Adds to the entry: a second value of the same name is joined after the first.
+        /// </summary>
+        public void append(string a_key, object a_value)
+        {
+            object _value = values[a_key];
+            add(a_key, _value == null ? a_value : Convert.ToString(_value) + Convert.ToString(a_value));
+        }
+
+        public void appendSql(string a_key, string a_sql)
+        {
+            append(a_key, a_sql);
+        }
+
+        /// <summary>
+        /// Copies every entry into the other row.
+        /// </summary>
+        public void copyTo(ParameterRow a_row)
+        {
+            a_row.putAll(this);
+        }
+
         public void addParameter(string a_key, object a_value)
         {
             add(a_key, a_value);

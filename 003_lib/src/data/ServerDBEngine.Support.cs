@@ -192,7 +192,7 @@ namespace lib.data {
               foreach (string f in a_update_fields)
                 if (!fields.Contains(f))
                   fields.Add(f);
-              sql = "insert into " + table_name + " (" + String.Join(", ", fields) + ") values ({0}" + String.Join(", {0}", fields) + ")";
+              sql = "insert into " + table_name + " (" + String.Join(", ", fields.ConvertAll(quote)) + ") values ({0}" + String.Join(", {0}", fields) + ")";
               break;
             case DataRowState.Modified:
               fields.AddRange(a_update_fields);
@@ -200,7 +200,7 @@ namespace lib.data {
               foreach (string f in a_update_fields)
                 if (!originals.Contains(f))
                   originals.Add(f);
-              sql = "update " + table_name + " set " + String.Join(", ", fields.ConvertAll(f => f + " = {0}" + f)) + whereOriginal(originals);
+              sql = "update " + table_name + " set " + String.Join(", ", fields.ConvertAll(f => quote(f) + " = {0}" + f)) + whereOriginal(originals);
               break;
             case DataRowState.Deleted:
               originals.AddRange(a_pk_fields);
@@ -236,8 +236,15 @@ namespace lib.data {
       }
     }
 
-    private static string whereOriginal(List<string> a_fields) {
-      return " where " + String.Join(" and ", a_fields.ConvertAll(f => "(" + f + " = {o}" + f + " or (" + f + " is null and {o}" + f + " is null))"));
+    private string whereOriginal(List<string> a_fields) {
+      return " where " + String.Join(" and ", a_fields.ConvertAll(f => "(" + quote(f) + " = {o}" + f + " or (" + quote(f) + " is null and {o}" + f + " is null))"));
+    }
+
+    /// <summary>
+    /// A column name as MariaDB reads it even when it is a reserved word (char, numeric).
+    /// </summary>
+    private string quote(string a_field) {
+      return getSiteConnectionDBType(Util.CO_SYSTEM_SITE) == DbConnectionInfo.DBType.MySQL ? "`" + a_field + "`" : a_field;
     }
 
     /// <summary>

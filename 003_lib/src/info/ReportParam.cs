@@ -11,6 +11,12 @@ namespace lib.info
         public string reportClass;
         public string reportName;
         public string reportPageUrl;
+        /// <summary>
+        /// The SQL key of the report's rows, the name of its parameters, and its report class.
+        /// </summary>
+        public string m_report_sql;
+        public string m_report_param;
+        public string m_report_name;
 
         public string getReportClass()
         {

@@ -206,5 +206,21 @@ namespace lib.util
         {
             return ResManager.Default;
         }
+
+        /// <summary>
+        /// One more than the largest number in the column, "1" for no table or no numbers.
+        /// </summary>
+        public static string nextPK(DataTable a_table, string a_column)
+        {
+            long _max = 0;
+            if (a_table != null && a_table.Columns.Contains(a_column))
+                foreach (DataRow _row in a_table.Rows)
+                {
+                    long _value;
+                    if (long.TryParse(Convert.ToString(_row[a_column]), out _value) && _value > _max)
+                        _max = _value;
+                }
+            return (_max + 1).ToString();
+        }
     }
 }

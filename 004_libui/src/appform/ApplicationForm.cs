@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using lib.util;
+using lib.ui.form;
 using System.Runtime.Remoting;
 using System.Timers;
 using System.Threading.Tasks;
@@ -62,6 +63,7 @@ namespace lib.ui.appform
 		/// <param name="e">EventArgs: arguments</param>
 		public void startFunction(object sender, System.EventArgs e)
 		{
+			mainForm.startFunction(func_code);
 		}
 		#endregion
 	}

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using lib.data;
+using lib.ui.form;
 
 namespace lib.ui.appform
 {

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using lib.data;
 using lib.ui.control;
+using lib.ui.form;
 
 namespace lib.ui.appform {
 	/// <summary>

@@ -9,6 +9,9 @@ using System.Windows.Forms;
 
 using lib.data;
 using lib.info;
+using lib.ui.form;
+using lib.ui.collection;
+using lib.client;
 
 
 namespace lib.ui.appform {

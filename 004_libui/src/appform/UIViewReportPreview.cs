@@ -13,6 +13,7 @@ using GrapeCity.ActiveReports.Export.Word.Section;
 using GrapeCity.ActiveReports.Export.Xml.Section;
 using GrapeCity.ActiveReports.Export.Image.Section;
 using GrapeCity.ActiveReports.Viewer.Win;
+using lib.ui.form;
 
 namespace lib.ui.appform 
 {

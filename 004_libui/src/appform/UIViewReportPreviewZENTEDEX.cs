@@ -10,6 +10,7 @@ using lib.data;
 using lib.ui.control;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Viewer.Win;
+using lib.ui.form;
 
 namespace lib.ui.appform {
 	/// <summary>

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using lib.data;
 using lib.ui.control;
 using lib.info;
+using lib.ui.form;
+using Janus.Windows.GridEX;
 
 namespace lib.ui.appform {
 	/// <summary>

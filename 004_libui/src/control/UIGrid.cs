@@ -8,6 +8,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
+using Janus.Windows.GridEX;
 using lib.data;
 using lib.util;
 

@@ -1,4 +1,5 @@
 using System.Data;
+using Janus.Windows.GridEX;
 
 
 namespace lib.ui.control

@@ -4,5 +4,6 @@ namespace lib.ui.control
 {
     public class UILabel : Label
     {
+        public LabelStyle LabelStyle { get; set; }
     }
 }

@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using lib.ui.appcore;
+using lib.ui.control;
+using lib.ui.form;
+
+namespace lib.ui.appform
+{
+    /// <summary>
+    /// A grid of the rows of the view's function; a row is edited in the input view that
+    /// createInputView gives (double click).
+    /// </summary>
+    public class UIDetailInputView : UIFunctionFormView
+    {
+        protected UILabel lblTranType = new UILabel();
+        protected UIGrid gridControl = new UIGrid();
+        protected UIGridColumnStyle columnStyle = new UIGridColumnStyle();
+        protected UIGridStyle gridStyle = new UIGridStyle();
+
+        public UIDetailInputView()
+        {
+            lblTranType.Dock = DockStyle.Top;
+            gridControl.Dock = DockStyle.Fill;
+            gridControl.DoubleClick += (s, e) => openInputView(gridControl.getSelectedRow(), true);
+            Controls.Add(gridControl);
+            Controls.Add(lblTranType);
+        }
+
+        public UIGrid getGrid()
+        {
+            return gridControl;
+        }
+
+        protected virtual UIDetailDataRowInputView createInputView()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Lays the grid out by its column styles and reads its rows.
+        /// </summary>
+        public override void initializeUI()
+        {
+            base.initializeUI();
+            foreach (UIGridTableStyle _table in gridStyle.TableStyles)
+                foreach (UIGridColumnStyle _style in _table.GridColumnStyles)
+                    gridControl._appendColumnStyle(_style);
+            gridControl.refresh();
+        }
+
+        /// <summary>
+        /// The input view of the row, shown as a dialog or beside the grid.
+        /// </summary>
+        public UIDetailDataRowInputView openInputView(DataRow a_row, bool a_modal)
+        {
+            UIDetailDataRowInputView _input = createInputView();
+            if (_input == null || a_row == null)
+                return null;
+            _input.setDataRow(a_row, a_row.RowState == DataRowState.Added ? FunctionState.Insert : FunctionState.Update);
+            if (a_modal)
+                _input.ShowDialog(this);
+            else
+                _input.Show(this);
+            return _input;
+        }
+    }
+
+    /// <summary>
+    /// Edits one row: each text box shows the column its DataColumn names. Key fields are
+    /// protected for a row that exists (ProtectKeyFields); OK writes the boxes back.
+    /// </summary>
+    public class UIDetailDataRowInputView : UIFunctionFormView
+    {
+        public event EventHandler BeforeOK;
+        public event EventHandler DataRowChanged;
+        public event EventHandler ProtectKeyFields;
+
+        private DataRow dataRow;
+        public FunctionState FunctionState;
+
+        public DataRow getDataRow()
+        {
+            return dataRow;
+        }
+
+        public void setDataRow(DataRow a_row, FunctionState a_state)
+        {
+            dataRow = a_row;
+            FunctionState = a_state;
+            foreach (UITextBoxBase _box in boxes(this))
+                _box.Value = a_row[_box.DataColumn];
+            if (DataRowChanged != null)
+                DataRowChanged(this, EventArgs.Empty);
+            if (a_state != FunctionState.Insert && ProtectKeyFields != null)
+                ProtectKeyFields(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Writes the boxes into the row.
+        /// </summary>
+        public void commit()
+        {
+            if (BeforeOK != null)
+                BeforeOK(this, EventArgs.Empty);
+            foreach (UITextBoxBase _box in boxes(this))
+                dataRow[_box.DataColumn] = _box.Value;
+            DialogResult = DialogResult.OK;
+        }
+
+        private static System.Collections.Generic.IEnumerable<UITextBoxBase> boxes(Control a_parent)
+        {
+            foreach (Control _child in a_parent.Controls)
+            {
+                if (_child is UITextBoxBase && ((UITextBoxBase)_child).DataColumn != null)
+                    yield return (UITextBoxBase)_child;
+                foreach (UITextBoxBase _box in boxes(_child))
+                    yield return _box;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace lib.data
+{
+    /// <summary>
+    /// The parameters a control posts.
+    /// </summary>
+    public class ParameterRowClass : ParameterRow
+    {
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace lib.ui.form
+{
+    /// <summary>
+    /// The base of every screen the main form opens: a form shown inside a UIFunctionForm. Its
+    /// keys go to onFormKeyDown, and closing it raises BeforeExit, which may cancel the close.
+    /// </summary>
+    public class UIFunctionFormView : Form
+    {
+        public event EventHandler<CancelEventArgs> BeforeExit;
+
+        /// <summary>
+        /// The function code the view was opened under.
+        /// </summary>
+        public string funcCode;
+
+        /// <summary>
+        /// The SMTP server ("host" or "host:port") the view sends through: setting SMTP_SERVER.
+        /// </summary>
+        protected string remoteServerName = System.Configuration.ConfigurationManager.AppSettings["SMTP_SERVER"] ?? "127.0.0.1";
+        private ScriptEngine scriptEngine = new ScriptEngine();
+
+        private lib.ui.control.DataAttribute dataAttribute = new lib.ui.control.DataAttribute();
+
+        public UIFunctionFormView()
+        {
+            KeyPreview = true;
+            BindingContext = new lib.ui.control.BindingContextMgr(this);
+        }
+
+        /// <summary>
+        /// The fields of the view's data and their types.
+        /// </summary>
+        public lib.ui.control.DataAttribute getDataAttribute()
+        {
+            return dataAttribute;
+        }
+
+        public virtual void initializeUI()
+        {
+        }
+
+        protected virtual UITaskActions taskActionsObject
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Puts the action first among the view's task actions.
+        /// </summary>
+        public void AddTaskActionLeft(UITaskAction a_action)
+        {
+            if (taskActionsObject != null)
+                taskActionsObject.insert(0, a_action);
+        }
+
+        protected virtual void onFormKeyDown(KeyEventArgs e)
+        {
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            onFormKeyDown(e);
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            initializeUI();
+        }
+
+        /// <summary>
+        /// Asks the view's BeforeExit handlers whether it may close.
+        /// </summary>
+        public bool exitCancelled()
+        {
+            CancelEventArgs _args = new CancelEventArgs();
+            if (BeforeExit != null)
+                BeforeExit(this, _args);
+            return _args.Cancel;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            e.Cancel = exitCancelled();
+            base.OnFormClosing(e);
+        }
+
+        public ScriptEngine getScriptEngine()
+        {
+            return scriptEngine;
+        }
+
+        public void showDialog(string a_msg)
+        {
+            MessageBox.Show(this, a_msg, Text);
+        }
+
+        /// <summary>
+        /// Asks for the file to write; null when the user cancels.
+        /// </summary>
+        public string file()
+        {
+            using (SaveFileDialog _dialog = new SaveFileDialog())
+                return _dialog.ShowDialog(this) == DialogResult.OK ? _dialog.FileName : null;
+        }
+
+        /// <summary>
+        /// Shows another view from this one, at the position; the row and column it was opened
+        /// on become its current ones.
+        /// </summary>
+        public void open(UIFunctionFormView a_view, int a_position, int a_row, int a_column)
+        {
+            a_view.openedAt = new System.Drawing.Point(a_column, a_row);
+            DockingSite.showView(a_view, a_position);
+        }
+
+        public System.Drawing.Point openedAt;
+
+        /// <summary>
+        /// The view's request parameters: its function.
+        /// </summary>
+        public void copyTo(lib.data.ParameterRow a_param)
+        {
+            a_param.add("func_code", funcCode);
+        }
+
+        public void addDebugMessage(object a_msg, params object[] a_param)
+        {
+            System.Diagnostics.Debug.WriteLine(a_param == null || a_param.Length == 0 ? Convert.ToString(a_msg) : String.Format(Convert.ToString(a_msg), a_param));
+        }
+    }
+
+    /// <summary>
+    /// The window of the main form that holds one opened view.
+    /// </summary>
+    public class UIFunctionForm : Form
+    {
+        public UIFunctionFormView view;
+
+        public UIFunctionForm(UIFunctionFormView a_view)
+        {
+            view = a_view;
+            Text = a_view.Text;
+            ClientSize = a_view.ClientSize;
+            a_view.TopLevel = false;
+            a_view.FormBorderStyle = FormBorderStyle.None;
+            a_view.Dock = DockStyle.Fill;
+            Controls.Add(a_view);
+            a_view.Show();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            e.Cancel = exitCancelledBy(view);
+            base.OnFormClosing(e);
+        }
+
+        private static bool exitCancelledBy(UIFunctionFormView a_view)
+        {
+            return !a_view.IsDisposed && a_view.exitCancelled();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Configuration;
+
+namespace lib.info
+{
+    /// <summary>
+    /// Properties of the client program, from its appSettings.
+    /// </summary>
+    public class EIProperties
+    {
+        public static string getByteArrayVal(string a_key)
+        {
+            return ConfigurationManager.AppSettings[a_key];
+        }
+    }
+}
