@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using lib.ui.appform;
@@ -20,6 +21,32 @@ namespace tests
             return startup.mainForm;
         }
 
+        /// <summary>
+        /// Answers the next message boxes, one result each, as a user would click their buttons.
+        /// </summary>
+        internal static void answer(params DialogResult[] a_results)
+        {
+            Queue<DialogResult> results = new Queue<DialogResult>(a_results);
+            Form answered = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f != answered);
+                if (box == null)
+                    return;
+                answered = box;
+                box.DialogResult = results.Dequeue();
+                if (results.Count == 0)
+                    timer.Stop();
+            };
+            timer.Start();
+        }
+
+        internal static T find<T>(Control a_parent, string a_name) where T : Control
+        {
+            return (T)a_parent.Controls.Find(a_name, true).Single();
+        }
+
         [Fact]
         public void mainFormListsTheFunctionsOpensThemAndEndsTheClient()
         {
@@ -29,7 +56,8 @@ namespace tests
             Assert.Contains("Report Schedules", entries);
             Assert.DoesNotContain("Report Schedule Detail", entries);
 
-            UIFunctionForm form = main.startFunction("appform.ViewImagePreview");
+            main.getMenu().Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Image Preview").PerformClick();
+            UIFunctionForm form = (UIFunctionForm)main.MdiChildren.Single();
             Assert.IsType<UIViewImagePreview>(form.view);
             Assert.Same(form, main.startFunction("appform.ViewImagePreview"));
             Assert.Single(main.MdiChildren);

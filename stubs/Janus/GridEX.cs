@@ -444,8 +444,11 @@ namespace Janus.Windows.GridEX
             get { return view.CurrentCell == null ? -1 : view.CurrentCell.RowIndex; }
             set
             {
-                if (value >= 0 && value < view.Rows.Count)
-                    view.CurrentCell = view.Rows[value].Cells[firstVisibleColumn()];
+                if (value < 0 || value >= view.Rows.Count)
+                    return;
+                view.CurrentCell = view.Rows[value].Cells[firstVisibleColumn()];
+                view.ClearSelection();
+                view.Rows[value].Selected = true;
             }
         }
 
