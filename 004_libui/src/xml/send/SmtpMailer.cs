@@ -6,7 +6,8 @@ using lib.ui.appform;
 namespace lib.xml.send
 {
     /// <summary>
-    /// Sends the send-document screen's messages to the SMTP server "host" or "host:port".
+    /// Sends the send-document screen's messages to the SMTP server "host" or "host:port", as the
+    /// e-mail servers do.
     /// </summary>
     public class SmtpMailer
     {
@@ -19,8 +20,7 @@ namespace lib.xml.send
 
         public void startSend(object a_script_engine, IList<UIViewSendDoc.MailMessageWithFileAttachmentPath> a_list)
         {
-            string[] _server = smtpServerName.Split(':');
-            using (SmtpClient _client = new SmtpClient(_server[0], _server.Length > 1 ? int.Parse(_server[1]) : 25))
+            using (SmtpClient _client = lib.util.EmailServerBase.createSmtpClient(smtpServerName, null, null, 0))
                 foreach (UIViewSendDoc.MailMessageWithFileAttachmentPath _msg in a_list)
                     _client.Send(_msg.a_msg);
         }
