@@ -108,7 +108,7 @@ namespace obmeno.ui
             ISecurityService service = (ISecurityService)ObjectRepository.getServerService(ServiceNames.SECURITY);
             IDictionary remarks = service.getUserRemarks();
 
-            string pid = AppInfo.CurrentSecuritySession.site_id + "_" + ClientInfo.CurrentLogonUser;
+            string pid = AppInfo.CurrentSecuritySession.site + "_" + ClientInfo.CurrentLogonUser;
 
             string RHSID = DateTime.Now.ToString("yyyy-MM-dd:HH:mm:ss:fff") + rnd.Next(1,100);
 
@@ -378,7 +378,7 @@ namespace obmeno.ui
                 var sToken = new StreamReader(webRequest.GetResponse().GetResponseStream()).ReadToEnd();
 
                 string urlBase = base.getBaseWebUrl() + MTSClientInfo.CurrentFeature.UrlPelvodexFundPriceQuote;
-                string l_rt_url = string.Format("{0}&site={1}&language={2}&token={3}", urlBase, AppInfo.CurrentSecuritySession.site_id, ClientInfo.CurrentLanguage, sToken);
+                string l_rt_url = string.Format("{0}&site={1}&language={2}&token={3}", urlBase, AppInfo.CurrentSecuritySession.site, ClientInfo.CurrentLanguage, sToken);
                 debugOut("on load url = " + urlBase);
 
                 CBrowser.Load(l_rt_url);
@@ -536,7 +536,7 @@ namespace obmeno.ui
 
                 MTSCommonClientSetting client = MTSClientInfo.CurrentCommonClientSetting;
                 string l_rt_url = client.ServerSetting.UrlRTQuotesAAStock;
-                if ( AppInfo.CurrentSecuritySession.site_id == "CALLELIX")
+                if ( AppInfo.CurrentSecuritySession.site == "CALLELIX")
                 {
                     l_rt_url = "/mts.web/RTQuotes_AAStocks_HKFrame_Delay.aspx";//special case to restore url if client is CALLELIX
                 }
@@ -598,7 +598,7 @@ namespace obmeno.ui
                 sT = sToken + "#####" + data1 + "#####" + data2 + "#####" + data3;
                 sT = AESEncrypt(sT, "AES_KEY_PLACEHOLDER");
 
-                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=AASTOCK&GTSToken=" + sT;
+                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=AASTOCK&GTSToken=" + sT;
 
                 string full_url2 = base.getBaseWebUrl() + l_rt_url;
                 debugOut("on load url = " + full_url2.Replace(sT, "****"));

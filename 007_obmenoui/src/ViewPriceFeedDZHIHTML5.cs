@@ -11,17 +11,13 @@ using lib.ui;
 using lib.util;
 using lib.data;
 using lib.info;
-using lib.mvc;
 using lib.client;
 
 using lib.service;
 using lib.exception;
-using lib.ui.util;
 
-using obmeno.data;
-using obmeno.info;
+using mts.info;
 using obmeno.control;
-using obmeno.ui2.ui.StructureProduct;
 using System.Data;
 using System.IO.Ports;
 using CefSharp;
@@ -83,7 +79,7 @@ namespace obmeno.ui {
 
 				tableLayoutPanel.Controls.Add(CBrowser);
 
-				obmeno.info.OBMENOCommonClientSetting cs = OBMENOClientInfo.CurrentCommonClientSetting;
+				MTSCommonClientSetting cs = MTSClientInfo.CurrentCommonClientSetting;
 				
 				string urlPath = cs.ServerSetting.UrlRTQuotes;
 
@@ -98,7 +94,7 @@ namespace obmeno.ui {
 				string token = reader.ReadToEnd();
 
 
-				lib.service.ISecurityService service = (ISecurityService)lib.service.ObjectRepository.getServerService(ServiceNames.SECURITY);
+				lib.service.ISecurityService service = (ISecurityService)lib.util.ObjectRepository.getServerService(ServiceNames.SECURITY);
 				IDictionary remarks = service.getUserRemarks();
 
 				string login_user = "";
@@ -152,7 +148,7 @@ namespace obmeno.ui {
 					login_user = AESEncrypt(login_user, "<AES_PASSPHRASE>");
 						
 
-					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
+					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
 
 				} 
 				else
@@ -175,7 +171,7 @@ namespace obmeno.ui {
 					login_user = token + "#####" + login_loginid + "#####" + login_password + "#####" + login_lang + "#####" + login_env_code + "#####" + login_broker_code ;
 					login_user = AESEncrypt(login_user, "<AES_PASSPHRASE>");
 
-					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
+					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
 				}
 
 				string fullUri = getBaseWebUrl() + urlPath;

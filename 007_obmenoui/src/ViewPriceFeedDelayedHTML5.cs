@@ -71,27 +71,27 @@ namespace obmeno.ui
                 // need to do this so javascript can access components
                 CBrowser.JavascriptObjectRepository.Settings.LegacyBindingEnabled = true;
                 tableLayoutPanel.Controls.Add(CBrowser);
-                var commonSetting = info.MTSClientInfo.CurrentCommonClientSetting;
-                var url = info.MTSClientInfo.CurrentFeature.UrlDelayQuote_big5;
+                var commonSetting = mts.info.MTSClientInfo.CurrentCommonClientSetting;
+                var url = mts.info.MTSClientInfo.CurrentFeature.UrlDelayQuote_big5;
 
                 var language = lib.info.ClientInfo.CurrentLanguage;
                 var param = new Hashtable();
 
                 if (language == "eng")
                 {
-                    url = lib.convert.TemplateConvertor.convertTemplate(info.MTSClientInfo.CurrentFeature.UrlDelayQuote_eng, param);
+                    url = lib.convert.TemplateConvertor.convertTemplate(mts.info.MTSClientInfo.CurrentFeature.UrlDelayQuote_eng, param);
                 }
                 else if (language == "big5")
                 {
-                    url = lib.convert.TemplateConvertor.convertTemplate(info.MTSClientInfo.CurrentFeature.UrlDelayQuote_big5, param);
+                    url = lib.convert.TemplateConvertor.convertTemplate(mts.info.MTSClientInfo.CurrentFeature.UrlDelayQuote_big5, param);
                 }
                 else if (language == "gb")
                 {
-                    url = lib.convert.TemplateConvertor.convertTemplate(info.MTSClientInfo.CurrentFeature.UrlDelayQuote_gb, param);
+                    url = lib.convert.TemplateConvertor.convertTemplate(mts.info.MTSClientInfo.CurrentFeature.UrlDelayQuote_gb, param);
                 }
                 else
                 {
-                    url = lib.convert.TemplateConvertor.convertTemplate(info.MTSClientInfo.CurrentFeature.UrlDelayQuote_eng, param);
+                    url = lib.convert.TemplateConvertor.convertTemplate(mts.info.MTSClientInfo.CurrentFeature.UrlDelayQuote_eng, param);
                 }
                 
                 debugOut("on load url = " + url);

@@ -1,8 +1,6 @@
-using mts.control;
+using obmeno.control;
 using mts.info;
-using obmeno.ui2.control;
 using obmeno.ui2.ui;
-using obmeno.ui2.util;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -66,7 +64,7 @@ namespace obmeno.ui
                 var p = MTSClientInfo.CurrentCommonClientSetting;
                 String ss = "/mts.web/RTQuotes.aspx";
 
-                if (AppInfo.CurrentSecuritySession.site_id == "SELVINIA")
+                if (AppInfo.CurrentSecuritySession.site == "SELVINIA")
                 {
                     System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                 }
@@ -96,7 +94,7 @@ namespace obmeno.ui
 
                 r2 = AESEncrypt(r2, "AES_PASSPHRASE_PLACEHOLDER");
 
-                ss = ss + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=ETNET&GTSToken=" + r2;
+                ss = ss + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET&GTSToken=" + r2;
                 string url = base.getBaseWebUrl() + ss;
 
                 debugOut("on load url = " + url.Replace(r2, "***"));

@@ -11,17 +11,13 @@ using lib.ui;
 using lib.util;
 using lib.data;
 using lib.info;
-using lib.mvc;
 using lib.client;
 
 using lib.service;
 using lib.exception;
-using lib.ui.util;
 
-using obmeno.data;
-using obmeno.info;
+using mts.info;
 using obmeno.control;
-using obmeno.ui2.ui.StructureProduct;
 using System.Data;
 using System.IO.Ports;
 using CefSharp;
@@ -84,11 +80,11 @@ namespace obmeno.ui {
 				
 				tableLayoutPanel.Controls.Add(CBrowser);
 
-				obmeno.info.OBMENOCommonClientSetting cs = OBMENOClientInfo.CurrentCommonClientSetting;
+				MTSCommonClientSetting cs = MTSClientInfo.CurrentCommonClientSetting;
 				
 				string urlPath = "/obmeno.web/RTQuotes.aspx";
 				
-				if (lib.info.AppInfo.CurrentSecuritySession.site_id == "SELVINIA") {
+				if (lib.info.AppInfo.CurrentSecuritySession.site == "SELVINIA") {
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;						
 				} else {
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;					
@@ -103,7 +99,7 @@ namespace obmeno.ui {
 				string token = reader.ReadToEnd();
 				
 
-				lib.service.ISecurityService service = (ISecurityService)lib.service.ObjectRepository.getServerService(ServiceNames.SECURITY);
+				lib.service.ISecurityService service = (ISecurityService)lib.util.ObjectRepository.getServerService(ServiceNames.SECURITY);
 				IDictionary remarks = service.getUserRemarks();
 
 
@@ -121,7 +117,7 @@ namespace obmeno.ui {
 				login_param = token + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
 				login_param = AESEncrypt(login_param, "<AES_PASSPHRASE>");
 
-				urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=ETNET_SS&GTSToken=" + login_param ;
+				urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET_SS&GTSToken=" + login_param ;
 				
 				string fullUri = getBaseWebUrl() + urlPath;
 				debugOut("on load url = " + fullUri.Split('?')[0]);

@@ -1,8 +1,6 @@
-using mts.control;
+using obmeno.control;
 using mts.info;
-using obmeno.ui2.control;
 using obmeno.ui2.ui;
-using obmeno.ui2.util;
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -72,7 +72,7 @@ namespace obmeno.ui
                 CBrowser.JavascriptObjectRepository.Settings.LegacyBindingEnabled = true;
                 CBrowser.JavascriptObjectRepository.Register("external", new ProcessPelvodexComdClass(this), false, CefSharp.BindingOptions.DefaultBinder);
                 tableLayoutPanel.Controls.Add(CBrowser);
-                var commonSetting = info.MTSClientInfo.CurrentCommonClientSetting;
+                var commonSetting = mts.info.MTSClientInfo.CurrentCommonClientSetting;
                 var rtQuote = commonSetting.ServerSetting.UrlRTQuotes;
 
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 
@@ -122,7 +122,7 @@ namespace obmeno.ui
                     newtoken = token + "#####" + username + "#####" + password + "#####" + language + "#####" + ivcode + "#####" + param;
 
                     newtoken = AESEncrypt(newtoken, "AES_KEY_PLACEHOLDER");
-                    rtQuote = rtQuote + "?site=" + lib.info.AppInfo.CurrentSecuritySession.site_id + "&iv=AYERSQUOTES&loginurl=" + ayerurl + "&GTSToken=" + newtoken;
+                    rtQuote = rtQuote + "?site=" + lib.info.AppInfo.CurrentSecuritySession.site + "&iv=AYERSQUOTES&loginurl=" + ayerurl + "&GTSToken=" + newtoken;
                 }
                 var url = getBaseWebUrl() + rtQuote;
                 debugOut("on load url = " + url.Split('?')[0]);

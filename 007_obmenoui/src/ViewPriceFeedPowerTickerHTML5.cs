@@ -1,8 +1,6 @@
-using mts.control;
+using obmeno.control;
 using mts.info;
-using obmeno.ui2.control;
 using obmeno.ui2.ui;
-using obmeno.ui2.util;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -88,7 +86,7 @@ namespace obmeno.ui
 
                 r2 = AESEncrypt(r2, "AES_PASSPHRASE_PLACEHOLDER");
 
-                ss = ss + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=POWERTICKER&GTSToken=" + r2;
+                ss = ss + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=POWERTICKER&GTSToken=" + r2;
                 string url = base.getBaseWebUrl() + ss;
 
                 debugOut("on load url = " + url.Replace(r2, "***"));

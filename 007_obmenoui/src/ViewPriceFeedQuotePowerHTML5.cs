@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using lib.info;
 using lib.service;
 using lib.util;
-using mts.control;
+using obmeno.control;
 using mts.info;
 using obmeno.ui2.ui;
 using CefSharp;
@@ -62,7 +62,7 @@ namespace obmeno.ui
 
                 string l_url = "/mts.web/RTQuotes.aspx";
 
-                if (AppInfo.CurrentSecuritySession.site_id == "CALLELIX")
+                if (AppInfo.CurrentSecuritySession.site == "CALLELIX")
                 {
                     l_url = "/mts.web/RTQuotes_QuotePower.aspx";
                 }
@@ -94,7 +94,7 @@ namespace obmeno.ui
                 token = AESEncrypt(token, "YOUR_AES_PASSPHRASE");
 
 
-                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site_id + "&iv=QPOWER" + "&GTSToken=" + token;
+                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=QPOWER" + "&GTSToken=" + token;
                 var url = this.getBaseWebUrl() + l_url;
                 debugOut("on load url = " + url.Substring(0, url.IndexOf("&GTSToken=", StringComparison.Ordinal)));
                 this.CBrowser.Load(url);

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using lib.info;
 using lib.service;
 using lib.util;
-using mts.control;
+using obmeno.control;
 using mts.info;
 using obmeno.ui2.ui;
 using CefSharp;

@@ -121,6 +121,7 @@ namespace Janus.Windows.GridEX
 
     public class GridEXLayout
     {
+        public string LayoutString;
     }
 
     public class GridEXCell
@@ -548,4 +549,18 @@ namespace Janus.Windows.GridEX
 
 namespace Janus.Windows.GridEX.EditControls
 {
+    public class ControlStyle
+    {
+        public ButtonAppearance ButtonAppearance;
+    }
+
+    /// <summary>
+    /// A drop-down list of the rows of its data source.
+    /// </summary>
+    public class MultiColumnCombo : System.Windows.Forms.ComboBox
+    {
+        public ControlStyle ControlStyle = new ControlStyle();
+        public GridEXLayout DesignTimeLayout;
+        public ImageVerticalAlignment ImageVerticalAlignment;
+    }
 }

@@ -131,6 +131,14 @@ namespace lib.util {
 		}
 
 		/// <summary>
+		/// Whether the control got its focus from a click of the mouse, the first click that
+		/// reaches it.
+		/// </summary>
+		public static bool isFirstClickOnForm(Control a_control) {
+			return Control.MouseButtons == MouseButtons.Left;
+		}
+
+		/// <summary>
 		/// Set the DataRow numeric field to zero (for adding a new row)
 		/// </summary>
 		/// <param name="a_row">modified DataRow</param>

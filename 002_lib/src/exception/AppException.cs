@@ -17,6 +17,13 @@ namespace lib.exception
         {
         }
 
+        /// <summary>
+        /// A message key and its parameter, e.g. ("Error.NotFound", "=Product").
+        /// </summary>
+        public AppException(string a_message_key, string a_param) : base(a_message_key + " " + a_param)
+        {
+        }
+
         protected AppException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }

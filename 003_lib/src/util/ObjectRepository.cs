@@ -11,6 +11,15 @@ namespace lib.util
 
         private Hashtable objects = Hashtable.Synchronized(new Hashtable());
 
+        /// <summary>
+        /// A service of this process by its name (lib.info.ServiceNames), as registered in
+        /// CoreGloabls.
+        /// </summary>
+        public static object getServerService(string a_name)
+        {
+            return CoreGloabls.Instance[a_name];
+        }
+
         public dynamic this[string a_name]
         {
             get { return objects[a_name]; }

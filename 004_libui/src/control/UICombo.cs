@@ -17,7 +17,7 @@ namespace lib.ui.control
     /// A drop-down list of a table's rows: filled from a table, or from the client engine by the
     /// SQL key ClientSql. ValueChanged tells of a new selection.
     /// </summary>
-    public class UICombo : ComboBox
+    public class UICombo : Janus.Windows.GridEX.EditControls.MultiColumnCombo, UIControl
     {
         public enum MRUTYPE
         {
@@ -26,6 +26,13 @@ namespace lib.ui.control
         }
 
         public event EventHandler ValueChanged;
+        public event lib.ui.events.LookupValueChangedEventHandler LookupValueChanged;
+
+        /// <summary>
+        /// The SQL key of the list, read with lookupParameter when the combo is initialized.
+        /// </summary>
+        public virtual string lookupKey { get; set; }
+        public ParameterRow lookupParameter;
 
         [DefaultValue(null)]
         public string ClientSql { get; set; }
@@ -67,6 +74,41 @@ namespace lib.ui.control
         public object getCurrentValue()
         {
             return SelectedValue;
+        }
+
+        /// <summary>
+        /// Setting selects the row of that value; a value the list does not hold is kept as the
+        /// text.
+        /// </summary>
+        public object Value
+        {
+            get { return SelectedValue ?? (Text.Length == 0 ? null : Text); }
+            set
+            {
+                if (DataSource != null)
+                    SelectedValue = value;
+                if (SelectedValue == null)
+                    Text = Convert.ToString(value);
+            }
+        }
+
+        public virtual void initializeUI()
+        {
+            if (lookupKey == null)
+                return;
+            ClientSql = lookupKey;
+            RetrieveData(lookupParameter ?? new ParameterRow());
+        }
+
+        public virtual void applyAntialiasingText()
+        {
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            if (LookupValueChanged != null)
+                LookupValueChanged(this, new lib.ui.events.LookupValueChangedEventArgs());
         }
 
         protected override void OnSelectedValueChanged(EventArgs e)

@@ -25,6 +25,28 @@ namespace lib.ui.control
         [DefaultValue(false)]
         public bool TextChangeEvent { get; set; }
 
+        /// <summary>
+        /// Whether the text is selected when the box gets the focus.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool selectOnEntry { get; set; } = true;
+
+        private string validatedText = "";
+
+        /// <summary>
+        /// Whether the text changed since it was last validated.
+        /// </summary>
+        public bool isValueModified()
+        {
+            return Text != validatedText;
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            validatedText = Text;
+        }
+
         public int TextLength
         {
             get { return MaxLength; }

@@ -11,6 +11,12 @@ namespace lib.ui.form
     public class UIFunctionFormView : Form
     {
         public event EventHandler<CancelEventArgs> BeforeExit;
+        public event EventHandler AfterExit;
+
+        /// <summary>
+        /// Whether the view builds a tool bar of its task actions.
+        /// </summary>
+        public bool autoCreateToolBar { get; set; }
 
         /// <summary>
         /// The function code the view was opened under.
@@ -25,8 +31,14 @@ namespace lib.ui.form
 
         private lib.ui.control.DataAttribute dataAttribute = new lib.ui.control.DataAttribute();
 
+        /// <summary>
+        /// The view's exit action: it closes the view.
+        /// </summary>
+        protected UITaskAction tbExit = new UITaskAction { Name = "Exit", Text = "Exit" };
+
         public UIFunctionFormView()
         {
+            tbExit.ActionPerformed += (s, e) => Close();
             KeyPreview = true;
             BindingContext = new lib.ui.control.BindingContextMgr(this);
         }
@@ -40,6 +52,18 @@ namespace lib.ui.form
         }
 
         public virtual void initializeUI()
+        {
+        }
+
+        /// <summary>
+        /// The view's own settings, kept between sessions as text.
+        /// </summary>
+        public virtual string getMiscSettings()
+        {
+            return null;
+        }
+
+        public virtual void setMiscSettings(string a_setting)
         {
         }
 
@@ -88,6 +112,26 @@ namespace lib.ui.form
         {
             e.Cancel = exitCancelled();
             base.OnFormClosing(e);
+        }
+
+        protected void onBeforeExit(object sender, CancelEventArgs e)
+        {
+            e.Cancel = exitCancelled();
+        }
+
+        protected void onAfterExit(object sender, EventArgs e)
+        {
+            if (AfterExit != null)
+                AfterExit(sender, e);
+        }
+
+        /// <summary>
+        /// Closes the window that holds the view.
+        /// </summary>
+        protected void closeForm()
+        {
+            Form _window = Parent == null ? this : Parent.FindForm();
+            _window.Close();
         }
 
         public ScriptEngine getScriptEngine()

@@ -3,7 +3,6 @@ using Janus.Windows.GridEX.EditControls;
 using lib.util;   
 using lib.exception;  
 using mts.info;     
-using mts.control;
 
 namespace obmeno.ui.sp
 {

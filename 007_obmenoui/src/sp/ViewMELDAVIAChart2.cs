@@ -15,7 +15,7 @@ namespace obmeno.ui.sp
         private Button button1;
         protected obmeno.control2.TextBoxProduct txtStock;
         private control2.TextBoxExchange txtExchange;
-        private PriceFeedMELDAVIA feed = new PriceFeedMELDAVIA();
+        private PriceFeedMELDAVIA2 feed = new PriceFeedMELDAVIA2();
         public ViewMELDAVIAChart2()
         {
             InitializeComponent();
@@ -65,7 +65,7 @@ namespace obmeno.ui.sp
             txtExchange.initializeUI();
             txtStock.lookupExchangeKey = this.txtExchange.lookupKey;
             txtStock.exchangeCode = this.txtExchange.Text;
-            this.tbExit.visible = false;
+            this.tbExit.Visible = false;
         }
         void debugOut(Object a_msg, params object[] a_param)
         {
@@ -97,9 +97,9 @@ namespace obmeno.ui.sp
                     string exchangeCode = txtExchange.Text;
                     // The code is formatted, then resolved from a possible shortcut, then
                     // formatted again, because resolution can return an unformatted code.
-                    string productCode = obmeno.info.MTSInfo.formatProductCode(exchangeCode, txtStock.Text);
-                    string compoundProduct = obmeno.info.MTSInfo.formatProductCode(exchangeCode, obmeno.info.MTSClientInfo.getProductCodeFromShortcut(exchangeCode, productCode));
-                    var row = obmeno.info.MTSClientInfo.getProductByCode(exchangeCode, compoundProduct);
+                    string productCode = mts.info.MTSInfo.formatProductCode(exchangeCode, txtStock.Text);
+                    string compoundProduct = mts.info.MTSInfo.formatProductCode(exchangeCode, mts.info.MTSClientInfo.getProductCodeFromShortcut(exchangeCode, productCode));
+                    var row = mts.info.MTSClientInfo.getProductByCode(exchangeCode, compoundProduct);
                     setExchangeProduct(txtExchange.Text, compoundProduct);
                 }
 

@@ -8,12 +8,9 @@ using lib.exception;
 using lib.data;
 using lib.ui.form;
 using lib.ui.control;
-using lib.ui.data;
-using lib.ui.parser;
 using lib.info;
 using mts.info;
 using Janus.Windows.GridEX;
-using lib.integ;
 using System.Data;
 using Janus.Windows.GridEX.EditControls;
 namespace obmeno.control2
@@ -33,7 +30,7 @@ namespace obmeno.control2
             if (this.lookupParameter == null) this.lookupParameter = new lib.data.ParameterRow();
             // The channel filter is added before base.initializeUI so that the first lookup load
             // already applies it.
-            this.lookupParameter.addParameter("input_channel", obmeno.info.MTSClientInfo.getStationOrderInputChannel());
+            this.lookupParameter.addParameter("input_channel", mts.info.MTSClientInfo.getStationOrderInputChannel());
 
             base.initializeUI();
             if (this.setDefaultExchange)

@@ -1,0 +1,9 @@
+namespace obmeno.control
+{
+    /// <summary>
+    /// Opens the order input of a price feed's command.
+    /// </summary>
+    public class OrderInputFormFactory
+    {
+    }
+}
