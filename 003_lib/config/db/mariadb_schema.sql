@@ -291,3 +291,41 @@ REPLACE INTO T_CONTROL_INFO_DEF (CNTL_PK_ID, CNTL_PK, CNTL_TABLE_UPD_CHNG) VALUE
   ('static_param', 'param_type,param_code', 'numeric_default,char_default,numeric,char,name'),
   ('checker_approval', 'action,func_code,control_key_value,create_time', 'create_user,remark'),
   ('report_job_item', 'REPORT_JOB_CODE,CODE', 'NAME,REPORT_CODE,EXPORT_OPTION,USE_AUTO_DATE_PARAMS,ADV_AE_OPTIONS');
+
+-- The client's price-feed and chart views (007_obmenoui).
+CREATE TABLE IF NOT EXISTS price_quote_access (
+  cacc_user_code VARCHAR(50) NOT NULL,
+  iv_code VARCHAR(20) NOT NULL,
+  login_id VARCHAR(100),
+  password VARCHAR(100),
+  PRIMARY KEY (cacc_user_code, iv_code)
+);
+CREATE TABLE IF NOT EXISTS product_group_mapping (
+  mapping_code VARCHAR(20) NOT NULL,
+  exchange_code VARCHAR(20) NOT NULL,
+  product_group VARCHAR(20) NOT NULL,
+  mapping_exchange VARCHAR(20),
+  mapping_product_group VARCHAR(20),
+  PRIMARY KEY (mapping_code, exchange_code, product_group)
+);
+CREATE TABLE IF NOT EXISTS exchange (
+  exchange_code VARCHAR(20) NOT NULL PRIMARY KEY,
+  name VARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS product (
+  product_id VARCHAR(60) NOT NULL PRIMARY KEY,
+  exchange_code VARCHAR(20) NOT NULL,
+  product_code VARCHAR(40) NOT NULL,
+  name VARCHAR(100),
+  status CHAR(1) NOT NULL DEFAULT 'A'
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('MeldaviaMktData.GetPriceQuoteAccess', 'select iv_code, login_id, password from price_quote_access where cacc_user_code = :cacc_user_code'),
+  ('PatsOrderRouter.GetProductGroupMapping', 'select exchange_code, product_group, mapping_exchange, mapping_product_group from product_group_mapping where mapping_code = :mapping_code'),
+  ('EXCHANGE', 'select exchange_code, name from exchange order by exchange_code'),
+  ('EXCHANGE_MELDAVIA', 'select exchange_code, name from exchange order by exchange_code'),
+  ('PRODUCT', 'select product_id, exchange_code, product_code, name, status from product where exchange_code like :exchange_code order by product_code'),
+  ('MTSClientInfo.GetProductById', 'select product_id, exchange_code, product_code, name, status from product where product_id = :product_id'),
+  ('MTSClientInfo.GetProductByCode', 'select product_id, exchange_code, product_code, name, status from product where exchange_code = :exchange_code and product_code = :product_code'),
+  ('MTSClientInfo.GetFirstProductByCode', 'select product_id, exchange_code, product_code, name, status from product where product_code = :product_code order by product_id limit 1');

@@ -18,7 +18,8 @@ namespace obmeno.ui
 
     /// <summary>
     /// Loads the client's configuration: its data engine on the first data source of the shipped
-    /// configuration file, then the main form with the function list next to the program.
+    /// configuration file, the services its views ask for by name, then the main form with the
+    /// function list next to the program.
     /// </summary>
     public class GTSClientStartup : GTSLiteClientStartup
     {
@@ -33,6 +34,8 @@ namespace obmeno.ui
             _engine.resetSiteConnectionInfo();
             CoreGloabls.Instance["SiteUuid"] = Util.CO_SYSTEM_SITE;
             ClientInfo.CurrentDBEngine = new DBEngineCache(new DBEngine(_engine));
+            CoreGloabls.Instance[ServiceNames.DB_ENGINE] = ClientInfo.CurrentDBEngine;
+            CoreGloabls.Instance[ServiceNames.SECURITY] = new lib.security.SecurityService();
 
             mainForm = new UIMainForm();
             mainForm.loadFunctions(Path.Combine(Application.StartupPath, "functions.xml"));
