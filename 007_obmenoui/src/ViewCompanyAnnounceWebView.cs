@@ -1,18 +1,13 @@
 using System;
 using lib.ui.form;
-using lib.ui.widget;
-using lib.common;
 using lib.client;
-using lib.ui.style;
 using lib.ui.control;
-using obmeno.client;
-using obmeno.common;
 using System.Web.Script.Serialization;
-using obmeno.biz;
 using Microsoft.Web.WebView2.WinForms;
 using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using obmeno.control;
+using lib.common;
 
 namespace obmeno.ui {
     /// <summary>

@@ -1,21 +1,17 @@
 using System;
 using System.Collections.Generic;
 using lib.ui.form;
-using lib.ui.widget;
-using lib.common;
 using lib.client;
-using lib.ui.style;
 using lib.ui.control;
-using obmeno.client;
-using obmeno.common;
 using System.Web.Script.Serialization;
-using obmeno.biz;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using obmeno.control;
 using System.Diagnostics;
+using lib.common;
+using obmeno.client;
 
 namespace obmeno.ui
 {

@@ -329,3 +329,17 @@ REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
   ('MTSClientInfo.GetProductById', 'select product_id, exchange_code, product_code, name, status from product where product_id = :product_id'),
   ('MTSClientInfo.GetProductByCode', 'select product_id, exchange_code, product_code, name, status from product where exchange_code = :exchange_code and product_code = :product_code'),
   ('MTSClientInfo.GetFirstProductByCode', 'select product_id, exchange_code, product_code, name, status from product where product_code = :product_code order by product_id limit 1');
+
+-- The client's cached setup tables (obmeno.client.ClientCacheWorker): the first column is the key.
+CREATE TABLE IF NOT EXISTS function_setup (
+  function_type VARCHAR(50) NOT NULL PRIMARY KEY,
+  client_setting VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS redis_parameter (
+  param_key VARCHAR(100) NOT NULL PRIMARY KEY,
+  param_value VARCHAR(255)
+);
+
+REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
+  ('ClientCache.Function_Setup', 'select function_type, client_setting from function_setup'),
+  ('ClientCache.Redis_Parameter', 'select param_key, param_value from redis_parameter');

@@ -79,6 +79,12 @@ namespace lib.ui.appform
         private DataRow dataRow;
         public FunctionState FunctionState;
 
+        public UIDetailDataRowInputView()
+        {
+            // The input of a row is a dialog of its own.
+            TopLevel = true;
+        }
+
         public DataRow getDataRow()
         {
             return dataRow;

@@ -123,3 +123,14 @@ namespace lib.client
         }
     }
 }
+
+namespace lib.client
+{
+    public class ClientGlobal
+    {
+        public static System.Windows.Forms.Form MainForm
+        {
+            get { return lib.ui.appform.UIMainForm.activeMainForm; }
+        }
+    }
+}

@@ -39,6 +39,8 @@ namespace lib.ui.form
         public UIFunctionFormView()
         {
             tbExit.ActionPerformed += (s, e) => Close();
+            // A view sits inside a window of the main form or inside another view.
+            TopLevel = false;
             KeyPreview = true;
             BindingContext = new lib.ui.control.BindingContextMgr(this);
         }
@@ -132,6 +134,57 @@ namespace lib.ui.form
         {
             Form _window = Parent == null ? this : Parent.FindForm();
             _window.Close();
+        }
+
+        /// <summary>
+        /// The client's browser settings.
+        /// </summary>
+        public lib.info.AppSetting AppSetting
+        {
+            get { return lib.info.AppSetting.Current; }
+        }
+
+        /// <summary>
+        /// The text of a language key in the user's language; the key itself when it has none.
+        /// </summary>
+        public string Language(string a_key)
+        {
+            return lib.info.ClientInfo.msg(a_key) ?? a_key;
+        }
+
+        /// <summary>
+        /// Puts the texts of the view's controls into the user's language.
+        /// </summary>
+        protected void potencyTextToLanguage()
+        {
+            translate(this);
+        }
+
+        private void translate(Control a_parent)
+        {
+            foreach (Control _child in a_parent.Controls)
+            {
+                if (!String.IsNullOrEmpty(_child.Text))
+                    _child.Text = Language(_child.Text);
+                translate(_child);
+            }
+        }
+
+        /// <summary>
+        /// Retry after a failed start: the view is set up again.
+        /// </summary>
+        protected virtual void liBtnRetry_LinkClicked()
+        {
+            initializeUI();
+        }
+
+        /// <summary>
+        /// The browser started: it fills its panel.
+        /// </summary>
+        protected virtual void onFrNotifyWebview2InitComplete(Control a_browser, Panel a_panel)
+        {
+            a_browser.Dock = DockStyle.Fill;
+            a_panel.Controls.Add(a_browser);
         }
 
         public ScriptEngine getScriptEngine()

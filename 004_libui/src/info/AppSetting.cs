@@ -1,0 +1,33 @@
+using System.Configuration;
+
+namespace lib.info
+{
+    /// <summary>
+    /// The client's browser settings, from its appSettings: the Chrome*HtmlUrl pages, the web
+    /// view page of each function (WebViewUrl.&lt;function&gt;), and the product name of its database.
+    /// </summary>
+    public class AppSetting
+    {
+        public class DbHead
+        {
+            public string ProductName = setting("ProductName", "obmeno");
+        }
+
+        public string ChromeHtmlUrl = setting("ChromeHtmlUrl", "http://127.0.0.1/pricefeed/");
+        public string ChromeLV1HtmlUrl = setting("ChromeLV1HtmlUrl", "http://127.0.0.1/pricefeed/lv1/");
+        public string ChromeBSUSHtmlUrl = setting("ChromeBSUSHtmlUrl", "http://127.0.0.1/pricefeed/bsus/");
+        public DbHead dbHead = new DbHead();
+
+        public static readonly AppSetting Current = new AppSetting();
+
+        public string getWebViewUrl(string a_function)
+        {
+            return setting("WebViewUrl." + a_function, "http://127.0.0.1/webview/" + a_function);
+        }
+
+        private static string setting(string a_name, string a_default)
+        {
+            return ConfigurationManager.AppSettings[a_name] ?? a_default;
+        }
+    }
+}
