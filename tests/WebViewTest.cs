@@ -1,0 +1,65 @@
+using System;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using lib.common;
+using lib.info;
+using lib.ui;
+using lib.ui.appform;
+using obmeno.ui;
+using Xunit;
+
+namespace tests
+{
+    /// <summary>
+    /// C3: the WebView2 views take their page and token; the browser runtime does not exist on Linux, so its start fails here.
+    /// </summary>
+    public class WebViewTest
+    {
+        private static object call(object a_view, string a_method, params object[] a_args)
+        {
+            for (Type type = a_view.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo method = type.GetMethod(a_method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (method != null)
+                    return method.Invoke(a_view, a_args);
+            }
+            throw new MissingMethodException(a_method);
+        }
+
+        private static object field(object a_view, string a_name)
+        {
+            return a_view.GetType().GetField(a_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_view);
+        }
+
+        [Fact]
+        public void webViewsTakeTheirPageAndTokenAndFailToStartTheBrowserHere()
+        {
+            ClientTest.start();
+            DataEngineTest.sql("replace into function_setup (function_type, client_setting) values ('SP_HYBRID_PRICEFEED', 'http://127.0.0.1:9/pricefeed/')");
+            DataEngineTest.sql("delete from redis_parameter");
+
+            // The views are made by the main form's factory but not shown: painting the control fails on Linux too.
+            ViewPriceFeedLv1 lv1 = (ViewPriceFeedLv1)UIFormFactory.instantiateForm("MTS.PriceFeedLv1");
+            Assert.Equal(AppSetting.Current.ChromeLV1HtmlUrl, call(lv1, "getPriceFeedUrl"));
+            Assert.Equal("http://127.0.0.1:9/pricefeed/", call(lv1, "getBaseWebUrl"));
+            string before = OtpHelper.GeneratePriceFeedToken(AppSetting.Current.dbHead.ProductName, DateTime.UtcNow.ToString("yyMMddHHmmss"));
+            string token = (string)call(lv1, "GenerateToken", "client");
+            string after = OtpHelper.GeneratePriceFeedToken(AppSetting.Current.dbHead.ProductName, DateTime.UtcNow.ToString("yyMMddHHmmss"));
+            Assert.Contains(token, new[] { before, after });
+
+            ViewPriceFeedOtherChrome other = (ViewPriceFeedOtherChrome)UIFormFactory.instantiateForm("MTS.PriceFeedOtherChrome");
+            Assert.Equal(AppSetting.Current.ChromeHtmlUrl, call(other, "getPriceFeedUrl"));
+            DataEngineTest.sql("replace into redis_parameter (param_key, param_value) values ('WEBVIEW_PRICE_FEED_PORT', '8443')");
+            Assert.Equal(AppSetting.Current.ChromeLV1HtmlUrl, call(other, "getPriceFeedUrl"));
+
+            Task start = (Task)call(lv1, "initializeWebView", field(lv1, "webView"), field(lv1, "pnl_InstallComponent"));
+            Assert.Throws<AggregateException>(() => start.Wait(10000));
+
+            ViewCompanyAnnounceWebView announce = (ViewCompanyAnnounceWebView)UIFormFactory.instantiateForm("MTS.CompanyAnnounce");
+            ViewWebViewBrowser browser = (ViewWebViewBrowser)field(announce, "webViewBrowser");
+            Assert.Equal(obmeno.ClientSpFunctionType.SP_COMPANY_ANNOUNCE_NEW, browser.FunctionPrefixName);
+            Assert.StartsWith("http://127.0.0.1/webview/", browser.getWebVew().Source.ToString());
+        }
+    }
+}
