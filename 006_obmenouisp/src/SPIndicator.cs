@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Controls;
 using System.Windows.Media;
-using StockChartX = ModulusFE.StockChart;
 using lib.util;
 using ModulusFE.Indicators;
-using lib.frw.util;
 using lib.ui.control;
-using ModulusFE.GraphControl;
 
 namespace obmeno.ui.sp
 {

@@ -1,11 +1,8 @@
 using System;
 using System.ComponentModel;
-using lib.payload;
 using lib.ui.control;
 using lib.ui;
-using obmeno.ui.common;
 using System.Windows.Forms;
-using lib.frw.util;
 
 namespace obmeno.ui.sp
 {
