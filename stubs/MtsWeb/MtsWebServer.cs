@@ -6,13 +6,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
 namespace MtsWeb
 {
-    public class MtsWebServer : IDisposable
+    public class MtsWebServer : Http.LocalHttpServer
     {
         public class Request
         {
@@ -22,37 +21,16 @@ namespace MtsWeb
             public string Reply;
         }
 
-        private readonly HttpListener listener = new HttpListener();
         private int issued;
 
-        public string Url { get; private set; }
         public List<Request> Requests = new List<Request>();
 
         public MtsWebServer()
         {
-            TcpListener _probe = new TcpListener(IPAddress.Loopback, 0);
-            _probe.Start();
-            int _port = ((IPEndPoint)_probe.LocalEndpoint).Port;
-            _probe.Stop();
-            Url = "http://127.0.0.1:" + _port;
-            listener.Prefixes.Add(Url + "/");
-            listener.Start();
-            new Thread(serve) { IsBackground = true }.Start();
+            start();
         }
 
-        private void serve()
-        {
-            try
-            {
-                while (listener.IsListening)
-                    answer(listener.GetContext());
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void answer(HttpListenerContext a_context)
+        protected override void answer(HttpListenerContext a_context)
         {
             HttpListenerRequest _request = a_context.Request;
             Request _seen = new Request { Method = _request.HttpMethod, PathAndQuery = _request.Url.PathAndQuery, Body = new StreamReader(_request.InputStream, Encoding.UTF8).ReadToEnd() };
@@ -69,11 +47,6 @@ namespace MtsWeb
             a_context.Response.ContentType = _seen.Reply.StartsWith("<html>") ? "text/html" : "text/plain";
             a_context.Response.OutputStream.Write(_data, 0, _data.Length);
             a_context.Response.Close();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
         }
     }
 }

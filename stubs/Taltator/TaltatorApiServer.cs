@@ -5,24 +5,19 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Taltator
 {
-    public class TaltatorApiServer : IDisposable
+    public class TaltatorApiServer : Http.LocalHttpServer
     {
-        private readonly HttpListener listener = new HttpListener();
         private readonly string key;
         private readonly string secret;
         private readonly string token = Guid.NewGuid().ToString("N");
         private readonly HashSet<string> blacklist;
         private readonly HashSet<string> doubtList;
-
-        public string Url { get; private set; }
 
         public TaltatorApiServer(string a_key, string a_secret, IEnumerable<string> a_blacklist, IEnumerable<string> a_doubt_list)
         {
@@ -30,29 +25,10 @@ namespace Taltator
             secret = a_secret;
             blacklist = new HashSet<string>(a_blacklist);
             doubtList = new HashSet<string>(a_doubt_list);
-            TcpListener _probe = new TcpListener(IPAddress.Loopback, 0);
-            _probe.Start();
-            int _port = ((IPEndPoint)_probe.LocalEndpoint).Port;
-            _probe.Stop();
-            Url = "http://127.0.0.1:" + _port;
-            listener.Prefixes.Add(Url + "/");
-            listener.Start();
-            new Thread(serve) { IsBackground = true }.Start();
+            start();
         }
 
-        private void serve()
-        {
-            try
-            {
-                while (listener.IsListening)
-                    answer(listener.GetContext());
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void answer(HttpListenerContext a_context)
+        protected override void answer(HttpListenerContext a_context)
         {
             HttpListenerRequest _request = a_context.Request;
             int _status = 200;
@@ -101,11 +77,6 @@ namespace Taltator
             a_context.Response.ContentType = "application/json";
             a_context.Response.OutputStream.Write(_data, 0, _data.Length);
             a_context.Response.Close();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
         }
     }
 }
