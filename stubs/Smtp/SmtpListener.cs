@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -17,19 +16,9 @@ namespace Smtp
         public string Data;
     }
 
-    public class SmtpListener : IDisposable
+    public class SmtpListener : Tcp.LocalTcpServer
     {
-        private TcpListener listener;
         public List<SmtpMessage> Messages = new List<SmtpMessage>();
-        public int Port;
-
-        public SmtpListener()
-        {
-            listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            new Thread(acceptLoop) { IsBackground = true }.Start();
-        }
 
         /// <summary>
         /// Waits until at least a_count messages have arrived or the timeout passes.
@@ -49,65 +38,46 @@ namespace Smtp
             return false;
         }
 
-        private void acceptLoop()
+        protected override void serve(NetworkStream a_stream)
         {
-            try
+            StreamReader _in = new StreamReader(a_stream, Encoding.ASCII);
+            StreamWriter _out = new StreamWriter(a_stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+            _out.WriteLine("220 localhost SMTP");
+            SmtpMessage _message = new SmtpMessage();
+            string _line;
+            while ((_line = _in.ReadLine()) != null)
             {
-                while (true)
+                string _verb = _line.Length >= 4 ? _line.Substring(0, 4).ToUpperInvariant() : _line.ToUpperInvariant();
+                if (_verb == "EHLO" || _verb == "HELO")
+                    _out.WriteLine("250 localhost");
+                else if (_verb == "MAIL")
                 {
-                    TcpClient _client = listener.AcceptTcpClient();
-                    new Thread(session) { IsBackground = true }.Start(_client);
+                    _message = new SmtpMessage { From = address(_line) };
+                    _out.WriteLine("250 OK");
                 }
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void session(object a_client)
-        {
-            using (TcpClient _client = (TcpClient)a_client)
-            {
-                NetworkStream _stream = _client.GetStream();
-                StreamReader _in = new StreamReader(_stream, Encoding.ASCII);
-                StreamWriter _out = new StreamWriter(_stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
-                _out.WriteLine("220 localhost SMTP");
-                SmtpMessage _message = new SmtpMessage();
-                string _line;
-                while ((_line = _in.ReadLine()) != null)
+                else if (_verb == "RCPT")
                 {
-                    string _verb = _line.Length >= 4 ? _line.Substring(0, 4).ToUpperInvariant() : _line.ToUpperInvariant();
-                    if (_verb == "EHLO" || _verb == "HELO")
-                        _out.WriteLine("250 localhost");
-                    else if (_verb == "MAIL")
-                    {
-                        _message = new SmtpMessage { From = address(_line) };
-                        _out.WriteLine("250 OK");
-                    }
-                    else if (_verb == "RCPT")
-                    {
-                        _message.To.Add(address(_line));
-                        _out.WriteLine("250 OK");
-                    }
-                    else if (_verb == "DATA")
-                    {
-                        _out.WriteLine("354 End data with <CR><LF>.<CR><LF>");
-                        StringBuilder _data = new StringBuilder();
-                        while ((_line = _in.ReadLine()) != null && _line != ".")
-                            _data.AppendLine(_line.StartsWith("..") ? _line.Substring(1) : _line);
-                        _message.Data = _data.ToString();
-                        lock (Messages)
-                            Messages.Add(_message);
-                        _out.WriteLine("250 OK");
-                    }
-                    else if (_verb == "QUIT")
-                    {
-                        _out.WriteLine("221 Bye");
-                        break;
-                    }
-                    else
-                        _out.WriteLine("250 OK");
+                    _message.To.Add(address(_line));
+                    _out.WriteLine("250 OK");
                 }
+                else if (_verb == "DATA")
+                {
+                    _out.WriteLine("354 End data with <CR><LF>.<CR><LF>");
+                    StringBuilder _data = new StringBuilder();
+                    while ((_line = _in.ReadLine()) != null && _line != ".")
+                        _data.AppendLine(_line.StartsWith("..") ? _line.Substring(1) : _line);
+                    _message.Data = _data.ToString();
+                    lock (Messages)
+                        Messages.Add(_message);
+                    _out.WriteLine("250 OK");
+                }
+                else if (_verb == "QUIT")
+                {
+                    _out.WriteLine("221 Bye");
+                    break;
+                }
+                else
+                    _out.WriteLine("250 OK");
             }
         }
 
@@ -116,11 +86,6 @@ namespace Smtp
             int _start = a_line.IndexOf('<');
             int _end = a_line.IndexOf('>');
             return _start >= 0 && _end > _start ? a_line.Substring(_start + 1, _end - _start - 1) : a_line.Substring(a_line.IndexOf(':') + 1).Trim();
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
         }
     }
 }
