@@ -493,11 +493,6 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        public void SelectRow(int a_position, bool a_selected)
-        {
-            view.Rows[a_position].Selected = a_selected;
-        }
-
         public int RowPositionFromPoint(int x, int y)
         {
             return view.HitTest(x, y).RowIndex;

@@ -236,15 +236,25 @@ namespace lib.ui.appform
         }
 
         /// <summary>
-        /// Writes the changed rows.
+        /// The changed rows to write; null when there are none or a SaveBefore handler cancels.
         /// </summary>
-        public void Save()
+        private DataTable changesToSave()
         {
             saveSuccess = false;
             DataTable _changes = getCurrentTable() == null ? null : getCurrentTable().GetChanges();
             if (_changes == null || raise(DataSetSaveBefore, _changes))
-                return;
+                return null;
             raise(DataSetCommitSaveBefore, _changes);
+            return _changes;
+        }
+
+        /// <summary>
+        /// Writes the changed rows.
+        /// </summary>
+        public void Save()
+        {
+            if (changesToSave() == null)
+                return;
             write(getCurrentTable(), tableName, pkFields, updateFields);
             getCurrentTable().AcceptChanges();
             saveSuccess = true;
@@ -257,11 +267,9 @@ namespace lib.ui.appform
         /// </summary>
         public void SaveNew(string a_remark)
         {
-            saveSuccess = false;
-            DataTable _changes = getCurrentTable() == null ? null : getCurrentTable().GetChanges();
-            if (_changes == null || raise(DataSetSaveBefore, _changes))
+            DataTable _changes = changesToSave();
+            if (_changes == null)
                 return;
-            raise(DataSetCommitSaveBefore, _changes);
             DataTable _requests = new DataTable("checker_approval");
             foreach (string _column in new string[] { "action", "func_code", "control_key_value", "create_user" })
                 _requests.Columns.Add(_column);

@@ -27,7 +27,7 @@ namespace lib.ui.form
         public MailMessage getSysMailInfo()
         {
             MailMessage _msg = new MailMessage();
-            _msg.From = new MailAddress(System.Configuration.ConfigurationManager.AppSettings["SYSTEM_EMAIL"] ?? "system@localhost");
+            _msg.From = new MailAddress(lib.util.EnvInfo.getProp("SYSTEM_EMAIL", "system@localhost"));
             return _msg;
         }
     }

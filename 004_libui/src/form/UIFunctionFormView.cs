@@ -26,7 +26,7 @@ namespace lib.ui.form
         /// <summary>
         /// The SMTP server ("host" or "host:port") the view sends through: setting SMTP_SERVER.
         /// </summary>
-        protected string remoteServerName = System.Configuration.ConfigurationManager.AppSettings["SMTP_SERVER"] ?? "127.0.0.1";
+        protected string remoteServerName = lib.util.EnvInfo.getProp("SMTP_SERVER", "127.0.0.1");
         private ScriptEngine scriptEngine = new ScriptEngine();
 
         private lib.ui.control.DataAttribute dataAttribute = new lib.ui.control.DataAttribute();
@@ -253,13 +253,8 @@ namespace lib.ui.form
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            e.Cancel = exitCancelledBy(view);
+            e.Cancel = !view.IsDisposed && view.exitCancelled();
             base.OnFormClosing(e);
-        }
-
-        private static bool exitCancelledBy(UIFunctionFormView a_view)
-        {
-            return !a_view.IsDisposed && a_view.exitCancelled();
         }
     }
 }

@@ -1,4 +1,4 @@
-using System.Configuration;
+using lib.util;
 
 namespace lib.info
 {
@@ -10,24 +10,19 @@ namespace lib.info
     {
         public class DbHead
         {
-            public string ProductName = setting("ProductName", "obmeno");
+            public string ProductName = EnvInfo.getProp("ProductName", "obmeno");
         }
 
-        public string ChromeHtmlUrl = setting("ChromeHtmlUrl", "http://127.0.0.1/pricefeed/");
-        public string ChromeLV1HtmlUrl = setting("ChromeLV1HtmlUrl", "http://127.0.0.1/pricefeed/lv1/");
-        public string ChromeBSUSHtmlUrl = setting("ChromeBSUSHtmlUrl", "http://127.0.0.1/pricefeed/bsus/");
+        public string ChromeHtmlUrl = EnvInfo.getProp("ChromeHtmlUrl", "http://127.0.0.1/pricefeed/");
+        public string ChromeLV1HtmlUrl = EnvInfo.getProp("ChromeLV1HtmlUrl", "http://127.0.0.1/pricefeed/lv1/");
+        public string ChromeBSUSHtmlUrl = EnvInfo.getProp("ChromeBSUSHtmlUrl", "http://127.0.0.1/pricefeed/bsus/");
         public DbHead dbHead = new DbHead();
 
         public static readonly AppSetting Current = new AppSetting();
 
         public string getWebViewUrl(string a_function)
         {
-            return setting("WebViewUrl." + a_function, "http://127.0.0.1/webview/" + a_function);
-        }
-
-        private static string setting(string a_name, string a_default)
-        {
-            return ConfigurationManager.AppSettings[a_name] ?? a_default;
+            return EnvInfo.getProp("WebViewUrl." + a_function, "http://127.0.0.1/webview/" + a_function);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Configuration;
 
 namespace lib.info
 {
@@ -9,7 +8,7 @@ namespace lib.info
     {
         public static string getByteArrayVal(string a_key)
         {
-            return ConfigurationManager.AppSettings[a_key];
+            return lib.util.EnvInfo.getProp(a_key, null);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace lib.util
 
         public static string toString(object a_value)
         {
-            return a_value == null || a_value == DBNull.Value ? "" : Convert.ToString(a_value);
+            return StringUtil.nvl(a_value);
         }
 
         public static bool isEmpty(object a_value)
@@ -28,7 +28,7 @@ namespace lib.util
 
         public static void debugOut(object a_caller, object a_msg, params object[] a_param)
         {
-            Trace.WriteLine(a_caller.GetType().Name + ": " + (a_param == null || a_param.Length == 0 ? Convert.ToString(a_msg) : String.Format(Convert.ToString(a_msg), a_param)));
+            Trace.WriteLine(lib.ui.control.DebugUtil.debugOut(a_caller, a_msg, a_param));
         }
 
         public static string toXml(object a_object)

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data;
 using lib.data;
 using lib.info;
@@ -20,7 +19,7 @@ namespace mts.info
 
         internal static string setting(string a_name, string a_default)
         {
-            return ConfigurationManager.AppSettings[a_name] ?? a_default;
+            return lib.util.EnvInfo.getProp(a_name, a_default);
         }
     }
 
