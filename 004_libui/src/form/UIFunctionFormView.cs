@@ -207,16 +207,13 @@ namespace lib.ui.form
         }
 
         /// <summary>
-        /// Shows another view from this one, at the position; the row and column it was opened
-        /// on become its current ones.
+        /// Shows another view from this one, at the position; the row and column of this view it
+        /// was opened from are not kept.
         /// </summary>
         public void open(UIFunctionFormView a_view, int a_position, int a_row, int a_column)
         {
-            a_view.openedAt = new System.Drawing.Point(a_column, a_row);
             DockingSite.showView(a_view, a_position);
         }
-
-        public System.Drawing.Point openedAt;
 
         /// <summary>
         /// The view's request parameters: its function.
