@@ -11,16 +11,24 @@ namespace STSdb.Data
 {
     public class StorageEngine : IDisposable
     {
+        /// <summary>
+        /// Reads and writes of every engine go one at a time, so two engines on one file never
+        /// touch it at once.
+        /// </summary>
+        private static readonly object fileLock = new object();
         private readonly string file;
         private readonly Dictionary<string, object> tables;
 
         private StorageEngine(string a_file)
         {
-            file = a_file;
+            // The file is the one of the folder current when it is opened, as a real open file
+            // stays where it is.
+            file = Path.GetFullPath(a_file);
             tables = new Dictionary<string, object>();
-            if (File.Exists(file) && new FileInfo(file).Length > 0)
-                using (FileStream _stream = File.OpenRead(file))
-                    tables = (Dictionary<string, object>)new BinaryFormatter().Deserialize(_stream);
+            lock (fileLock)
+                if (File.Exists(file) && new FileInfo(file).Length > 0)
+                    using (FileStream _stream = File.OpenRead(file))
+                        tables = (Dictionary<string, object>)new BinaryFormatter().Deserialize(_stream);
         }
 
         public static StorageEngine Storage(string a_file)
@@ -42,9 +50,10 @@ namespace STSdb.Data
 
         public void Commit()
         {
-            lock (tables)
-                using (FileStream _stream = File.Create(file))
-                    new BinaryFormatter().Serialize(_stream, tables);
+            lock (fileLock)
+                lock (tables)
+                    using (FileStream _stream = File.Create(file))
+                        new BinaryFormatter().Serialize(_stream, tables);
         }
 
         /// <summary>
