@@ -308,6 +308,9 @@ namespace lib.streaming
 			catch ( System.Net.Sockets.SocketException ex )
 			{
 				debugOut( "connecting to " + item.dest + ":" + item.port + " failed!" );
+				// The client was mapped before the connect failed; without a backend it is not forwarded.
+				lock( clientSocketMapping )
+					clientSocketMapping.Remove( clientSocket );
 				return;
 			}
 		}
