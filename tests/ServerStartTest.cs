@@ -17,33 +17,31 @@ namespace tests
     {
         /// <summary>
         /// Runs startService with the arguments, checks the form once it is idle, then ends its
-        /// message loop.
+        /// message loop. It runs on the tests' own thread: under Mono, once a second thread has run
+        /// a message loop, Application.Exit no longer ends the client's loop (ClientTest).
         /// </summary>
         internal static void runServer(string[] a_args, Action<ServerStartForm> a_check)
         {
             Exception _failure = null;
-            Thread _thread = new Thread(() =>
+            EventHandler _idle = null;
+            _idle = (s, e) =>
             {
-                EventHandler _idle = null;
-                _idle = (s, e) =>
+                Application.Idle -= _idle;
+                try
                 {
-                    Application.Idle -= _idle;
-                    try
-                    {
-                        a_check(Application.OpenForms.OfType<ServerStartForm>().First());
-                    }
-                    catch (Exception ex)
-                    {
-                        _failure = ex;
-                    }
-                    Application.ExitThread();
-                };
-                Application.Idle += _idle;
-                ServiceStartup.startService(a_args);
-            });
-            _thread.SetApartmentState(ApartmentState.STA);
-            _thread.Start();
-            Assert.True(_thread.Join(60000), "the start screen did not close");
+                    a_check(Application.OpenForms.OfType<ServerStartForm>().First());
+                }
+                catch (Exception ex)
+                {
+                    _failure = ex;
+                }
+                // Gone with its loop, so a later Application.Exit has no running start screen to ask about.
+                foreach (ServerStartForm _form in Application.OpenForms.OfType<ServerStartForm>().ToArray())
+                    _form.Dispose();
+                Application.ExitThread();
+            };
+            Application.Idle += _idle;
+            ServiceStartup.startService(a_args);
             if (_failure != null)
                 throw new Exception(_failure.Message, _failure);
         }
