@@ -12,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C4: the SP chart code that runs without WPF: the indicator name table and the interval editor, opened from the main form.
+    /// C4: the SP chart code that runs without WPF: the indicator name table, the interval and indicator parameter editors opened from the main form.
     /// </summary>
     public class ChartTest
     {
@@ -43,7 +43,54 @@ namespace tests
             Assert.Equal(90, editor.interval_in_sec);
             Assert.Throws<ArgumentOutOfRangeException>(() => editor.interval_in_sec = 501);
             Assert.Throws<ArgumentOutOfRangeException>(() => interval.Value = 0);
+        }
 
+        /// <summary>
+        /// The indicator parameter editor from the Charts menu; the chart views' saved indicators and product profiles.
+        /// </summary>
+        [Fact]
+        public void indicatorEditorRowsSavedIndicatorsAndProductProfile()
+        {
+            UIMainForm main = ClientTest.start();
+            main.getMenu().Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Indicator Parameters").PerformClick();
+            ViewSPChartIndicatorParamEditor editor = (ViewSPChartIndicatorParamEditor)((UIFunctionForm)main.MdiChildren.Single()).view;
+            TableLayoutPanel table = (TableLayoutPanel)field(editor, "tableLayoutPanel");
+
+            editor.getParameters(new Indicator(IndicatorType.MACD));
+            Assert.Equal(4, table.Controls.OfType<UITextBox>().Count());
+            Indicator williams = new Indicator(IndicatorType.WilliamsR);
+            williams.Parameters.GetParameter("StudyPeriod").SetValue(20.0m);
+            editor.getParameters(williams);
+            Assert.Single(table.Controls.OfType<UITextBox>());
+            editor.setParameters("HSI", null, IndicatorType.WilliamsR, editor.param_indicator);
+            Assert.Equal("HSI", williams.Parameters.Symbol);
+            williams.Parameters.GetParameter("Level").SetValue(2.5);
+            Assert.Equal("20,2.5", editor.getIndicatorParamCommandArgs());
+
+            Assert.Null(obmeno.util.RegkeyUtil.getIndicatorSetting(null));
+            Assert.Equal(0, obmeno.util.RegkeyUtil.getIndicatorSetting("TEST.CHART").indicatorParamCount);
+            ViewSPChartDelayed.IndicatorSetting saved = new ViewSPChartDelayed.IndicatorSetting { symbol = "TEST.CHART", dataList = new System.Collections.Generic.List<ViewSPChartDelayed.IndicatorData>() };
+            saved.dataList.Add(new ViewSPChartDelayed.IndicatorData { panelIdx = 3, indicatorType = IndicatorType.MACD, indicatorParamValues = new object[] { 12m, 1, System.Drawing.Color.Red } });
+            obmeno.util.RegkeyUtil.saveIndicatorSetting(saved);
+            obmeno.util.IndicatorSetting read = obmeno.util.RegkeyUtil.getIndicatorSetting("TEST.CHART");
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\obmeno\Chart", true).DeleteValue("Indicator.TEST.CHART");
+            Assert.Equal(1, read.indicatorParamCount);
+            Assert.Equal(new[] { 3 }, read.indicatorPanelIndexes);
+            Assert.Equal((int)IndicatorType.MACD, read.indicatorTypes[0]);
+            Assert.Equal(new object[] { 12m, 1, System.Drawing.Color.Red }, read.indicatorParamValues[0]);
+
+            DataEngineTest.sql("replace into product (product_id, exchange_code, product_code, name, status) values ('TEST-P1', 'TEX', 'TCODE', 'test', 'A')");
+            try
+            {
+                Assert.Equal("TEX.TCODE", obmeno.ui.product.ProductManager.getProductProfile("TEST-P1").stitchedKeyName);
+                Assert.Equal("TEST-P1", obmeno.ui.product.ProductManager.getProductProfile("TCODE").productId);
+                Assert.Null(obmeno.ui.product.ProductManager.getProductProfile("NO-SUCH"));
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from product where product_id = 'TEST-P1'");
+            }
+            Assert.IsType<ViewSPChartAutoLoadCondition>(obmeno.ui.factory.obmenoFactory.getView("ViewSPChartAutoLoadCondition"));
         }
     }
 }

@@ -4,27 +4,19 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using obmeno.pricefeed;
-using libCommon;
-using libClient;
 using ModulusFE;
 using System.Windows.Forms.Integration;
-using ModulusFE.Graphics;
-using ModulusFE.GraphControl;
 using Drawing = System.Drawing;
 using wpfColor = System.Windows.Media.Color;
 using lib.ui.control;
 using obmeno.util;
-using obmeno.ui.base1.product;
 using obmeno.ui.factory;
 using obmeno.ui.product;
-using lib.frw.util;
 using System.Windows.Media.Media3D;
 using ModulusFE.Indicators;
 using lib.common;
-using schema.mtData;
 using lib.ui;
 using System.Windows;
-using mtsys.events;
 using mo3.ui.control.chart;
 using mo3.ui.control.chart.api;
 using mo3.ui.control.chart.implementation;
@@ -35,6 +27,10 @@ namespace obmeno.ui.sp
     {
         public int chartInterval = 0;
         private string productId = null;
+        private string symbol
+        {
+            get { return (string)this.Tag; }
+        }
         private System.Collections.IDictionary posData = null;
         public string headingTemplate;
         public bool showTickBox = false;
@@ -349,6 +345,10 @@ namespace obmeno.ui.sp
             this.loadIndicatorSettings(getIndicatorSetting());
         }
 
+        private void setPriceDecimal()
+        {
+        }
+
         public void showVisibleRecord(int a_record_cnt)
         {
         }
@@ -359,7 +359,7 @@ namespace obmeno.ui.sp
 
         private void debugOut(object a_msg, params object[] a_param)
         {
-            Util.debugOut("ViewSPChart", a_msg, a_param);
+            lib.util.Library.debugOut("ViewSPChart", a_msg, a_param);
         }
 
         public void printChart()
@@ -842,11 +842,11 @@ namespace obmeno.ui.sp
         {
         }
 
-        public void refreshRecords(UIGrid2 a_grid)
+        public void refreshRecords(UIGrid a_grid)
         {
 
         }
-        private void addGridRecord(UIGrid2 a_grid, int a_idx)
+        private void addGridRecord(UIGrid a_grid, int a_idx)
         {
         }
 
@@ -878,7 +878,7 @@ namespace obmeno.ui.sp
             }
         }
 
-        public void refreshLastRecord(UIGrid2 a_grid)
+        public void refreshLastRecord(UIGrid a_grid)
         {
 
         }

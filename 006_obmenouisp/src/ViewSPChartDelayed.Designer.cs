@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using ModulusFE.StockChartX;
 using ModulusFE;
-using ModulusFE.GraphControl;
 using lib.ui.control;
 using obmeno.ui.product;
 
@@ -18,6 +17,7 @@ namespace obmeno.ui.sp
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Integration.ElementHost elementHost;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
+        private mo3.ui.control.chart.implementation.NeuesChart neuesChartObj = new mo3.ui.control.chart.implementation.NeuesChart();
 
         protected override void Dispose(bool disposing)
         {

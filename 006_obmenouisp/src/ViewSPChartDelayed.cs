@@ -4,26 +4,19 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using obmeno.pricefeed;
-using libCommon;
-using libClient;
 using ModulusFE;
 using System.Windows.Forms.Integration;
 using ModulusFE.StockChartX;
-using ModulusFE.GraphControl;
 using Drawing = System.Drawing;
 using wpfColor = System.Windows.Media.Color;
 using lib.ui.control;
 using obmeno.util;
-using obmeno.ui.base1.product;
 using obmeno.ui.factory;
 using obmeno.ui.product;
-using lib.frw.util;
 using ModulusFE.Indicators;
 using lib.common;
-using schema.mtData;
 using lib.ui;
 using System.Windows;
-using mtsys.events;
 using mo3.ui.control.chart;
 using mo3.ui.control.chart.api;
 using mo3.ui.control.chart.implementation;
@@ -39,6 +32,10 @@ namespace obmeno.ui.sp
 		/// </summary>
 		public int chartInterval = 0;
         private string productId = null;
+        private string symbol
+        {
+            get { return (string)this.Tag; }
+        }
         private System.Collections.IDictionary posData = null;
         public string headingTemplate;
         public bool showTickBox = false;
@@ -353,6 +350,10 @@ namespace obmeno.ui.sp
             lastTickTimeOffset = 0;
         }
 
+        private void setPriceDecimal()
+        {
+        }
+
 		public void showVisibleRecord(int a_record_cnt)
 		{
 			
@@ -365,7 +366,7 @@ namespace obmeno.ui.sp
 
         private void debugOut(object a_msg, params object[] a_param)
         {
-            Util.debugOut("ViewSPChartDelayed", a_msg, a_param);
+            lib.util.Library.debugOut("ViewSPChartDelayed", a_msg, a_param);
         }
 
 		public void printChart()
@@ -394,6 +395,20 @@ namespace obmeno.ui.sp
             {
                 this.loadChartData(l_tick_data.toDateTime());
             }
+        }
+
+        /// <summary>
+        /// Takes the tick as the latest loaded one when a tick was loaded before and this one is
+        /// not older; the first tick after setProduct, or an older one, is not taken.
+        /// </summary>
+        private bool updateChartDelayedDataWithLatestLoadedTick(int a_date, int a_time, decimal a_last, int a_volume, out DateTime a_latest_tick_time)
+        {
+            DateTime l_tick_time = new DateTime(a_date / 10000, a_date / 100 % 100, a_date % 100, a_time / 10000, a_time / 100 % 100, a_time % 100);
+            bool l_taken = lastTickTime != new DateTime(1970, 1, 1) && l_tick_time >= lastTickTime;
+            if (l_tick_time > lastTickTime)
+                lastTickTime = l_tick_time;
+            a_latest_tick_time = lastTickTime;
+            return l_taken;
         }
 
 		private void loadChartData(DateTime a_time)
@@ -448,12 +463,12 @@ namespace obmeno.ui.sp
             
         }
 		
-		public void refreshRecords(UIGrid2 a_grid)
+		public void refreshRecords(UIGrid a_grid)
 		{
 			
 		}
 
-		private void addGridRecord(UIGrid2 a_grid, int a_idx)
+		private void addGridRecord(UIGrid a_grid, int a_idx)
 		{
 			
 		}
@@ -468,7 +483,7 @@ namespace obmeno.ui.sp
 			
 		}
 
-		public void refreshLastRecord(UIGrid2 a_grid)
+		public void refreshLastRecord(UIGrid a_grid)
 		{
 			
 		}

@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using lib.payload;
 using lib.ui.control;
 using lib.ui;
-using obmeno.ui.common;
-using schema.svrUIData;
 using Drawing = System.Drawing;
 using ModulusFE;
 using ModulusFE.Indicators;
 using ModulusFE.StockChartX_IndicatorsParameters;
-using obmeno.ui.base1;
-using mtsys.events;
 using obmeno.ui.product;
 using obmeno.ui.factory;
 using obmeno.util;
@@ -26,6 +21,11 @@ namespace obmeno.ui.sp
         /// parameters by index, so the order must stay aligned.
         /// </summary>
         private List<System.Windows.Forms.Control> valueControls = new List<System.Windows.Forms.Control>();
+
+        /// <summary>
+        /// The indicator whose parameters are edited, set by getParameters and setParameters.
+        /// </summary>
+        public ModulusFE.Indicators.Indicator param_indicator;
 
         #region Component Designer generated code
 
@@ -64,6 +64,7 @@ namespace obmeno.ui.sp
                 this.tableLayoutPanel.Controls.Remove(l_ctrl);
             }
             this.valueControls.Clear();
+            param_indicator = a_indicator;
 
             IList<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter> l_params = new List<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter>();
 
@@ -276,7 +277,7 @@ namespace obmeno.ui.sp
                 UILabel l_label3 = new UILabel();
                 l_label3.Width = 150;
                 l_label3.Dock = System.Windows.Forms.DockStyle.Left;
-                l_label3.Text = GetString(l_param.DisplayName);
+                l_label3.Text = Language(l_param.DisplayName);
                 tableLayoutPanel.Controls.Add(l_label3, 0, tableLayoutPanel.RowCount - 1);
             }
         }
@@ -290,12 +291,39 @@ namespace obmeno.ui.sp
             param_indicator = a_indicator;
         }
 
+        /// <summary>
+        /// The panel the indicator goes to: the position of the chosen panel.
+        /// </summary>
+        public int getPanelIndex()
+        {
+            return comboPanel.SelectedIndex;
+        }
+
+        public object[] getIndicatorParamValues()
+        {
+            return param_indicator.Parameters.ParametersToArray();
+        }
+
+        /// <summary>
+        /// The parameter values as the quick-study command takes them: comma-separated, decimal
+        /// and double values with at most one decimal place.
+        /// </summary>
+        public string getIndicatorParamCommandArgs()
+        {
+            List<string> l_args = new List<string>();
+            foreach (object l_obj in getIndicatorParamValues())
+            {
+                l_args.Add((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.#", null) : l_obj.ToString());
+            }
+            return String.Join(",", l_args);
+        }
+
         #endregion
 
         #region Private Methods
         private void debugOut(object a_msg, params object[] a_param)
         {
-            Util.debugOut("ViewSPChartIndicatorParamEditor", a_msg, a_param);
+            lib.util.Library.debugOut("ViewSPChartIndicatorParamEditor", a_msg, a_param);
         }
 
         /// <summary>

@@ -328,7 +328,8 @@ REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
   ('PRODUCT', 'select product_id, exchange_code, product_code, name, status from product where exchange_code like :exchange_code order by product_code'),
   ('MTSClientInfo.GetProductById', 'select product_id, exchange_code, product_code, name, status from product where product_id = :product_id'),
   ('MTSClientInfo.GetProductByCode', 'select product_id, exchange_code, product_code, name, status from product where exchange_code = :exchange_code and product_code = :product_code'),
-  ('MTSClientInfo.GetFirstProductByCode', 'select product_id, exchange_code, product_code, name, status from product where product_code = :product_code order by product_id limit 1');
+  ('MTSClientInfo.GetFirstProductByCode', 'select product_id, exchange_code, product_code, name, status from product where product_code = :product_code order by product_id limit 1'),
+  ('ProductManager.GetProductProfile', 'select product_id, exchange_code, product_code from product where :product_key in (product_id, product_code) order by product_id limit 1');
 
 -- The client's cached setup tables (obmeno.client.ClientCacheWorker): the first column is the key.
 CREATE TABLE IF NOT EXISTS function_setup (

@@ -46,6 +46,28 @@ namespace lib.common
         }
     }
 
+    /// <summary>
+    /// The server's time; the client's engine runs on this machine in this version.
+    /// </summary>
+    public class ServerDateTime
+    {
+        public static DateTime Now
+        {
+            get { return DateTime.Now; }
+        }
+    }
+
+    /// <summary>
+    /// The environment the client is deployed in: setting Environment (e.g. CUAT).
+    /// </summary>
+    public class ApplicationInfo
+    {
+        public static bool isCUAT()
+        {
+            return lib.util.EnvInfo.getProp("Environment", "") == "CUAT";
+        }
+    }
+
     public class AppSectionLogger
     {
         public static void Debug(string a_msg)

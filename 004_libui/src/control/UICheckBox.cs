@@ -25,6 +25,18 @@ namespace lib.ui.control
     {
     }
 
+    public class UITableLayoutPanel : TableLayoutPanel
+    {
+    }
+
+    /// <summary>
+    /// A colour input: Value is the colour picked.
+    /// </summary>
+    public class UIColorPicker : Button
+    {
+        public System.Drawing.Color Value { get; set; }
+    }
+
     /// <summary>
     /// Asks for a folder.
     /// </summary>
