@@ -30,8 +30,7 @@ namespace tests
             Assert.Equal("CTI", SPIndicator.getIndicatorName(new Indicator { Type = IndicatorType.CustomTradeIndicator }));
 
             UIMainForm main = ClientTest.start();
-            // Not shown: its radio buttons' null Text fails their window on Mono, so their choice is followed without windows.
-            ViewSPChartIntervalEditor editor = (ViewSPChartIntervalEditor)lib.ui.UIFormFactory.instantiateForm("MTS.SPChartIntervalEditor");
+            ViewSPChartIntervalEditor editor = (ViewSPChartIntervalEditor)main.startFunction("MTS.SPChartIntervalEditor").view;
             NumericUpDown interval = (NumericUpDown)field(editor, "txtInterval");
             UIRadioButton minutes = (UIRadioButton)field(editor, "rbMinute");
 

@@ -10,7 +10,7 @@ namespace lib.ui.control
         [System.ComponentModel.DefaultValue(null)]
         public override string Text
         {
-            get { return null; }
+            get { return ""; }
             set { } //do nothing
         }
 
