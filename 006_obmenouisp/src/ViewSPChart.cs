@@ -345,8 +345,12 @@ namespace obmeno.ui.sp
             this.loadIndicatorSettings(getIndicatorSetting());
         }
 
+        /// <summary>
+        /// The price axis takes the precision of the product just set.
+        /// </summary>
         private void setPriceDecimal()
         {
+            resetYAxisScalePrecision();
         }
 
         public void showVisibleRecord(int a_record_cnt)

@@ -350,8 +350,12 @@ namespace obmeno.ui.sp
             lastTickTimeOffset = 0;
         }
 
+        /// <summary>
+        /// The price axis takes the precision of the product just set.
+        /// </summary>
         private void setPriceDecimal()
         {
+            resetYAxisScalePrecision();
         }
 
 		public void showVisibleRecord(int a_record_cnt)
