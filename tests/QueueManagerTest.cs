@@ -37,7 +37,8 @@ namespace tests
             manager.serviceStateMessage = new ServiceStateMessage { state = ServiceState.RUN };
             QueueManagerEventArgs distributed = null;
             ManualResetEvent raised = new ManualResetEvent(false);
-            manager.BeforeDistribute += (s, e) => { distributed = e; raised.Set(); };
+            // The distribution is cancelled so that it does not read the queue while the test removes from it.
+            manager.BeforeDistribute += (s, e) => { distributed = e; e.cancelDistribution = true; raised.Set(); };
 
             Order order = new Order();
             manager.queueMessage("ORDER", new QueuedMessage("ORDER", "S1", order));
