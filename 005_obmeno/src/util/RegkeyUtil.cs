@@ -44,22 +44,22 @@ namespace obmeno.util
 
         public static void saveIndicatorSetting(ViewSPChart.IndicatorSetting a_setting)
         {
-            saveIndicatorSetting(a_setting.symbol, a_setting.dataList.ConvertAll(d => new object[] { d.panelIdx, (int)d.indicatorType, d.indicatorParamValues }));
+            saveIndicatorSetting(a_setting.symbol, a_setting.dataList.ConvertAll(d => (d.panelIdx, (int)d.indicatorType, d.indicatorParamValues)));
         }
 
         public static void saveIndicatorSetting(ViewSPChartDelayed.IndicatorSetting a_setting)
         {
-            saveIndicatorSetting(a_setting.symbol, a_setting.dataList.ConvertAll(d => new object[] { d.panelIdx, (int)d.indicatorType, d.indicatorParamValues }));
+            saveIndicatorSetting(a_setting.symbol, a_setting.dataList.ConvertAll(d => (d.panelIdx, (int)d.indicatorType, d.indicatorParamValues)));
         }
 
-        private static void saveIndicatorSetting(string a_symbol, List<object[]> a_data)
+        private static void saveIndicatorSetting(string a_symbol, List<(int panel, int type, object[] values)> a_data)
         {
             IndicatorSetting _setting = new IndicatorSetting();
             _setting.symbol = a_symbol;
             _setting.indicatorParamCount = a_data.Count;
-            _setting.indicatorPanelIndexes = a_data.ConvertAll(d => (int)d[0]).ToArray();
-            _setting.indicatorTypes = a_data.ConvertAll(d => (int)d[1]).ToArray();
-            _setting.indicatorParamValues = a_data.ConvertAll(d => (object[])d[2]).ToArray();
+            _setting.indicatorPanelIndexes = a_data.ConvertAll(d => d.panel).ToArray();
+            _setting.indicatorTypes = a_data.ConvertAll(d => d.type).ToArray();
+            _setting.indicatorParamValues = a_data.ConvertAll(d => d.values).ToArray();
             using (RegistryKey _key = Registry.CurrentUser.CreateSubKey(CHART_KEY))
                 _key.SetValue("Indicator." + a_symbol, lib.info.Serializer.Serialize(_setting), RegistryValueKind.Binary);
         }
