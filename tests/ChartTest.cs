@@ -12,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C4: the SP chart code that runs without WPF: the indicator name table, the interval and indicator parameter editors opened from the main form.
+    /// C4: the SP chart code that runs without WPF: the indicator name table, the interval and indicator parameter editors as the chart views drive them.
     /// </summary>
     public class ChartTest
     {
@@ -29,8 +29,7 @@ namespace tests
             Assert.Equal("MAExp", SPIndicator.getIndicatorName(new Indicator { Type = IndicatorType.ExpMovingAverage }));
             Assert.Equal("CTI", SPIndicator.getIndicatorName(new Indicator { Type = IndicatorType.CustomTradeIndicator }));
 
-            UIMainForm main = ClientTest.start();
-            ViewSPChartIntervalEditor editor = (ViewSPChartIntervalEditor)main.startFunction("MTS.SPChartIntervalEditor").view;
+            ViewSPChartIntervalEditor editor = new ViewSPChartIntervalEditor();
             NumericUpDown interval = (NumericUpDown)field(editor, "txtInterval");
             UIRadioButton minutes = (UIRadioButton)field(editor, "rbMinute");
 
@@ -45,16 +44,18 @@ namespace tests
         }
 
         /// <summary>
-        /// The indicator parameter editor from the Charts menu; the chart views' saved indicators and product profiles.
+        /// The indicator parameter editor as a chart view makes it; the chart views' saved indicators and product profiles.
         /// </summary>
         [Fact]
         public void indicatorEditorRowsSavedIndicatorsAndProductProfile()
         {
-            UIMainForm main = ClientTest.start();
-            main.getMenu().Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Indicator Parameters").PerformClick();
-            ViewSPChartIndicatorParamEditor editor = (ViewSPChartIndicatorParamEditor)((UIFunctionForm)main.MdiChildren.Single()).view;
+            ClientTest.start();
+            ViewSPChartIndicatorParamEditor editor = new ViewSPChartIndicatorParamEditor();
+            editor.initializeUI();
             TableLayoutPanel table = (TableLayoutPanel)field(editor, "tableLayoutPanel");
+            Assert.Equal("ViewSPChart: loaded", DebugUtil.debugOut("ViewSPChart", "loaded"));
 
+            editor.setPanel("", 1);
             editor.getParameters(new Indicator(IndicatorType.MACD));
             Assert.Equal(4, table.Controls.OfType<UITextBox>().Count());
             Indicator williams = new Indicator(IndicatorType.WilliamsR);

@@ -9,9 +9,11 @@ using System.Windows.Forms;
 using CefSharp;
 using CefSharp.WinForms;
 using lib.ui.appform;
+using lib.ui.control;
 using lib.ui.form;
 using mts.info;
 using MtsWeb;
+using obmeno.control;
 using obmeno.control2;
 using obmeno.ui;
 using obmeno.ui.sp;
@@ -80,6 +82,53 @@ namespace tests
             }
         }
 
+        /// <summary>
+        /// The quote views' logins: DZHI's delayed-quote fallback by SQL key, the user's access row, the user's remarks, and the default addresses.
+        /// </summary>
+        [Fact]
+        public void quoteViewsLogInFromAccessRowsRemarksAndDefaults()
+        {
+            using (MtsWebServer web = new MtsWebServer())
+            {
+                UIMainForm main = ClientTest.start();
+                MTSClientInfo.CurrentCommonClientSetting.ServerSetting.UrlBaseWeb = web.Url;
+                string quotes = web.Url + "/mts.web/RTQuotes.aspx?site=" + lib.util.Util.CO_SYSTEM_SITE;
+                DataEngineTest.sql("insert into price_quote_access (cacc_user_code, iv_code, login_id, password, iv_broker_code, iv_param, rt_quote_page_url) values ('CLIENT', 'AYERSQUOTES', 'ay-user', 'ay-pwd', 'BRK', 'P1', 'http://127.0.0.1/ayers')");
+                DataEngineTest.sql("insert into user_remark (user_code, remark_key, remark_value) values ('CLIENT', 'ETNET_RTQUOTE_USER', 'et-user')");
+                try
+                {
+                    Assert.StartsWith(quotes + "&iv=MELDAVIA&loginurl=http://127.0.0.1/mts.web/MeldaviaQuoteLogin.aspx&GTSToken=", open(main, "MTS.PriceFeedDZHI").Address);
+                    Assert.StartsWith(quotes + "&iv=AYERSQUOTES&loginurl=http://127.0.0.1/ayers&GTSToken=", open(main, "MTS.PriceFeedPelvodex").Address);
+
+                    UIFunctionForm form = main.startFunction("MTS.PriceFeedETNet");
+                    ViewPriceFeedETNetHTML5 etnet = (ViewPriceFeedETNetHTML5)form.view;
+                    const string key = "AES_PASSPHRASE_PLACEHOLDER";
+                    string token = web.Requests.Last(r => r.PathAndQuery.EndsWith("probe.aspx?action=PelvodexQuoteGetToken")).Reply;
+                    Assert.Equal(quotes + "&iv=ETNET&GTSToken=" + etnet.AESEncrypt(token + "#####" + etnet.AESEncrypt("et-user", key) + "#####" + etnet.AESEncrypt("", key) + "#####" + etnet.AESEncrypt("eng", key), key), browserOf(etnet).Address);
+                    form.Close();
+
+                    Assert.Equal("http://127.0.0.1/mts.web/DelayQuote.aspx?lang=eng", open(main, "MTS.PriceFeedDelayed").Address);
+                    Assert.StartsWith(web.Url + "/mts.web/FundPriceQuote.aspx?&site=", open(main, "MTS.PriceFeedPelvodexFund").Address);
+                }
+                finally
+                {
+                    DataEngineTest.sql("delete from price_quote_access where cacc_user_code = 'CLIENT' and iv_code = 'AYERSQUOTES'");
+                    DataEngineTest.sql("delete from user_remark where user_code = 'CLIENT' and remark_key = 'ETNET_RTQUOTE_USER'");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The browser of the function's view, which is closed again.
+        /// </summary>
+        private static ChromiumWebBrowser open(UIMainForm a_main, string a_func_code)
+        {
+            UIFunctionForm form = a_main.startFunction(a_func_code);
+            ChromiumWebBrowser page = browserOf(form.view);
+            form.Close();
+            return page;
+        }
+
         [Fact]
         public void meldaviaChartMapsItsProductGetsASessionAndLoadsTheChart()
         {
@@ -117,6 +166,8 @@ namespace tests
                 // The exchange box lists the exchanges; the product box takes an active product of its exchange only.
                 TextBoxExchange exchange = ClientTest.find<TextBoxExchange>(chart, "txtExchange");
                 Assert.Equal(2, ((DataTable)exchange.DataSource).Rows.Count);
+                exchange.SelectedIndex = 0;
+                Assert.Equal("HKEX", exchange.Text);
                 TextBoxProduct product = ClientTest.find<TextBoxProduct>(chart, "txtStock");
                 product.exchangeCode = "HKF";
                 product.labelName = new Label();
@@ -128,6 +179,14 @@ namespace tests
                 Assert.True(validate(product, "OLDZ5").Cancel);
                 Assert.False(product.isValidProduct());
                 Assert.True(validate(product, "NOSUCH").Cancel);
+
+                // The product lookup is a view of its own: its grid reads again on F5.
+                using (ViewLookupProduct lookup = new ViewLookupProduct(false))
+                {
+                    lookup.Show();
+                    UIGrid grid = lookup.Controls.OfType<UIGrid>().Single();
+                    typeof(UIGrid).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.F5) });
+                }
 
                 // A download goes into the working folder under a name that cannot leave it.
                 string saved = page.download(new DownloadItem { SuggestedFileName = "../chart/data.csv" }, Encoding.UTF8.GetBytes("HSIZ6,24000"));

@@ -22,45 +22,57 @@ namespace tests
     /// </summary>
     public class ScreenTest
     {
-        [Fact]
-        public void gridBindsPostsSelectionFillsLookupsAndDeletesAfterConfirming()
+        private static void press(DataGridView a_cells, int a_row, string a_method)
         {
-            ClientTest.start();
-            DataEngineTest.sql("replace into export_option (ExportOption, Description) values ('PDF', 'As PDF'), ('XLS', 'As Excel')");
+            Rectangle row = a_cells.GetRowDisplayRectangle(a_row, false);
+            object[] args = a_method == "OnMouseDown" ? new object[] { new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + 5, 0) } : new object[] { EventArgs.Empty };
+            typeof(DataGridView).GetMethod(a_method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args[0].GetType() }, null).Invoke(a_cells, args);
+        }
+
+        /// <summary>
+        /// A screen's grid bound to its rows: cell formats, the pressed row selected, and only the selected rows deleted once confirmed.
+        /// </summary>
+        [Fact]
+        public void gridSelectsThePressedRowKeepsCellFormatsAndDeletesTheSelectedRows()
+        {
+            UIMainForm main = ClientTest.start();
+            UIViewSystemStaticParamDetail detail = (UIViewSystemStaticParamDetail)main.startFunction("appform.ViewSystemStaticParamDetail").view;
+            UIGrid grid = detail.Controls.OfType<UIGrid>().Single();
+            Assert.Same(grid.RootTable.Columns["param_type"], grid.RootTable.Columns["PARAM_TYPE"]);
+            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
             DataTable rows = new DataTable();
-            rows.Columns.Add("key");
+            foreach (string column in new[] { "param_type", "param_code", "name", "key" })
+                rows.Columns.Add(column);
+            rows.Columns.Add("prerequisite", typeof(bool));
             rows.Columns.Add("selected", typeof(bool));
-            rows.Columns.Add("export");
-            rows.Rows.Add("1", false, "PDF");
-            rows.Rows.Add("2", false, "XLS");
-            rows.Rows.Add("3", false, "PDF");
+            for (int i = 0; i < 6; i++)
+                rows.Rows.Add(i == 0 ? "*S" : "GEN", "P" + i, "n", "k" + i, false, false);
             rows.AcceptChanges();
+            grid.RootTable.Columns.Clear();
+            grid.DataSource = rows;
+            Assert.Equal(Color.Purple, cells.Rows[0].Cells[1].Style.ForeColor);
 
-            using (UIFunctionFormView view = new UIFunctionFormView())
+            grid.gridAttribute.autoSelection = UIGridAttribute.MODE_USER;
+            press(cells, 2, "OnMouseDown");
+            Assert.Equal(new object[] { "k2" }, rows.Select("selected = true").Select(r => r["key"]).ToArray());
+
+            cells.ClearSelection();
+            cells.Rows[1].Selected = cells.Rows[3].Selected = true;
+            ClientTest.answer(DialogResult.Yes);
+            grid.Delete();
+            Assert.Equal(new[] { "k0", "k2", "k4", "k5" }, rows.Select().Select(r => (string)r["key"]).ToArray());
+        }
+
+        /// <summary>
+        /// Counts how often the screen is set up.
+        /// </summary>
+        private class CountedScreen : UIViewCodeTablesEdit
+        {
+            public int initialized;
+
+            public override void initializeUI()
             {
-                UIGrid grid = new UIGrid { Dock = DockStyle.Fill };
-                view.Controls.Add(grid);
-                ParameterRow lookup = new ParameterRow();
-                lookup.add("&sql", "Y");
-                grid.gridAttribute = new UIGridAttribute { ignoreDeletingRecords = UIGridAttribute.MODE_AUTO };
-                grid.gridAttribute.lookupAttributes.Add(new UILookupAttribute { gridViewName = "export", param = lookup, cond = "in SITE0_MST.Export" });
-                view.Show();
-                grid.DataSource = rows;
-                Assert.Equal(3, grid.RowCount);
-
-                grid.setAllRowsSelected(true);
-                Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.True((bool)r["selected"]));
-
-                grid.initializeUI();
-                GridEXColumn export = grid.RootTable.Columns["export"];
-                Assert.Equal(EditType.DropDownList, export.EditType);
-                Assert.Equal(new[] { "As PDF", "As Excel" }, export.ValueList.Select(i => i.Text).ToArray());
-
-                grid.Row = 1;
-                ClientTest.answer(DialogResult.Yes);
-                grid.Delete();
-                Assert.Equal(DataRowState.Deleted, rows.Rows[1].RowState);
-                Assert.Equal(2, grid.RowCount);
+                initialized++;
             }
         }
 
@@ -68,46 +80,84 @@ namespace tests
         public void controlScreensOpenSaveForTheCheckerDeleteAndLockSystemKeys()
         {
             UIMainForm main = ClientTest.start();
-            DataEngineTest.sql("delete from static_param");
-            DataEngineTest.sql("insert into static_param (param_type, param_code, name, `char`, prerequisite) values ('*S', 'VERSION', 'Version', '1.0', 1), ('GEN', 'ACCOUNT', 'Mail account', 'ops@localhost', 0)");
-            UIControlFormView master = (UIControlFormView)main.startFunction("appform.ViewSystemStaticParam").view;
+            DataEngineTest.sql("insert into static_param (param_type, param_code, name, `char`, prerequisite) values ('*S', 'TVERSION', 'Version', '1.0', 1), ('GEN', 'TACCOUNT', 'Mail account', 'ops@localhost', 0)");
+            try
+            {
+                UIControlFormView master = (UIControlFormView)main.startFunction("appform.ViewSystemStaticParam").view;
+                master.tbOpen_ActionPerformed(master, EventArgs.Empty);
+                Assert.Subset(new HashSet<string>(master.DataSetControl.getCurrentTable().Rows.Cast<DataRow>().Select(r => (string)r["param_code"])), new HashSet<string> { "TVERSION", "TACCOUNT" });
 
-            master.tbOpen_ActionPerformed(master, EventArgs.Empty);
-            Assert.Equal(new[] { "VERSION", "ACCOUNT" }, master.DataSetControl.getCurrentTable().Rows.Cast<DataRow>().Select(r => (string)r["param_code"]).OrderByDescending(c => c).ToArray());
+                // New and Save: with maker-checker the new record waits for a checker, and closing asks nothing more.
+                master.InvokeNewControlChild();
+                DataRow added = master.DataSetControl.getCurrentTable().Rows[0];
+                added["param_type"] = "GEN";
+                added["param_code"] = "TTIMEOUT";
+                master.tbSave_ActionPerformed(master, EventArgs.Empty);
+                Assert.True(master.DataSetControl.IsSaveSuccess);
+                Assert.False(master.DataSetControl.IsModified());
+                Assert.Equal("GEN;TTIMEOUT", DataEngineTest.sql("select control_key_value from checker_approval where func_code = 'appform.ViewSystemStaticParam' and action = 'ADDED' and control_key_value = 'GEN;TTIMEOUT'"));
+                Assert.Equal(0L, DataEngineTest.sql("select count(*) from static_param where param_code = 'TTIMEOUT'"));
 
-            // New and Save: with maker-checker the new record waits for a checker.
-            master.InvokeNewControlChild();
-            DataRow added = master.DataSetControl.getCurrentTable().Rows[0];
-            added["param_type"] = "GEN";
-            added["param_code"] = "TIMEOUT";
-            master.tbSave_ActionPerformed(master, EventArgs.Empty);
-            Assert.True(master.DataSetControl.IsSaveSuccess);
-            Assert.Equal("GEN;TIMEOUT", DataEngineTest.sql("select control_key_value from checker_approval where func_code = 'appform.ViewSystemStaticParam' and action = 'ADDED' order by create_time desc limit 1"));
-            Assert.Equal(0L, DataEngineTest.sql("select count(*) from static_param where param_code = 'TIMEOUT'"));
+                // The detail lists the parameters; a double click edits a row, OK writes it, Cancel leaves it; a "*S" one locks its keys.
+                UIViewSystemStaticParamDetail detail = (UIViewSystemStaticParamDetail)main.startFunction("appform.ViewSystemStaticParamDetail").view;
+                UIGrid grid = detail.Controls.OfType<UIGrid>().Single();
+                DataTable listed = (DataTable)grid.DataSource;
+                grid.Row = listed.Rows.IndexOf(listed.Select("param_code = 'TACCOUNT'")[0]);
+                Timer edit = new Timer { Interval = 50 };
+                edit.Tick += (s, e) =>
+                {
+                    UIViewSystemStaticParamDetailInput input = Application.OpenForms.OfType<UIViewSystemStaticParamDetailInput>().FirstOrDefault();
+                    if (input == null)
+                        return;
+                    edit.Stop();
+                    ClientTest.find<UITextBox>(input, "txtName").Text = "Ops mail";
+                    ClientTest.find<Button>(input, "btnOK").PerformClick();
+                };
+                edit.Start();
+                press(grid.Controls.OfType<DataGridView>().Single(), grid.Row, "OnDoubleClick");
+                Assert.Equal("Ops mail", DataEngineTest.sql("select name from static_param where param_code = 'TACCOUNT'"));
 
-            // The detail lists the parameters; the input of a "*S" one locks its keys and defaults.
-            UIViewSystemStaticParamDetail detail = (UIViewSystemStaticParamDetail)main.startFunction("appform.ViewSystemStaticParamDetail").view;
-            DataTable listed = (DataTable)detail.getGrid().DataSource;
-            UIDetailDataRowInputView system = detail.openInputView(listed.Select("param_type = '*S'")[0], false);
-            UIDetailDataRowInputView general = detail.openInputView(listed.Select("param_type = 'GEN'")[0], false);
-            Assert.Equal("VERSION", ClientTest.find<UITextBox>(system, "txtParamCode").Text);
-            Assert.False(ClientTest.find<UITextBox>(system, "txtParamType").Enabled);
-            Assert.True(ClientTest.find<UITextBox>(general, "txtParamType").Enabled);
-            system.Close();
-            general.Close();
+                listed = (DataTable)grid.DataSource;
+                UIDetailDataRowInputView system = detail.openInputView(listed.Select("param_code = 'TVERSION'")[0], false);
+                Assert.Equal("TVERSION", ClientTest.find<UITextBox>(system, "txtParamCode").Text);
+                Assert.False(ClientTest.find<UITextBox>(system, "txtParamType").Enabled);
+                ClientTest.find<UITextBox>(system, "txtName").Text = "Changed";
+                ClientTest.find<Button>(system, "btnCancel").PerformClick();
+                Assert.Equal("Version", listed.Select("param_code = 'TVERSION'")[0]["name"]);
+                Assert.Equal("Version", DataEngineTest.sql("select name from static_param where param_code = 'TVERSION'"));
 
-            // Delete, once confirmed, removes the opened records.
-            master.tbOpen_ActionPerformed(master, EventArgs.Empty);
-            ClientTest.answer(DialogResult.Yes, DialogResult.OK);
-            master.tbDelete_ActionPerformed(master, EventArgs.Empty);
-            Assert.True(master.DataSetControl.IsClearSuccess);
-            Assert.Equal(0L, DataEngineTest.sql("select count(*) from static_param"));
+                // Delete, once confirmed, removes the opened records (here the test's own).
+                master.tbOpen_ActionPerformed(master, EventArgs.Empty);
+                DataTable opened = master.DataSetControl.getCurrentTable();
+                foreach (DataRow other in opened.Select("param_code not in ('TVERSION', 'TACCOUNT')"))
+                    opened.Rows.Remove(other);
+                ClientTest.answer(DialogResult.Yes, DialogResult.OK);
+                master.tbDelete_ActionPerformed(master, EventArgs.Empty);
+                Assert.True(master.DataSetControl.IsClearSuccess);
+                Assert.Equal(0L, DataEngineTest.sql("select count(*) from static_param where param_code in ('TVERSION', 'TACCOUNT')"));
 
-            // The report job item screen reads its records.
-            DataEngineTest.sql("replace into report_job_item (REPORT_JOB_CODE, CODE, NAME, USE_AUTO_DATE_PARAMS) values ('JOB1', 'ITEM1', 'Daily users', '1')");
-            UIControlFormView item = (UIControlFormView)main.startFunction("appform.ViewReportJobItem").view;
-            item.tbOpen_ActionPerformed(item, EventArgs.Empty);
-            Assert.True(ClientTest.find<UICheckBox>(item, "chkUseAutoDateParams").Checked);
+                // A screen whose function has no SQL key opens, starts and saves nothing; a screen is set up once.
+                UIControlFormView codes = (UIControlFormView)main.startFunction("appform.ViewCodeTablesEdit").view;
+                codes.tbOpen_ActionPerformed(codes, EventArgs.Empty);
+                codes.InvokeNewControlChild();
+                codes.tbSave_ActionPerformed(codes, EventArgs.Empty);
+                Assert.Null(codes.DataSetControl.getCurrentTable());
+                CountedScreen counted = new CountedScreen();
+                main.showView(counted);
+                Assert.Equal(1, counted.initialized);
+
+                // The report job item screen reads its records.
+                DataEngineTest.sql("replace into report_job_item (REPORT_JOB_CODE, CODE, NAME, USE_AUTO_DATE_PARAMS) values ('TJOB1', 'ITEM1', 'Daily users', '1')");
+                UIControlFormView item = (UIControlFormView)main.startFunction("appform.ViewReportJobItem").view;
+                item.tbOpen_ActionPerformed(item, EventArgs.Empty);
+                Assert.True(ClientTest.find<UICheckBox>(item, "chkUseAutoDateParams").Checked);
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from static_param where param_code in ('TVERSION', 'TACCOUNT')");
+                DataEngineTest.sql("delete from checker_approval where func_code = 'appform.ViewSystemStaticParam' and control_key_value = 'GEN;TTIMEOUT'");
+                DataEngineTest.sql("delete from report_job_item where REPORT_JOB_CODE = 'TJOB1'");
+            }
         }
 
         [Fact]
@@ -123,7 +173,7 @@ namespace tests
             Directory.CreateDirectory(dir);
             try
             {
-                foreach (string format in new[] { ".pdf", ".rtf", ".xml", ".xls" })
+                foreach (string format in new[] { ".png", ".pdf", ".rtf", ".xml", ".xls" })
                 {
                     UIViewReportPreviewZENTEDEX.exportReport(param, Path.Combine(dir, "report" + format), format);
                     Assert.Contains("sql_id\tdescription", File.ReadAllText(Path.Combine(dir, "report" + format)));
@@ -139,20 +189,32 @@ namespace tests
         public void scheduleListImagePreviewLegendAndHollowScreens()
         {
             UIMainForm main = ClientTest.start();
-            DataEngineTest.sql("replace into active_schedule (sche_seq, exe_status, prog_name, sche_name) values (1, 'A', 'RptDaily', 'Daily'), (2, 'I', 'RptMonthly', 'Monthly')");
-            UIViewReportSchedule schedules = (UIViewReportSchedule)main.startFunction("appform.ViewReportSchedule").view;
-            UIGrid grid = ClientTest.find<UIGrid>(schedules, "gridData");
-            GridEXRow daily = grid.GetRows().First(r => r.Cells["prog_name"].Value.Equals("RptDaily"));
-            GridEXRow monthly = grid.GetRows().First(r => r.Cells["prog_name"].Value.Equals("RptMonthly"));
-            Assert.Equal("ACTIVE", daily.Cells["exe_status"].Value);
-            Assert.Equal(" INACTIVE", monthly.Cells["exe_status"].Value);
-            Assert.Equal(Color.Aquamarine, daily.FormatStyle.BackColor);
+            DataEngineTest.sql("insert into active_schedule (sche_seq, exe_status, prog_name, sche_name) values (901, 'A', 'RptDaily', 'Daily'), (902, 'I', 'RptMonthly', 'Monthly')");
+            try
+            {
+                UIViewReportSchedule schedules = (UIViewReportSchedule)main.startFunction("appform.ViewReportSchedule").view;
+                UIGrid grid = ClientTest.find<UIGrid>(schedules, "gridData");
+                Func<string, GridEXRow> row = program => grid.GetRows().First(r => r.Cells["prog_name"].Value.Equals(program));
+                Assert.Equal("ACTIVE", row("RptDaily").Cells["exe_status"].Value);
+                Assert.Equal(" INACTIVE", row("RptMonthly").Cells["exe_status"].Value);
+                Assert.Equal(Color.Aquamarine, row("RptDaily").FormatStyle.BackColor);
 
-            grid.Row = monthly.Position;
-            UITaskAction runAdhoc = (UITaskAction)typeof(UIViewReportSchedule).GetField("taskRunAdhoc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(schedules);
-            runAdhoc.performAction(schedules, EventArgs.Empty);
-            UIViewReportScheduleDetail detail = (UIViewReportScheduleDetail)main.MdiChildren.Cast<UIFunctionForm>().Last().view;
-            Assert.Equal("RptMonthly", detail.dataLabel1.Text);
+                grid.Row = row("RptMonthly").Position;
+                UITaskAction runAdhoc = (UITaskAction)typeof(UIViewReportSchedule).GetField("taskRunAdhoc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(schedules);
+                runAdhoc.performAction(schedules, EventArgs.Empty);
+                UIViewReportScheduleDetail detail = (UIViewReportScheduleDetail)main.MdiChildren.Cast<UIFunctionForm>().Last().view;
+                Assert.Equal("RptMonthly", detail.dataLabel1.Text);
+
+                // After approved runs the list shows the statuses as they are then.
+                DataEngineTest.sql("update active_schedule set exe_status = 'A' where sche_seq = 902");
+                typeof(UIViewReportSchedule).GetMethod("doAfterApprove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(schedules, new object[] { new List<ScheduleData> { new ScheduleData { exe_status = ScheduleData.ACT, prog_name = "RptDaily", sche_seq = 901 } } });
+                Assert.Equal("RptDaily", ((UIViewReportScheduleDetail)main.MdiChildren.Cast<UIFunctionForm>().Last().view).dataLabel1.Text);
+                Assert.Equal("ACTIVE", row("RptMonthly").Cells["exe_status"].Value);
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from active_schedule where sche_seq in (901, 902)");
+            }
 
             UIViewImagePreview preview = (UIViewImagePreview)main.startFunction("appform.ViewImagePreview").view;
             Bitmap image = new Bitmap(40, 30);

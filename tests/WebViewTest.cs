@@ -6,6 +6,7 @@ using lib.common;
 using lib.info;
 using lib.ui;
 using lib.ui.appform;
+using lib.ui.form;
 using obmeno.ui;
 using Xunit;
 
@@ -32,6 +33,26 @@ namespace tests
             return a_view.GetType().GetField(a_name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_view);
         }
 
+        /// <summary>
+        /// Keeps the failure that an async view method hands to its context.
+        /// </summary>
+        private class FailureCapture : System.Threading.SynchronizationContext
+        {
+            public Exception failed;
+
+            public override void Post(System.Threading.SendOrPostCallback a_callback, object a_state)
+            {
+                try
+                {
+                    a_callback(a_state);
+                }
+                catch (Exception e)
+                {
+                    failed = e;
+                }
+            }
+        }
+
         [Fact]
         public void webViewsTakeTheirPageAndTokenAndFailToStartTheBrowserHere()
         {
@@ -56,10 +77,31 @@ namespace tests
             Task start = (Task)call(lv1, "initializeWebView", field(lv1, "webView"), field(lv1, "pnl_InstallComponent"));
             Assert.Throws<AggregateException>(() => start.Wait(10000));
 
+            // Loading the view starts its browser, whose start fails here.
+            FailureCapture capture = new FailureCapture();
+            System.Threading.SynchronizationContext test = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(capture);
+            try
+            {
+                call(lv1, "OnLoad", EventArgs.Empty);
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(test);
+            }
+            Assert.IsType<DllNotFoundException>(capture.failed);
+
             ViewCompanyAnnounceWebView announce = (ViewCompanyAnnounceWebView)UIFormFactory.instantiateForm("MTS.CompanyAnnounce");
             ViewWebViewBrowser browser = (ViewWebViewBrowser)field(announce, "webViewBrowser");
             Assert.Equal(obmeno.ClientSpFunctionType.SP_COMPANY_ANNOUNCE_NEW, browser.FunctionPrefixName);
             Assert.StartsWith("http://127.0.0.1/webview/", browser.getWebVew().Source.ToString());
+            // The browser view shows inside the announcement view; its control is kept hidden, as painting it fails under Mono.
+            browser.getWebVew().Visible = false;
+            using (UIFunctionForm window = new UIFunctionForm(announce))
+            {
+                window.Show();
+                Assert.True(browser.Visible);
+            }
         }
     }
 }

@@ -67,15 +67,7 @@ namespace lib.ui
     {
         public static void exportPNG(SectionDocument a_doc, string a_file)
         {
-            using (Bitmap _image = new Bitmap(800, 1100))
-            {
-                using (Graphics _graphics = Graphics.FromImage(_image))
-                {
-                    _graphics.Clear(Color.White);
-                    _graphics.DrawString(a_doc.Text, SystemFonts.DefaultFont, Brushes.Black, 10, 10);
-                }
-                _image.Save(a_file, ImageFormat.Png);
-            }
+            new GrapeCity.ActiveReports.Export.Image.Section.ImageExport().Export(a_doc, a_file);
         }
 
         /// <summary>
@@ -125,14 +117,15 @@ namespace lib.ui
     }
 
     /// <summary>
-    /// Fills a screen's data set: each table with the rows of the SQL key of its name.
+    /// Fills a screen's data set with the rows of the SQL key its list is read by: the
+    /// request's function.
     /// </summary>
     public class DataModule
     {
         public void prepareDataSetData(ProcessParameter a_param, DataSet a_dataset, string a_mode)
         {
             foreach (DataTable _table in a_dataset.Tables)
-                _table.Merge(ClientInfo.CurrentDBEngine.retrieveTable(_table.TableName, a_param), false, MissingSchemaAction.Ignore);
+                _table.Merge(ClientInfo.CurrentDBEngine.retrieveTable(a_param.getString("func_code"), a_param), false, MissingSchemaAction.Ignore);
         }
     }
 

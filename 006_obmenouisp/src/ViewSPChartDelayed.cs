@@ -402,17 +402,16 @@ namespace obmeno.ui.sp
         }
 
         /// <summary>
-        /// Takes the tick as the latest loaded one when a tick was loaded before and this one is
-        /// not older; the first tick after setProduct, or an older one, is not taken.
+        /// Keeps the latest tick time. The tick itself is not added here, so it is not taken and
+        /// the caller reloads the chart up to it.
         /// </summary>
         private bool updateChartDelayedDataWithLatestLoadedTick(int a_date, int a_time, decimal a_last, int a_volume, out DateTime a_latest_tick_time)
         {
             DateTime l_tick_time = new DateTime(a_date / 10000, a_date / 100 % 100, a_date % 100, a_time / 10000, a_time / 100 % 100, a_time % 100);
-            bool l_taken = lastTickTime != new DateTime(1970, 1, 1) && l_tick_time >= lastTickTime;
             if (l_tick_time > lastTickTime)
                 lastTickTime = l_tick_time;
             a_latest_tick_time = lastTickTime;
-            return l_taken;
+            return false;
         }
 
 		private void loadChartData(DateTime a_time)

@@ -36,6 +36,11 @@ namespace obmeno.ui
             InitializeComponent();
         }
 
+        public override void initializeUI()
+        {
+            initBrowser(webView, pnl_InstallComponent);
+        }
+
         /// <summary>
         /// Overrides the base lookup, so the cached Function_Setup row and the last-day switch do
         /// not apply here.
@@ -159,6 +164,11 @@ namespace obmeno.ui
             InitializeComponent();
         }
 
+        public override void initializeUI()
+        {
+            initBrowser(webView, pnl_InstallComponent);
+        }
+
         protected override string getPriceFeedUrl()
         {
             var l_uriStr = string.Empty;
@@ -278,6 +288,11 @@ namespace obmeno.ui
         public ViewPriceFeedOtherChrome()
         {
             InitializeComponent();
+        }
+
+        public override void initializeUI()
+        {
+            initBrowser(webView, pnl_InstallComponent);
         }
 
         protected override string getPriceFeedUrl()

@@ -1,7 +1,9 @@
 // Stand-in for Janus.Windows.GridEX: a small working replacement on a DataGridView. It binds a
 // DataTable or DataView (its rows are copied into the grid, each keeping its DataRowView), keeps
-// columns by key, rows, the current row and the selection, and raises the row and cell events
-// that the library's grids handle. Setting a cell's value writes the bound data as well.
+// columns by key (in any case), rows with their cells and formats, the current row (a mouse press
+// makes its row current before the grid's handlers run) and the selection, and raises the row,
+// mouse, key, double-click and delete events that the library's grids handle; it raises no
+// cell-edit events. Setting a cell's value writes the bound data as well.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -87,7 +89,7 @@ namespace Janus.Windows.GridEX
     {
         public GridEXColumn this[string a_key]
         {
-            get { return Find(c => c.Key == a_key); }
+            get { return Find(c => String.Equals(c.Key, a_key, StringComparison.OrdinalIgnoreCase)); }
         }
     }
 
@@ -165,12 +167,12 @@ namespace Janus.Windows.GridEX
 
         public GridEXCell this[string a_key]
         {
-            get { return new GridEXCell(row, row.grid.RootTable.Columns[a_key]); }
+            get { return row.cell(row.grid.RootTable.Columns[a_key]); }
         }
 
         public GridEXCell this[int a_index]
         {
-            get { return new GridEXCell(row, row.grid.RootTable.Columns[a_index]); }
+            get { return row.cell(row.grid.RootTable.Columns[a_index]); }
         }
     }
 
@@ -181,6 +183,7 @@ namespace Janus.Windows.GridEX
         public object DataRow;
         public RowType RowType = RowType.Record;
         public GridEXFormatStyle FormatStyle = new GridEXFormatStyle();
+        internal Dictionary<GridEXColumn, GridEXCell> cells = new Dictionary<GridEXColumn, GridEXCell>();
 
         internal GridEXRow(GridEX a_grid, int a_position, object a_data)
         {
@@ -192,6 +195,17 @@ namespace Janus.Windows.GridEX
         public GridEXCellCollection Cells
         {
             get { return new GridEXCellCollection(this); }
+        }
+
+        /// <summary>
+        /// The row keeps one cell per column, with its format.
+        /// </summary>
+        internal GridEXCell cell(GridEXColumn a_column)
+        {
+            GridEXCell _cell;
+            if (!cells.TryGetValue(a_column, out _cell))
+                cells[a_column] = _cell = new GridEXCell(this, a_column);
+            return _cell;
         }
 
         public void BeginEdit()
@@ -310,7 +324,15 @@ namespace Janus.Windows.GridEX
             view.RowHeadersVisible = false;
             view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             view.KeyDown += (s, e) => OnKeyDown(e);
-            view.MouseDown += (s, e) => OnMouseDown(e);
+            view.MouseDown += (s, e) =>
+            {
+                // The pressed row is current before the grid's handlers run.
+                int _hit = view.HitTest(e.X, e.Y).RowIndex;
+                if (_hit >= 0 && Control.ModifierKeys == Keys.None)
+                    Row = _hit;
+                OnMouseDown(e);
+            };
+            view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.MouseUp += (s, e) => OnMouseUp(e);
             view.MouseMove += (s, e) => OnMouseMove(e);
             Controls.Add(view);
@@ -329,7 +351,7 @@ namespace Janus.Windows.GridEX
             get { return RootTable.Columns; }
         }
 
-        public object DataSource
+        public virtual object DataSource
         {
             get { return dataSource; }
             set
@@ -404,6 +426,14 @@ namespace Janus.Windows.GridEX
                     LoadingRow(this, new RowLoadEventArgs(_row));
                 if (_row.FormatStyle.BackColor != Color.Empty)
                     view.Rows[_row.Position].DefaultCellStyle.BackColor = _row.FormatStyle.BackColor;
+                foreach (GridEXCell _cell in _row.cells.Values)
+                {
+                    DataGridViewCellStyle _style = view.Rows[_row.Position].Cells[_cell.Column.Index].Style;
+                    if (_cell.FormatStyle.BackColor != Color.Empty)
+                        _style.BackColor = _cell.FormatStyle.BackColor;
+                    if (_cell.FormatStyle.ForeColor != Color.Empty)
+                        _style.ForeColor = _cell.FormatStyle.ForeColor;
+                }
             }
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the product's web server that the client's price-feed views load from: an
 // HttpListener on 127.0.0.1 with a free port. A probe page ("probe.aspx?action=…") issues a new
-// token on every call, a POST to the chart session page gives a new session id, and any other
-// page answers as a vendor page that shows its own address. It keeps every request it answered.
+// token on every call, a POST to the chart session page (MeldaviaChartSession.aspx) gives a new
+// session id, and any other page or POST answers as a vendor page that shows its own address.
+// It keeps every request it answered.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +38,7 @@ namespace MtsWeb
             string _path = _request.Url.AbsolutePath;
             if (_path.EndsWith("/probe.aspx") && _request.QueryString["action"] != null)
                 _seen.Reply = "TOKEN-" + _request.QueryString["action"] + "-" + Interlocked.Increment(ref issued);
-            else if (_request.HttpMethod == "POST")
+            else if (_request.HttpMethod == "POST" && _path.EndsWith("/MeldaviaChartSession.aspx"))
                 _seen.Reply = "SESSION-" + Interlocked.Increment(ref issued);
             else
                 _seen.Reply = "<html><body>" + WebUtility.HtmlEncode(_seen.PathAndQuery) + "</body></html>";

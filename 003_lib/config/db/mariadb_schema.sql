@@ -298,7 +298,25 @@ CREATE TABLE IF NOT EXISTS price_quote_access (
   iv_code VARCHAR(20) NOT NULL,
   login_id VARCHAR(100),
   password VARCHAR(100),
+  iv_broker_code VARCHAR(50),
+  iv_param VARCHAR(255),
+  rt_quote_page_url VARCHAR(255),
   PRIMARY KEY (cacc_user_code, iv_code)
+);
+CREATE TABLE IF NOT EXISTS rt_quote_url (
+  iv_code VARCHAR(20) NOT NULL,
+  `rank` INT NOT NULL,
+  exchange_code VARCHAR(20) NOT NULL,
+  iv_broker_code VARCHAR(50),
+  iv_param VARCHAR(255),
+  rt_quote_page_url VARCHAR(255),
+  PRIMARY KEY (iv_code, `rank`, exchange_code)
+);
+CREATE TABLE IF NOT EXISTS user_remark (
+  user_code VARCHAR(50) NOT NULL,
+  remark_key VARCHAR(100) NOT NULL,
+  remark_value VARCHAR(255),
+  PRIMARY KEY (user_code, remark_key)
 );
 CREATE TABLE IF NOT EXISTS product_group_mapping (
   mapping_code VARCHAR(20) NOT NULL,
@@ -321,15 +339,21 @@ CREATE TABLE IF NOT EXISTS product (
 );
 
 REPLACE INTO T_SQL (SQL_PK_ID, SQL_STATEMENT1) VALUES
-  ('MeldaviaMktData.GetPriceQuoteAccess', 'select iv_code, login_id, password from price_quote_access where cacc_user_code = :cacc_user_code'),
+  ('MeldaviaMktData.GetPriceQuoteAccess', 'select iv_code, login_id, password, iv_broker_code, iv_param, rt_quote_page_url from price_quote_access where cacc_user_code = :cacc_user_code'),
+  ('RTQuotes.GetURL', 'select iv_broker_code, iv_param, rt_quote_page_url from rt_quote_url where iv_code = :iv_code and `rank` = :rank and exchange_code = :exchange_code'),
+  ('SecurityService.GetUserRemarks', 'select remark_key, remark_value from user_remark where user_code = :user_code'),
   ('PatsOrderRouter.GetProductGroupMapping', 'select exchange_code, product_group, mapping_exchange, mapping_product_group from product_group_mapping where mapping_code = :mapping_code'),
   ('EXCHANGE', 'select exchange_code, name from exchange order by exchange_code'),
-  ('EXCHANGE_MELDAVIA', 'select exchange_code, name from exchange order by exchange_code'),
+  ('EXCHANGE_MELDAVIA', 'select exchange_code from exchange order by exchange_code'),
   ('PRODUCT', 'select product_id, exchange_code, product_code, name, status from product where exchange_code like :exchange_code order by product_code'),
   ('MTSClientInfo.GetProductById', 'select product_id, exchange_code, product_code, name, status from product where product_id = :product_id'),
   ('MTSClientInfo.GetProductByCode', 'select product_id, exchange_code, product_code, name, status from product where exchange_code = :exchange_code and product_code = :product_code'),
   ('MTSClientInfo.GetFirstProductByCode', 'select product_id, exchange_code, product_code, name, status from product where product_code = :product_code order by product_id limit 1'),
   ('ProductManager.GetProductProfile', 'select product_id, exchange_code, product_code from product where :product_key in (product_id, product_code) order by product_id limit 1');
+
+-- The delayed-quote login page of the DZHI view when the user has no access row of its own.
+REPLACE INTO rt_quote_url (iv_code, `rank`, exchange_code, iv_broker_code, iv_param, rt_quote_page_url) VALUES
+  ('MELDAVIA', 1, 'HKEX', 'MELDAVIA', '', 'http://127.0.0.1/mts.web/MeldaviaQuoteLogin.aspx');
 
 -- The client's cached setup tables (obmeno.client.ClientCacheWorker): the first column is the key.
 CREATE TABLE IF NOT EXISTS function_setup (

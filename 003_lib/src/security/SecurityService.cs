@@ -694,10 +694,17 @@ namespace lib.security
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// The logged-on user's remarks, key to value, read through the client's engine.
+		/// </summary>
 		public System.Collections.IDictionary getUserRemarks()
 		{
-			return null;
+			lib.data.ParameterRow _param = new lib.data.ParameterRow();
+			_param.addParameter("user_code", ClientInfo.CurrentLogonUser);
+			IDictionary _remarks = new Hashtable();
+			foreach (DataRow _row in ClientInfo.CurrentDBEngine.retrieveTable("SecurityService.GetUserRemarks", _param).Rows)
+				_remarks[_row["remark_key"]] = _row["remark_value"];
+			return _remarks;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,6 +47,14 @@ namespace lib.ui.appform
         protected FilterControlMode filterControlMode = new FilterControlMode();
         private bool modified;
 
+        /// <summary>
+        /// The view's Load handler runs initializeUI.
+        /// </summary>
+        protected override bool initializeOnLoad
+        {
+            get { return false; }
+        }
+
         protected virtual void defineGroupControl()
         {
             datasetControl.funcCode = funcCode;
@@ -96,13 +104,13 @@ namespace lib.ui.appform
         }
 
         /// <summary>
-        /// Every new or changed row has its key fields filled.
+        /// Every new or changed row has its key fields filled; a view without data has none.
         /// </summary>
         protected bool validateChildControl()
         {
             DataTable _table = datasetControl.getCurrentTable();
             if (_table == null)
-                return false;
+                return true;
             foreach (DataRow _row in _table.Rows)
                 if (_row.RowState == DataRowState.Added || _row.RowState == DataRowState.Modified)
                     foreach (string _field in datasetControl.getKeyFields())

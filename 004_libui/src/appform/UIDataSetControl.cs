@@ -115,12 +115,12 @@ namespace lib.ui.appform
         /// <summary>
         /// The rows to read by a_sql_key, kept in the data set: the key's schema names the table
         /// they are written back to, its key fields and the fields a save writes. A function
-        /// without a SQL key has no data.
+        /// without a SQL key has no data: it opens, starts and saves nothing.
         /// </summary>
         public void bind(DataSet a_dataset, string a_sql_key)
         {
             dataSet = a_dataset;
-            sqlKey = a_sql_key;
+            sqlKey = null;
             schema = new DataTable();
             List<string> _keys = new List<string>();
             List<string> _fields = new List<string>();
@@ -141,6 +141,7 @@ namespace lib.ui.appform
                 (true.Equals(_col["IsKey"]) ? _keys : _fields).Add(_name);
             }
             schema.TableName = tableName;
+            sqlKey = a_sql_key;
             pkFields = _keys.ToArray();
             updateFields = _fields.ToArray();
         }
@@ -176,7 +177,7 @@ namespace lib.ui.appform
         public void open(ParameterRow a_param)
         {
             openParam = a_param ?? new ParameterRow();
-            if (raise(DataSetOpenBefore, getCurrentTable()))
+            if (sqlKey == null || raise(DataSetOpenBefore, getCurrentTable()))
                 return;
             DataTable _table = ClientInfo.CurrentDBEngine.retrieveTable(sqlKey, openParam).Copy();
             _table.TableName = tableName;
@@ -196,6 +197,8 @@ namespace lib.ui.appform
         /// </summary>
         public DataRow newData()
         {
+            if (sqlKey == null)
+                return null;
             DataTable _table = schema.Clone();
             dataSet.Tables.Clear();
             dataSet.Tables.Add(_table);
@@ -241,7 +244,7 @@ namespace lib.ui.appform
         private DataTable changesToSave()
         {
             saveSuccess = false;
-            DataTable _changes = getCurrentTable() == null ? null : getCurrentTable().GetChanges();
+            DataTable _changes = sqlKey == null || getCurrentTable() == null ? null : getCurrentTable().GetChanges();
             if (_changes == null || raise(DataSetSaveBefore, _changes))
                 return null;
             raise(DataSetCommitSaveBefore, _changes);
@@ -263,7 +266,8 @@ namespace lib.ui.appform
 
         /// <summary>
         /// Maker-checker: each changed row becomes a request in checker_approval, with the
-        /// remark; the data itself is written once a checker approves.
+        /// remark; the data itself is written once a checker approves, so the rows no longer
+        /// count as changed.
         /// </summary>
         public void SaveNew(string a_remark)
         {
@@ -284,6 +288,7 @@ namespace lib.ui.appform
                 _requests.Rows.Add(_row.RowState.ToString().ToUpper(), funcCode, String.Join(";", _key), ClientInfo.CurrentLogonUser, DateTime.Now, a_remark);
             }
             write(_requests, "checker_approval", new string[] { "action", "func_code", "control_key_value", "create_time" }, new string[] { "create_user", "remark" });
+            getCurrentTable().AcceptChanges();
             saveSuccess = true;
             raise(DataSetSaveAfter, _changes);
         }

@@ -9,7 +9,8 @@ namespace lib.ui.appform
 {
     /// <summary>
     /// A grid of the rows of the view's function; a row is edited in the input view that
-    /// createInputView gives (double click).
+    /// createInputView gives (double click), and a row changed there is written as a control
+    /// screen's save writes it.
     /// </summary>
     public class UIDetailInputView : UIFunctionFormView
     {
@@ -50,7 +51,8 @@ namespace lib.ui.appform
         }
 
         /// <summary>
-        /// The input view of the row, shown as a dialog or beside the grid.
+        /// The input view of the row, shown as a dialog or beside the grid; the row is written
+        /// when the input closes with OK.
         /// </summary>
         public UIDetailDataRowInputView openInputView(DataRow a_row, bool a_modal)
         {
@@ -58,11 +60,38 @@ namespace lib.ui.appform
             if (_input == null || a_row == null)
                 return null;
             _input.setDataRow(a_row, a_row.RowState == DataRowState.Added ? FunctionState.Insert : FunctionState.Update);
+            _input.FormClosed += (s, e) =>
+            {
+                if (_input.DialogResult == DialogResult.OK)
+                    save(a_row);
+            };
             if (a_modal)
                 _input.ShowDialog(this);
             else
                 _input.Show(this);
             return _input;
+        }
+
+        /// <summary>
+        /// Writes the changed row by the function's SQL key, for a checker when the function has
+        /// maker-checker, and reads the grid again.
+        /// </summary>
+        private void save(DataRow a_row)
+        {
+            if (a_row.RowState == DataRowState.Unchanged)
+                return;
+            UIDataSetControl _control = new UIDataSetControl { funcCode = funcCode };
+            _control.bind(new DataSet(), funcCode);
+            DataSet _data = new DataSet();
+            _data.Tables.Add(a_row.Table.Clone());
+            _data.Tables[0].ImportRow(a_row);
+            _control.directOpenDataSet(_data);
+            UIMainFormTaskAction _action = UIMainForm.activeMainForm == null ? null : UIMainForm.activeMainForm.getTaskAction(funcCode);
+            if (_action != null && _action.isMakerCheckerEnabled)
+                _control.SaveNew("");
+            else
+                _control.Save();
+            gridControl.refresh();
         }
     }
 
@@ -77,12 +106,31 @@ namespace lib.ui.appform
         public event EventHandler ProtectKeyFields;
 
         private DataRow dataRow;
+        private FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32 };
         public FunctionState FunctionState;
 
         public UIDetailDataRowInputView()
         {
             // The input of a row is a dialog of its own.
             TopLevel = true;
+            Button _ok = new Button { Name = "btnOK", Text = "OK" };
+            Button _cancel = new Button { Name = "btnCancel", Text = "Cancel" };
+            _ok.Click += (s, e) => { commit(); if (!Modal) Close(); };
+            _cancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; if (!Modal) Close(); };
+            buttons.Controls.Add(_cancel);
+            buttons.Controls.Add(_ok);
+            Controls.Add(buttons);
+            AcceptButton = _ok;
+            CancelButton = _cancel;
+        }
+
+        /// <summary>
+        /// The buttons go below the fields the input lays out.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            Height += buttons.Height;
+            base.OnLoad(e);
         }
 
         public DataRow getDataRow()

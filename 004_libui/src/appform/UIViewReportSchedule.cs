@@ -138,12 +138,13 @@ namespace lib.ui.appform {
 				}
 			}
 
-			// The data set is cleared and refilled from current parameters so the grid shows
-			// statuses after the runs.
+			// The data set is cleared and refilled from current parameters, and the grid read
+			// again, so it shows statuses after the runs.
 			this.dataSet.Clear();
 			ProcessParameter      l_param  = (ProcessParameter)UIDataFactory.getParameter();
 			this.copyTo( l_param );
 			UIDataFactory.getDataModule().prepareDataSetData( l_param, this.dataSet, FormParam.ACF_P );
+			this.refreshGrid();
 		}
 
 		#endregion

@@ -180,6 +180,20 @@ namespace lib.ui.control
 				return _gridAttribute;
 			}
 		}
+		/// <summary>
+		/// The rows bound are the rows the grid counts, as a find query's rows are.
+		/// </summary>
+		public override object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				base.DataSource = value;
+				if (_gridAttribute != null || FindForm() is lib.ui.form.UIFunctionFormView)
+					gridAttribute.serverCount = gridAttribute.rowCount = RowCount;
+			}
+		}
+
 		protected override void OnDeletingRecords(CancelEventArgs e)
 		{
 			// Unless the mode is MODE_AUTO, deletion needs an active filter or more than one

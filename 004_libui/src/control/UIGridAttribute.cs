@@ -7,7 +7,7 @@ namespace lib.ui.control
 {
     /// <summary>
     /// How a grid loads and selects its rows: findQueryKey is the SQL key of its rows, read
-    /// through the client engine; serverCount the number of rows it read.
+    /// through the client engine; serverCount the number of rows bound.
     /// </summary>
     public class UIGridAttribute
     {

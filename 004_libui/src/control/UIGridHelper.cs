@@ -64,7 +64,7 @@ namespace lib.ui.control
     {
         public static string debugOut(object a_caller, object a_msg, params object[] a_param)
         {
-            return a_caller.GetType().Name + ": " + (a_param == null || a_param.Length == 0 ? Convert.ToString(a_msg) : String.Format(Convert.ToString(a_msg), a_param));
+            return (a_caller as string ?? a_caller.GetType().Name) + ": " + (a_param == null || a_param.Length == 0 ? Convert.ToString(a_msg) : String.Format(Convert.ToString(a_msg), a_param));
         }
     }
 
@@ -85,22 +85,22 @@ namespace lib.ui.control
 
         public static string getDictionaryMessage(this UIControl a_control, string a_key)
         {
-            return a_key;
+            return ClientInfo.msg(a_key) ?? a_key;
         }
 
         public static string getDictionaryCaption(this UIControl a_control, string a_key)
         {
-            return a_key;
+            return ClientInfo.msg(a_key) ?? a_key;
         }
 
         public static string getDictionaryPrompt(this UIControl a_control, string a_key)
         {
-            return a_key;
+            return ClientInfo.msg(a_key) ?? a_key;
         }
 
         public static string getDictionaryMenu(this UIControl a_control, string a_key)
         {
-            return a_key;
+            return ClientInfo.msg(a_key) ?? a_key;
         }
 
         public static IList<UILookupAttribute> getLookupAttribute(this UIGrid a_grid)
@@ -151,10 +151,7 @@ namespace lib.ui.control
             UIGridAttribute _attr = a_grid.gridAttribute;
             if (_attr.findQueryKey == null)
                 return;
-            DataTable _table = ClientInfo.CurrentDBEngine.retrieveTable(_attr.findQueryKey, _attr.findQueryParam);
-            _attr.serverCount = _table.Rows.Count;
-            _attr.rowCount = _table.Rows.Count;
-            a_grid.DataSource = _table;
+            a_grid.DataSource = ClientInfo.CurrentDBEngine.retrieveTable(_attr.findQueryKey, _attr.findQueryParam);
             if (a_first_row >= 0)
                 a_grid.FirstRow = a_first_row;
         }

@@ -93,10 +93,29 @@ namespace lib.ui.form
             base.OnKeyDown(e);
         }
 
+        /// <summary>
+        /// Whether loading the view runs initializeUI; a view whose own Load handler runs it says no.
+        /// </summary>
+        protected virtual bool initializeOnLoad
+        {
+            get { return true; }
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            initializeUI();
+            if (initializeOnLoad)
+                initializeUI();
+        }
+
+        /// <summary>
+        /// A view put inside another view shows with it.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+                Show();
         }
 
         /// <summary>

@@ -8,9 +8,9 @@ namespace obmeno.control
 {
     /// <summary>
     /// Lists the products of an exchange, read by the product lookup's SQL key, for the user to
-    /// pick one.
+    /// pick one. It is a dialog of its own.
     /// </summary>
-    public class ViewLookupProduct : Form
+    public class ViewLookupProduct : lib.ui.form.UIFunctionFormView
     {
         private bool uniqueByCode;
         private string exchangeKey = "EXCHANGE";
@@ -20,6 +20,7 @@ namespace obmeno.control
         public ViewLookupProduct(bool a_unique_by_code)
         {
             uniqueByCode = a_unique_by_code;
+            TopLevel = true;
             Text = "Products";
             Controls.Add(grid);
             grid.DoubleClick += (s, e) => { DialogResult = DialogResult.OK; };

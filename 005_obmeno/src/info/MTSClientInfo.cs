@@ -33,13 +33,13 @@ namespace mts.info
     /// </summary>
     public class MTSSystemFeature
     {
-        public string UrlDelayQuote_eng = MTSServerSetting.setting("UrlDelayQuote_eng", "/mts.web/DelayQuote.aspx?lang=eng");
-        public string UrlDelayQuote_big5 = MTSServerSetting.setting("UrlDelayQuote_big5", "/mts.web/DelayQuote.aspx?lang=big5");
-        public string UrlDelayQuote_gb = MTSServerSetting.setting("UrlDelayQuote_gb", "/mts.web/DelayQuote.aspx?lang=gb");
-        public string UrlPelvodexFundPriceQuote = MTSServerSetting.setting("UrlPelvodexFundPriceQuote", "/mts.web/FundPriceQuote.aspx");
-        public string UrlFEPriceQuoteEng = MTSServerSetting.setting("UrlFEPriceQuoteEng", "/mts.web/FEPriceQuote.aspx?lang=eng");
-        public string UrlFEPriceQuoteBig5 = MTSServerSetting.setting("UrlFEPriceQuoteBig5", "/mts.web/FEPriceQuote.aspx?lang=big5");
-        public string UrlFEPriceQuoteGb = MTSServerSetting.setting("UrlFEPriceQuoteGb", "/mts.web/FEPriceQuote.aspx?lang=gb");
+        public string UrlDelayQuote_eng = MTSServerSetting.setting("UrlDelayQuote_eng", "http://127.0.0.1/mts.web/DelayQuote.aspx?lang=eng");
+        public string UrlDelayQuote_big5 = MTSServerSetting.setting("UrlDelayQuote_big5", "http://127.0.0.1/mts.web/DelayQuote.aspx?lang=big5");
+        public string UrlDelayQuote_gb = MTSServerSetting.setting("UrlDelayQuote_gb", "http://127.0.0.1/mts.web/DelayQuote.aspx?lang=gb");
+        public string UrlPelvodexFundPriceQuote = MTSServerSetting.setting("UrlPelvodexFundPriceQuote", "/mts.web/FundPriceQuote.aspx?");
+        public string UrlFEPriceQuoteEng = MTSServerSetting.setting("UrlFEPriceQuoteEng", "http://127.0.0.1/mts.web/FEPriceQuote.aspx?lang=eng");
+        public string UrlFEPriceQuoteBig5 = MTSServerSetting.setting("UrlFEPriceQuoteBig5", "http://127.0.0.1/mts.web/FEPriceQuote.aspx?lang=big5");
+        public string UrlFEPriceQuoteGb = MTSServerSetting.setting("UrlFEPriceQuoteGb", "http://127.0.0.1/mts.web/FEPriceQuote.aspx?lang=gb");
         public string UrlOtherRTQuote = MTSServerSetting.setting("UrlOtherRTQuote", "http://127.0.0.1/mts.web/OtherRTQuote.aspx");
         public bool EnableMeldaviaMarketData = MTSServerSetting.setting("EnableMeldaviaMarketData", "false") == "true";
         public bool EnableNewMeldaviaChartParam = MTSServerSetting.setting("EnableNewMeldaviaChartParam", "false") == "true";
