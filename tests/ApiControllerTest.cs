@@ -45,6 +45,7 @@ namespace tests
             }
             finally
             {
+                DataEngineTest.sql("delete from T_SERVER_SET where site = 'SYS' and server_id in ('STREAM_SVR', 'STREAM_CLI')");
                 IChannel channel = ChannelServices.GetChannel("tcp");
                 if (channel != null)
                     ChannelServices.UnregisterChannel(channel);

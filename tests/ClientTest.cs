@@ -51,12 +51,12 @@ namespace tests
         public void mainFormListsTheFunctionsOpensThemAndEndsTheClient()
         {
             UIMainForm main = start();
-            string[] entries = main.getMenu().Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Select(i => i.Text).ToArray();
+            string[] entries = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Select(i => i.Text).ToArray();
             Assert.Contains("System Parameters", entries);
             Assert.Contains("Report Schedules", entries);
             Assert.DoesNotContain("Report Schedule Detail", entries);
 
-            main.getMenu().Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Image Preview").PerformClick();
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == "Image Preview").PerformClick();
             UIFunctionForm form = (UIFunctionForm)main.MdiChildren.Single();
             Assert.IsType<UIViewImagePreview>(form.view);
             Assert.Same(form, main.startFunction("appform.ViewImagePreview"));

@@ -114,6 +114,7 @@ namespace tests
             Assert.Equal("msg346", error.Message);
             Assert.Equal("original", byId(db, id + "A")["description"]);
             Assert.Equal("first writer", byId(db, id + "B")["description"]);
+            sql("delete from SQLStatement where sql_id in (@a, @b)", "@a", id + "A", "@b", id + "B");
         }
 
         [Fact]
@@ -137,6 +138,7 @@ namespace tests
 
             Assert.True(Math.Abs((db.getSysDate() - DateTime.Now).TotalMinutes) < 2);
             Assert.ThrowsAny<Exception>(() => db.retrieveTable(Util.CO_SYSTEM_SITE, "NoSuchKey", new ParameterRow()));
+            sql("delete from SQLStatement where sql_id in (@a, @b, @c)", "@a", key + "1", "@b", key + "2", "@c", "O" + key);
         }
 
         [Fact]
@@ -231,6 +233,7 @@ namespace tests
             finally
             {
                 Environment.CurrentDirectory = cwd;
+                sql("delete from SQLStatement where sql_id = @id", "@id", id);
             }
         }
     }

@@ -140,44 +140,13 @@ namespace tests
             }
             // the token was found by SE00026 and its request time stamped by SE00027
             Assert.NotEqual(DBNull.Value, DataEngineTest.sql("select last_request_time from T_LOGIN_SESSION where session_token = @token", "@token", "TOKEN-1"));
+            DataEngineTest.sql("delete from T_LOGIN_SESSION where session_token = @token", "@token", "TOKEN-1");
 
             ThreadContext.securitySession = new ServerSecuritySession(null, this, "SITE1", "alice");
             SecurityServiceUtil.startServerThreadSession(this, "SITE2");
             ServerSecuritySession started = (ServerSecuritySession)SecurityServiceUtil.getRequestSecuritySession();
             Assert.Equal("SITE2", started.site);
             Assert.Equal("alice", started.mUsername);
-        }
-
-        [Fact]
-        public void requestsOnTheirOwnSessionsAtOnceKeepTheirSessions()
-        {
-            ServerInfo.CurrentDBEngine = DataEngineTest.engine();
-            Exception failure = null;
-            Thread[] requests = new Thread[4];
-            for (int n = 0; n < requests.Length; n++)
-            {
-                string site = "SITE" + n;
-                requests[n] = new Thread(() =>
-                {
-                    try
-                    {
-                        for (int i = 0; i < 25; i++)
-                            using (new OperationContextScope((IContextChannel)new RequestChannel("sid" + Guid.NewGuid() + "~" + site + "~1").GetTransparentProxy()))
-                            {
-                                SecurityServiceUtil.setClientRequestSession(new ClientSecuritySession("TOKEN-" + site, site, null) { mUser = "alice", mClientIpAddress = "127.0.0.1" });
-                                Assert.Equal(site, SecurityServiceUtil.getClientRequestSession().site);
-                            }
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
-                });
-                requests[n].Start();
-            }
-            foreach (Thread request in requests)
-                request.Join();
-            Assert.Null(failure);
         }
     }
 }

@@ -54,6 +54,7 @@ namespace tests
                 Assert.Contains(subject, smtp.Messages[0].Data);
             }
             Assert.Equal("mailer", DataEngineTest.sql("select WEB_USER from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject));
+            DataEngineTest.sql("delete from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject);
         }
 
         [Fact]
@@ -72,6 +73,7 @@ namespace tests
             for (int i = 0; i < 50 && Convert.ToInt32(DataEngineTest.sql("select count(*) from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject)) == 0; i++)
                 System.Threading.Thread.Sleep(100);
             Assert.Equal(Util.CO_SYSTEM_SITE, DataEngineTest.sql("select SITE_SEQ from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject));
+            DataEngineTest.sql("delete from SEMT_NOTIFICATION_LOG where SJ = @sj", "@sj", subject);
         }
 
         [Fact]

@@ -51,34 +51,41 @@ namespace tests
         [Fact]
         public void priceFeedLoadsTheVendorPageWithItsTokenAndTalksWithThePage()
         {
-            using (MtsWebServer web = new MtsWebServer())
+            try
             {
-                UIMainForm main = ClientTest.start();
-                MTSClientInfo.CurrentCommonClientSetting.ServerSetting.UrlBaseWeb = web.Url;
-                MTSClientInfo.CurrentFeature.EnableMeldaviaMarketData = true;
-                DataEngineTest.sql("replace into price_quote_access (cacc_user_code, iv_code, login_id, password) values ('CLIENT', 'AASTOCK', 'aa-user', 'aa-pwd')");
+                using (MtsWebServer web = new MtsWebServer())
+                {
+                    UIMainForm main = ClientTest.start();
+                    MTSClientInfo.CurrentCommonClientSetting.ServerSetting.UrlBaseWeb = web.Url;
+                    MTSClientInfo.CurrentFeature.EnableMeldaviaMarketData = true;
+                    DataEngineTest.sql("insert into price_quote_access (cacc_user_code, iv_code, login_id, password) values ('CLIENT', 'AASTOCK', 'aa-user', 'aa-pwd')");
 
-                UIFunctionForm form = main.startFunction("MTS.PriceFeedAAStock");
-                ViewPriceFeedAAStockHTML5 view = (ViewPriceFeedAAStockHTML5)form.view;
-                ChromiumWebBrowser page = browserOf(view);
-                const string key = "AES_KEY_PLACEHOLDER";
-                string token = web.Requests.Single(r => r.PathAndQuery == "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken").Reply;
-                string gtsToken = view.AESEncrypt(token + "#####" + view.AESEncrypt("aa-user", key) + "#####" + view.AESEncrypt("aa-pwd", key) + "#####" + view.AESEncrypt("eng", key), key);
-                Assert.Equal(web.Url + "/mts.web/RTQuotes_AAStocks.aspx?site=" + lib.util.Util.CO_SYSTEM_SITE + "&iv=AASTOCK&GTSToken=" + gtsToken, page.Address);
+                    UIFunctionForm form = main.startFunction("MTS.PriceFeedAAStock");
+                    ViewPriceFeedAAStockHTML5 view = (ViewPriceFeedAAStockHTML5)form.view;
+                    ChromiumWebBrowser page = browserOf(view);
+                    const string key = "AES_KEY_PLACEHOLDER";
+                    string token = web.Requests.Single(r => r.PathAndQuery == "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken").Reply;
+                    string gtsToken = view.AESEncrypt(token + "#####" + view.AESEncrypt("aa-user", key) + "#####" + view.AESEncrypt("aa-pwd", key) + "#####" + view.AESEncrypt("eng", key), key);
+                    Assert.Equal(web.Url + "/mts.web/RTQuotes_AAStocks.aspx?site=" + lib.util.Util.CO_SYSTEM_SITE + "&iv=AASTOCK&GTSToken=" + gtsToken, page.Address);
 
-                string received = null;
-                view.CommandProcessed += (s, e) => received = e.command;
-                page.invokeRegistered("external", "processCommand", "BUY|HKEX|00005");
-                waitFor(() => received != null);
-                Assert.Equal("BUY|HKEX|00005", received);
+                    string received = null;
+                    view.CommandProcessed += (s, e) => received = e.command;
+                    page.invokeRegistered("external", "processCommand", "BUY|HKEX|00005");
+                    waitFor(() => received != null);
+                    Assert.Equal("BUY|HKEX|00005", received);
 
-                view.SetProductToPriceFeed("HKEX", "00700");
-                Assert.Contains("ChangeStock('00700');", page.getExecutedScripts());
-                form.Close();
+                    view.SetProductToPriceFeed("HKEX", "00700");
+                    Assert.Contains("ChangeStock('00700');", page.getExecutedScripts());
+                    form.Close();
 
-                UIFunctionForm webPage = main.startFunction("MTS.WebPage");
-                Assert.Equal("https://www.trading-portal.example/zh/indexAction", browserOf(webPage.view).Address);
-                webPage.Close();
+                    UIFunctionForm webPage = main.startFunction("MTS.WebPage");
+                    Assert.Equal("https://www.trading-portal.example/zh/indexAction", browserOf(webPage.view).Address);
+                    webPage.Close();
+                }
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from price_quote_access where cacc_user_code = 'CLIENT' and iv_code = 'AASTOCK'");
             }
         }
 
@@ -132,73 +139,82 @@ namespace tests
         [Fact]
         public void meldaviaChartMapsItsProductGetsASessionAndLoadsTheChart()
         {
-            using (MtsWebServer web = new MtsWebServer())
+            try
             {
-                UIMainForm main = ClientTest.start();
-                MTSServerSetting server = MTSClientInfo.CurrentCommonClientSetting.ServerSetting;
-                server.UrlMELDAVIAChartSession = web.Url + "/mts.web/MeldaviaChartSession.aspx";
-                server.UrlMELDAVIAChart = web.Url + "/mts.web/MeldaviaChart.aspx";
-                DataEngineTest.sql("replace into product_group_mapping (mapping_code, exchange_code, product_group, mapping_exchange, mapping_product_group) values ('MELDAVIA', 'HKF', 'HSI', 'HKFE', 'HSI')");
-                DataEngineTest.sql("replace into exchange (exchange_code, name) values ('HKF', 'Futures'), ('HKEX', 'Stocks')");
-                DataEngineTest.sql("replace into product (product_id, exchange_code, product_code, name, status) values ('HKF:HSIZ6', 'HKF', 'HSIZ6', 'Hang Seng Dec', 'A'), ('HKF:OLDZ5', 'HKF', 'OLDZ5', 'Expired', 'E')");
-
-                PriceFeedMELDAVIA2 feed = new PriceFeedMELDAVIA2();
-                feed.initMapping();
-                feed.setExchangeProduct("HKF", "HSIZ6");
-                Assert.Equal("HKFE", feed.mappingExchange);
-                Assert.Equal("HSIZ6", feed.mappingProductID);
-                feed.setExchangeProduct("BMD", "0FCPO");
-                Assert.Equal("BD", feed.mappingExchange);
-                Assert.Equal("FCPO", feed.mappingProductID);
-
-                feed.setExchangeProduct("HKF", "HSIZ6");
-                string url = feed.getChartUrl();
-                MtsWebServer.Request session = web.Requests.Last();
-                Assert.Equal("POST", session.Method);
-                Assert.Contains("&ex=HKFE&symbol=HSIZ6&type=0", session.Body);
-                Assert.Equal(server.UrlMELDAVIAChart + "?pid=" + lib.util.Util.CO_SYSTEM_SITE + "_CLIENT&RHSID=" + session.Reply, url);
-
-                feed.reloadChart();
-                ViewMELDAVIAChart2 chart = (ViewMELDAVIAChart2)main.MdiChildren.Cast<UIFunctionForm>().Last().view;
-                ChromiumWebBrowser page = browserOf(chart);
-                Assert.StartsWith(server.UrlMELDAVIAChart + "?pid=" + lib.util.Util.CO_SYSTEM_SITE + "_CLIENT&RHSID=SESSION-", page.Address);
-
-                // The exchange box lists the exchanges; the product box takes an active product of its exchange only.
-                TextBoxExchange exchange = ClientTest.find<TextBoxExchange>(chart, "txtExchange");
-                Assert.Equal(2, ((DataTable)exchange.DataSource).Rows.Count);
-                exchange.SelectedIndex = 0;
-                Assert.Equal("HKEX", exchange.Text);
-                TextBoxProduct product = ClientTest.find<TextBoxProduct>(chart, "txtStock");
-                product.exchangeCode = "HKF";
-                product.labelName = new Label();
-                CancelEventArgs validating = validate(product, " hsiz6 ");
-                Assert.False(validating.Cancel);
-                Assert.Equal("HSIZ6", product.Text);
-                Assert.Equal("Hang Seng Dec", product.labelName.Text);
-                Assert.True(product.isValidProduct());
-                Assert.True(validate(product, "OLDZ5").Cancel);
-                Assert.False(product.isValidProduct());
-                Assert.True(validate(product, "NOSUCH").Cancel);
-
-                // The product lookup is a view of its own: its grid reads again on F5.
-                using (ViewLookupProduct lookup = new ViewLookupProduct(false))
+                using (MtsWebServer web = new MtsWebServer())
                 {
-                    lookup.Show();
-                    UIGrid grid = lookup.Controls.OfType<UIGrid>().Single();
-                    typeof(UIGrid).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.F5) });
-                }
+                    UIMainForm main = ClientTest.start();
+                    MTSServerSetting server = MTSClientInfo.CurrentCommonClientSetting.ServerSetting;
+                    server.UrlMELDAVIAChartSession = web.Url + "/mts.web/MeldaviaChartSession.aspx";
+                    server.UrlMELDAVIAChart = web.Url + "/mts.web/MeldaviaChart.aspx";
+                    DataEngineTest.sql("insert into product_group_mapping (mapping_code, exchange_code, product_group, mapping_exchange, mapping_product_group) values ('MELDAVIA', 'HKF', 'HSI', 'HKFE', 'HSI')");
+                    DataEngineTest.sql("insert into exchange (exchange_code, name) values ('HKF', 'Futures'), ('HKEX', 'Stocks')");
+                    DataEngineTest.sql("insert into product (product_id, exchange_code, product_code, name, status) values ('HKF:HSIZ6', 'HKF', 'HSIZ6', 'Hang Seng Dec', 'A'), ('HKF:OLDZ5', 'HKF', 'OLDZ5', 'Expired', 'E')");
 
-                // A download goes into the working folder under a name that cannot leave it.
-                string saved = page.download(new DownloadItem { SuggestedFileName = "../chart/data.csv" }, Encoding.UTF8.GetBytes("HSIZ6,24000"));
-                try
-                {
-                    Assert.Equal(Path.Combine(Directory.GetCurrentDirectory(), ".._chart_data.csv"), saved);
-                    Assert.Equal("HSIZ6,24000", File.ReadAllText(saved));
+                    PriceFeedMELDAVIA2 feed = new PriceFeedMELDAVIA2();
+                    feed.initMapping();
+                    feed.setExchangeProduct("HKF", "HSIZ6");
+                    Assert.Equal("HKFE", feed.mappingExchange);
+                    Assert.Equal("HSIZ6", feed.mappingProductID);
+                    feed.setExchangeProduct("BMD", "0FCPO");
+                    Assert.Equal("BD", feed.mappingExchange);
+                    Assert.Equal("FCPO", feed.mappingProductID);
+
+                    feed.setExchangeProduct("HKF", "HSIZ6");
+                    string url = feed.getChartUrl();
+                    MtsWebServer.Request session = web.Requests.Last();
+                    Assert.Equal("POST", session.Method);
+                    Assert.Contains("&ex=HKFE&symbol=HSIZ6&type=0", session.Body);
+                    Assert.Equal(server.UrlMELDAVIAChart + "?pid=" + lib.util.Util.CO_SYSTEM_SITE + "_CLIENT&RHSID=" + session.Reply, url);
+
+                    feed.reloadChart();
+                    ViewMELDAVIAChart2 chart = (ViewMELDAVIAChart2)main.MdiChildren.Cast<UIFunctionForm>().Last().view;
+                    ChromiumWebBrowser page = browserOf(chart);
+                    Assert.StartsWith(server.UrlMELDAVIAChart + "?pid=" + lib.util.Util.CO_SYSTEM_SITE + "_CLIENT&RHSID=SESSION-", page.Address);
+
+                    // The exchange box lists the exchanges; the product box takes an active product of its exchange only.
+                    TextBoxExchange exchange = ClientTest.find<TextBoxExchange>(chart, "txtExchange");
+                    Assert.Equal(2, ((DataTable)exchange.DataSource).Rows.Count);
+                    exchange.SelectedIndex = 0;
+                    Assert.Equal("HKEX", exchange.Text);
+                    TextBoxProduct product = ClientTest.find<TextBoxProduct>(chart, "txtStock");
+                    product.exchangeCode = "HKF";
+                    product.labelName = new Label();
+                    CancelEventArgs validating = validate(product, " hsiz6 ");
+                    Assert.False(validating.Cancel);
+                    Assert.Equal("HSIZ6", product.Text);
+                    Assert.Equal("Hang Seng Dec", product.labelName.Text);
+                    Assert.True(product.isValidProduct());
+                    Assert.True(validate(product, "OLDZ5").Cancel);
+                    Assert.False(product.isValidProduct());
+                    Assert.True(validate(product, "NOSUCH").Cancel);
+
+                    // The product lookup is a view of its own: its grid reads again on F5.
+                    using (ViewLookupProduct lookup = new ViewLookupProduct(false))
+                    {
+                        lookup.Show();
+                        UIGrid grid = lookup.Controls.OfType<UIGrid>().Single();
+                        typeof(UIGrid).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.F5) });
+                    }
+
+                    // A download goes into the working folder under a name that cannot leave it.
+                    string saved = page.download(new DownloadItem { SuggestedFileName = "../chart/data.csv" }, Encoding.UTF8.GetBytes("HSIZ6,24000"));
+                    try
+                    {
+                        Assert.Equal(Path.Combine(Directory.GetCurrentDirectory(), ".._chart_data.csv"), saved);
+                        Assert.Equal("HSIZ6,24000", File.ReadAllText(saved));
+                    }
+                    finally
+                    {
+                        File.Delete(saved);
+                    }
                 }
-                finally
-                {
-                    File.Delete(saved);
-                }
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from product_group_mapping where mapping_code = 'MELDAVIA' and exchange_code = 'HKF' and product_group = 'HSI'");
+                DataEngineTest.sql("delete from exchange where exchange_code in ('HKF', 'HKEX')");
+                DataEngineTest.sql("delete from product where product_id in ('HKF:HSIZ6', 'HKF:OLDZ5')");
             }
         }
 

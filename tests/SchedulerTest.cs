@@ -101,6 +101,9 @@ namespace tests
             }
             finally
             {
+                DataEngineTest.sql("delete from T_REPORT_SCHEDULE_JOB_ITEM where job_id = 'JOB1'");
+                DataEngineTest.sql("delete from T_REPORT_SCHEDULE_JOB where job_id = 'JOB1'");
+                DataEngineTest.sql("delete from T_REPORT_FUNC where func_code = 'RPT_USERS'");
                 Directory.Delete(dir, true);
             }
         }
@@ -116,6 +119,7 @@ namespace tests
             Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextRunTime(new DateTime(2031, 3, 4, 10, 0, 0)));
             Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 4, 8, 0, 0), true, "23:00", "0"));
             Assert.Equal(new DateTime(2031, 3, 3, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 3, 8, 0, 0), true, "23:00", "0"));
+            DataEngineTest.sql("delete from SYS_M_HOLIDAY where HOLIDAY = '2031-03-04' and SITE_SEQ = 'HKG'");
         }
 
         [Fact]

@@ -229,7 +229,9 @@ namespace tests
             WatchDogHost host = new WatchDogHost("127.0.0.1", port);
             Assert.True(connected.Wait(20000), "a client did not connect");
             // The host registers a client just after its acknowledgement.
-            Thread.Sleep(300);
+            System.Collections.IDictionary registered = (System.Collections.IDictionary)typeof(WatchDogHost).GetField("registeredSockets", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(host);
+            for (int i = 0; i < 500 && registered.Count < 2; i++)
+                Thread.Sleep(20);
 
             host.logMessage(DateTime.Now, "source", "module", EventLogLevel.WARNING, "disk full");
             Assert.True(logged.Wait(10000), "the log did not reach both clients");

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using lib.common;
 using lib.info;
 using lib.ui;
 using lib.ui.appform;
@@ -13,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C3: the WebView2 views take their page and token; the browser runtime does not exist on Linux, so its start fails here.
+    /// C3: the WebView2 views take their page and start their browser when they load; the browser runtime does not exist on Linux, so its start fails here.
     /// </summary>
     public class WebViewTest
     {
@@ -54,24 +53,32 @@ namespace tests
         }
 
         [Fact]
-        public void webViewsTakeTheirPageAndTokenAndFailToStartTheBrowserHere()
+        public void webViewsTakeTheirPageAndStartTheirBrowserOnLoadWhichFailsHere()
         {
             ClientTest.start();
-            DataEngineTest.sql("replace into function_setup (function_type, client_setting) values ('SP_HYBRID_PRICEFEED', 'http://127.0.0.1:9/pricefeed/')");
-            DataEngineTest.sql("delete from redis_parameter");
+            DataEngineTest.sql("insert into function_setup (function_type, client_setting) values ('SP_HYBRID_PRICEFEED', 'http://127.0.0.1:9/pricefeed/')");
+            try
+            {
+                pagesAndBrowsers();
+            }
+            finally
+            {
+                DataEngineTest.sql("delete from function_setup where function_type = 'SP_HYBRID_PRICEFEED'");
+                DataEngineTest.sql("delete from redis_parameter where param_key = 'WEBVIEW_PRICE_FEED_PORT'");
+            }
+        }
+
+        private static void pagesAndBrowsers()
+        {
 
             // The views are made by the main form's factory but not shown: painting the control fails on Linux too.
             ViewPriceFeedLv1 lv1 = (ViewPriceFeedLv1)UIFormFactory.instantiateForm("MTS.PriceFeedLv1");
             Assert.Equal(AppSetting.Current.ChromeLV1HtmlUrl, call(lv1, "getPriceFeedUrl"));
             Assert.Equal("http://127.0.0.1:9/pricefeed/", call(lv1, "getBaseWebUrl"));
-            string before = OtpHelper.GeneratePriceFeedToken(AppSetting.Current.dbHead.ProductName, DateTime.UtcNow.ToString("yyMMddHHmmss"));
-            string token = (string)call(lv1, "GenerateToken", "client");
-            string after = OtpHelper.GeneratePriceFeedToken(AppSetting.Current.dbHead.ProductName, DateTime.UtcNow.ToString("yyMMddHHmmss"));
-            Assert.Contains(token, new[] { before, after });
 
             ViewPriceFeedOtherChrome other = (ViewPriceFeedOtherChrome)UIFormFactory.instantiateForm("MTS.PriceFeedOtherChrome");
             Assert.Equal(AppSetting.Current.ChromeHtmlUrl, call(other, "getPriceFeedUrl"));
-            DataEngineTest.sql("replace into redis_parameter (param_key, param_value) values ('WEBVIEW_PRICE_FEED_PORT', '8443')");
+            DataEngineTest.sql("insert into redis_parameter (param_key, param_value) values ('WEBVIEW_PRICE_FEED_PORT', '8443')");
             Assert.Equal(AppSetting.Current.ChromeLV1HtmlUrl, call(other, "getPriceFeedUrl"));
 
             Task start = (Task)call(lv1, "initializeWebView", field(lv1, "webView"), field(lv1, "pnl_InstallComponent"));

@@ -1,5 +1,6 @@
 using System;
 using lib.ui.form;
+using lib.common;
 using lib.client;
 using lib.ui.control;
 using System.Web.Script.Serialization;
@@ -7,7 +8,6 @@ using Microsoft.Web.WebView2.WinForms;
 using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using obmeno.control;
-using lib.common;
 
 namespace obmeno.ui {
     /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using lib.ui.form;
+using lib.ui.widget;
+using lib.common;
 using lib.client;
 using lib.ui.control;
 using System.Web.Script.Serialization;
@@ -7,8 +9,6 @@ using Microsoft.Web.WebView2.WinForms;
 using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using obmeno.control;
-using lib.common;
-using lib.ui.widget;
 
 namespace obmeno.ui {
     /// <summary>

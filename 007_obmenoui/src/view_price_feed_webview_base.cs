@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using lib.ui.form;
+using lib.common;
 using lib.client;
 using lib.ui.control;
+using obmeno.client;
 using System.Web.Script.Serialization;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
@@ -10,8 +12,6 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using obmeno.control;
 using System.Diagnostics;
-using lib.common;
-using obmeno.client;
 
 namespace obmeno.ui
 {

@@ -1,5 +1,5 @@
 // Stand-in for CefSharp (the WinForms Chromium browser control). It renders nothing: a browser
-// keeps the address it is asked to load and raises its load events, keeps each JavaScript object
+// keeps the address it is asked to load, keeps each JavaScript object
 // registered by name so that a caller can reach it as a page would (invokeRegistered), records the
 // scripts it is asked to run, and hands a download to its download handler, writing the content
 // where the handler continues it.
@@ -47,7 +47,6 @@ namespace CefSharp
         public string SuggestedFileName;
         public string FullPath;
         public bool IsComplete;
-        public bool IsInProgress;
         public bool IsCancelled;
         public int PercentComplete;
     }
@@ -72,8 +71,6 @@ namespace CefSharp
     public abstract class CefSettingsBase
     {
         public Dictionary<string, string> CefCommandLineArgs = new Dictionary<string, string>();
-        public string CachePath;
-        public string Locale;
     }
 
     public static class Cef
@@ -114,16 +111,6 @@ namespace CefSharp.WinForms
     {
     }
 
-    public class LoadingStateChangedEventArgs : EventArgs
-    {
-        public bool IsLoading;
-    }
-
-    public class AddressChangedEventArgs : EventArgs
-    {
-        public string Address;
-    }
-
     public class ChromiumWebBrowser : System.Windows.Forms.Control, IWebBrowser, IJavascriptObjectRepository, IBrowser
     {
         private string address;
@@ -132,8 +119,6 @@ namespace CefSharp.WinForms
         internal List<string> executedScripts = new List<string>();
 
         public IDownloadHandler DownloadHandler { get; set; }
-        public event EventHandler<AddressChangedEventArgs> AddressChanged;
-        public event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
 
         public ChromiumWebBrowser(string a_address)
         {
@@ -156,18 +141,11 @@ namespace CefSharp.WinForms
         }
 
         /// <summary>
-        /// Takes the address, and tells of the load starting and ending.
+        /// Takes the address.
         /// </summary>
         public void Load(string a_url)
         {
             address = a_url;
-            if (AddressChanged != null)
-                AddressChanged(this, new AddressChangedEventArgs { Address = a_url });
-            if (LoadingStateChanged != null)
-            {
-                LoadingStateChanged(this, new LoadingStateChangedEventArgs { IsLoading = true });
-                LoadingStateChanged(this, new LoadingStateChangedEventArgs { IsLoading = false });
-            }
         }
 
         public void Register(string a_name, object a_object, bool isAsync = false, BindingOptions options = null)

@@ -88,7 +88,7 @@ namespace lib.util
             }
         }
 
-        public static SmtpClient createSmtpClient(string a_smtp_server, string a_smtp_user_and_pwd, string a_security_mode, int a_smtp_timeout)
+        protected static SmtpClient createSmtpClient(string a_smtp_server, string a_smtp_user_and_pwd, string a_security_mode, int a_smtp_timeout)
         {
             string[] _server = a_smtp_server.Split(':');
             SmtpClient _client = _server.Length > 1 ? new SmtpClient(_server[0], int.Parse(_server[1])) : new SmtpClient(_server[0]);

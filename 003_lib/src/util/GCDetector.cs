@@ -27,15 +27,15 @@ namespace lib.util
 
         private static void watch()
         {
-            int[] counts = new int[GC.MaxGeneration + 1];
+            int[] _counts = new int[GC.MaxGeneration + 1];
             while (true)
             {
-                for (int i = 0; i < counts.Length; i++)
+                for (int i = 0; i < _counts.Length; i++)
                 {
                     int _count = GC.CollectionCount(i);
-                    if (_count != counts[i])
+                    if (_count != _counts[i])
                         Trace.WriteLine(String.Format("GC generation {0}: {1} collections, {2} bytes in use", i, _count, GC.GetTotalMemory(false)), "GC");
-                    counts[i] = _count;
+                    _counts[i] = _count;
                 }
                 Thread.Sleep(1000);
             }

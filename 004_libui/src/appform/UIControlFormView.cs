@@ -25,7 +25,6 @@ namespace lib.ui.appform
     public class FilterControlMode
     {
         public readonly int visibleOnly = 1;
-        public readonly int all = 0;
     }
 
     /// <summary>
@@ -122,11 +121,6 @@ namespace lib.ui.appform
         public void SetModified(bool a_modified)
         {
             modified = a_modified;
-        }
-
-        public bool isModified()
-        {
-            return modified;
         }
 
         /// <summary>

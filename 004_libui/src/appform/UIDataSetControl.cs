@@ -44,7 +44,6 @@ namespace lib.ui.appform
     {
         public bool AllowEdit = true;
         public bool AllowDelete = true;
-        public bool AllowNew = true;
     }
 
     /// <summary>

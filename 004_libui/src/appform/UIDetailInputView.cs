@@ -28,11 +28,6 @@ namespace lib.ui.appform
             Controls.Add(lblTranType);
         }
 
-        public UIGrid getGrid()
-        {
-            return gridControl;
-        }
-
         protected virtual UIDetailDataRowInputView createInputView()
         {
             return null;
@@ -131,11 +126,6 @@ namespace lib.ui.appform
         {
             Height += buttons.Height;
             base.OnLoad(e);
-        }
-
-        public DataRow getDataRow()
-        {
-            return dataRow;
         }
 
         public void setDataRow(DataRow a_row, FunctionState a_state)

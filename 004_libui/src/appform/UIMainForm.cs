@@ -31,16 +31,6 @@ namespace lib.ui.appform
             activeMainForm = this;
         }
 
-        public UIMainFormTaskActions getTaskActions()
-        {
-            return taskActions;
-        }
-
-        public MenuStrip getMenu()
-        {
-            return menu;
-        }
-
         /// <summary>
         /// Reads the function list: each element's attributes fill the action's fields of the
         /// same names.

@@ -7,7 +7,7 @@ namespace lib.ui.control
         { 
         }
 
-        [System.ComponentModel.DefaultValue(null)]
+        [System.ComponentModel.DefaultValue("")]
         public override string Text
         {
             get { return ""; }

@@ -3,7 +3,7 @@ using System;
 namespace lib.ui.control
 {
     /// <summary>
-    /// Tells what an export is to write; a handler of BeforeExport sets the file and may cancel.
+    /// Tells what an export is to write; a handler before the export sets the file and may cancel.
     /// </summary>
     public class BeforeExportEventArgs : EventArgs
     {
@@ -14,6 +14,5 @@ namespace lib.ui.control
 
     public class UIButtonExport : UIButton
     {
-        public event EventHandler BeforeExport;
     }
 }

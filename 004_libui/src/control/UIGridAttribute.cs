@@ -78,20 +78,14 @@ namespace lib.ui.control
         public string type;
     }
 
+    /// <summary>
+    /// The fields of a view's data; no view describes its fields, so none has field info.
+    /// </summary>
     public class DataAttribute
     {
-        private Dictionary<string, AttributeFieldInfo> fields = new Dictionary<string, AttributeFieldInfo>();
-
-        public void addField(AttributeFieldInfo a_field)
-        {
-            fields[a_field.name] = a_field;
-        }
-
         public AttributeFieldInfo getField(string a_name)
         {
-            AttributeFieldInfo _field;
-            fields.TryGetValue(a_name, out _field);
-            return _field;
+            return null;
         }
     }
 }

@@ -36,11 +36,6 @@ namespace obmeno.control
             productKey = a_key;
         }
 
-        public UIGrid getGrid()
-        {
-            return grid;
-        }
-
         /// <summary>
         /// The chosen product's row, null when nothing was chosen. Products unique by code are
         /// listed from every exchange.
