@@ -75,12 +75,11 @@ namespace lib.ui.appform
         {
             if (a_row.RowState == DataRowState.Unchanged)
                 return;
-            UIDataSetControl _control = new UIDataSetControl { funcCode = funcCode };
-            _control.bind(new DataSet(), funcCode);
             DataSet _data = new DataSet();
             _data.Tables.Add(a_row.Table.Clone());
             _data.Tables[0].ImportRow(a_row);
-            _control.directOpenDataSet(_data);
+            UIDataSetControl _control = new UIDataSetControl { funcCode = funcCode };
+            _control.bind(_data, funcCode);
             UIMainFormTaskAction _action = UIMainForm.activeMainForm == null ? null : UIMainForm.activeMainForm.getTaskAction(funcCode);
             if (_action != null && _action.isMakerCheckerEnabled)
                 _control.SaveNew("");
