@@ -104,6 +104,7 @@ namespace tests
                 DataTable listed = (DataTable)grid.DataSource;
                 grid.Row = listed.Rows.IndexOf(listed.Select("param_code = 'TACCOUNT'")[0]);
                 Timer edit = new Timer { Interval = 50 };
+                string typed = null;
                 edit.Tick += (s, e) =>
                 {
                     UIViewSystemStaticParamDetailInput input = Application.OpenForms.OfType<UIViewSystemStaticParamDetailInput>().FirstOrDefault();
@@ -111,11 +112,17 @@ namespace tests
                         return;
                     edit.Stop();
                     ClientTest.find<UITextBox>(input, "txtName").Text = "Ops mail";
+                    UINumericTextBox numeric = ClientTest.find<UINumericTextBox>(input, "txtNumeric");
+                    foreach (char key in "abc45")
+                        typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(numeric, new object[] { Message.Create(numeric.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+                    typed = numeric.Text;
                     ClientTest.find<Button>(input, "btnOK").PerformClick();
                 };
                 edit.Start();
                 press(grid.Controls.OfType<DataGridView>().Single(), grid.Row, "OnDoubleClick");
                 Assert.Equal("Ops mail", DataEngineTest.sql("select name from static_param where param_code = 'TACCOUNT'"));
+                Assert.Equal("45", typed);
+                Assert.Equal(45L, DataEngineTest.sql("select `numeric` from static_param where param_code = 'TACCOUNT'"));
 
                 listed = (DataTable)grid.DataSource;
                 UIDetailDataRowInputView system = detail.openInputView(listed.Select("param_code = 'TVERSION'")[0], false);

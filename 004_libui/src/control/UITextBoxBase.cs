@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace lib.ui.control
@@ -83,6 +84,16 @@ namespace lib.ui.control
         {
             get { return Text.Length == 0 ? (object)DBNull.Value : Decimal.Parse(Text); }
             set { base.Value = value; }
+        }
+
+        /// <summary>
+        /// Refuses a key that would make the text no number.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            decimal number;
+            e.Handled = !Char.IsControl(e.KeyChar) && !Decimal.TryParse(Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, e.KeyChar.ToString()), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, null, out number);
+            base.OnKeyPress(e);
         }
     }
 
