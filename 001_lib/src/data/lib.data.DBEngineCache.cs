@@ -63,8 +63,7 @@ public class DBEngineCache : IDBEngine
 	}
 
 	/// <summary>
-	/// Always returns 0, because the result of the inner call is discarded. Callers cannot read a
-	/// remote transaction's row count from this method.
+	/// Returns the inner engine's count for the remote transaction, or 0 when there is no engine.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public int executeRemoteTransaction(string a_remote_site, Transaction a_tran)
@@ -73,7 +72,7 @@ public class DBEngineCache : IDBEngine
 		// With no inner engine the remote transaction is skipped and no error is raised.
 		if (dbEngine != null)
 		{
-			dbEngine.executeRemoteTransaction(a_remote_site, a_tran);
+			num = dbEngine.executeRemoteTransaction(a_remote_site, a_tran);
 		}
 		return num;
 	}
