@@ -46,6 +46,7 @@ namespace tests
             Assert.Equal(0m, FormulaEngine.Calculate("=IF(side=\"S\", qty*price, 0)", values));
             Assert.Equal("plain text", FormulaEngine.Calculate("plain text", values));
             Assert.Equal(5m, FormulaEngine.Calculate("=$a1+$b2", new Dictionary<string, object> { { "a1", 2m }, { "b2", 3m } }));
+            Assert.Equal(6m, FormulaEngine.Calculate("=Qty*Price", new Dictionary<string, object> { { "Qty", 3 }, { "Price", 2m } }));
         }
 
         [Fact]

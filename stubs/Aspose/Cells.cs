@@ -1,6 +1,5 @@
 // Stand-in for Aspose.Cells as FormulaEngine uses it: workbooks of worksheets whose cells are
-// named ("a1", "price") and hold values. A cell named by a formula ("=a1*2") has the value of
-// that formula over the sheet's cells.
+// named ("a1", "price") and hold values. A worksheet calculates a formula ("=a1*2") over its cells.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,6 +36,11 @@ namespace Aspose.Cells
     public class Worksheet
     {
         public Cells Cells = new Cells();
+
+        public object CalculateFormula(string a_formula)
+        {
+            return new FormulaParser(a_formula.TrimStart('='), Cells).parse();
+        }
     }
 
     public class Cells
@@ -47,8 +51,6 @@ namespace Aspose.Cells
         {
             get
             {
-                if (a_name.StartsWith("="))
-                    return new Cell(new FormulaParser(a_name.Substring(1), this).parse());
                 Cell _cell;
                 if (!cells.TryGetValue(a_name, out _cell))
                     cells[a_name] = _cell = new Cell(null);

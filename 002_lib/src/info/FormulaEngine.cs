@@ -12,7 +12,7 @@ namespace lib.info
 {
     /// <summary>
     /// Evaluates spreadsheet-style formulas by writing the supplied values into cells of a pooled
-    /// worksheet and reading back the cell that the rewritten formula names.
+    /// worksheet and calculating the rewritten formula on that worksheet.
     /// </summary>
     public class FormulaEngine
     {
@@ -240,9 +240,9 @@ namespace lib.info
                 if (formulaInfo.Keys.Length > 1) {
                     foreach (var item in valuesDict)
                     {
-                        // Parsed words are lowercased, so only dictionary keys that are already
-                        // lowercase match here.
-                        if (!formulaInfo.Keys.Contains(item.Key))
+                        // Parsed words are lowercased, so dictionary keys are compared in
+                        // lowercase here.
+                        if (!formulaInfo.Keys.Contains(item.Key.ToLower()))
                         {
                             continue;
                         }
@@ -255,11 +255,13 @@ namespace lib.info
                         {
                             sheet.Cells[item.Key].PutValue((decimal)item.Value);
                         }
+                        else if (item.Value is int || item.Value is long || item.Value is double || item.Value is DateTime)
+                        {
+                            sheet.Cells[item.Key].PutValue(item.Value);
+                        }
                         else
                         {
-                            // Any value that is neither bool nor decimal is written as text. An
-                            // int such as 5 therefore lands as the string "5" rather than a
-                            // number.
+                            // Any other value is written as text.
                             sheet.Cells[item.Key].PutValue((string)Convert.ChangeType(item.Value, typeof(string)));
                         }
                     }
@@ -277,6 +279,10 @@ namespace lib.info
                         {
                             sheet.Cells[c].PutValue((decimal)item);
                         }
+                        else if (item is int || item is long || item is double || item is DateTime)
+                        {
+                            sheet.Cells[c].PutValue(item);
+                        }
                         else
                         {
                             sheet.Cells[c].PutValue((string)Convert.ChangeType(item, typeof(string)));
@@ -284,9 +290,9 @@ namespace lib.info
                     }
                 }
 
-                // The lowercased formula text itself is used as the cell indexer, and its Value is
+                // The lowercased formula text is calculated on the sheet, and its result is
                 // returned.
-                return sheet.Cells[formulaInfo.Name].Value;
+                return sheet.CalculateFormula(formulaInfo.Name);
             }
             finally
             {
