@@ -96,9 +96,9 @@ namespace lib.data
         {
             object[] infos = new object[3]
             {
-                "select sql_id, description from SQLStatement where sql_id in ( " +
-                "        select sql_id, select_seqno FROM Control WHERE control_Id = @0 " +
-                "    ) ORDER BY select_seqno",
+                "select s.sql_id, s.description from SQLStatement s inner join Control c on s.sql_id = c.sql_id " +
+                "    WHERE c.control_Id = @0 " +
+                "    ORDER BY c.select_seqno",
                 "select map_field, sql_field, pk, nullable, send_update, decimals from ControlField where control_id = @0 order by seqno",
                 @"select ud_id from Control where control_id = @0"
             };
@@ -117,7 +117,7 @@ namespace lib.data
                 if (i < 2)
                 {
                     // ud_id 2 skips the field pass, leaving results[1] null.
-                    if (i == 1 && ((int)table.Rows[0][0] == 2))
+                    if (i == 1 && ((int)this.serverDBEngine.retrieveTableBySql(a_site, (string)infos[2], row, new SqlParameterRow(), -1).Rows[0][0] == 2))
                         continue;   // ud_id = 1, Control fields defined under Control tree
                     System.Collections.Generic.List<string> dataList = new System.Collections.Generic.List<string>();
                     ParameterRow inRow = new ParameterRow();
@@ -140,8 +140,8 @@ namespace lib.data
                 {
                     // Adds the column at pass 2 and marks the pk fields only on the first row.
                     firstSql.Columns.Add("pk_fields", typeof(string));
-                    foreach (System.Data.DataRow r in table.Rows)
-                        if ((int)r[1] == 1)
+                    foreach (System.Data.DataRow r in this.serverDBEngine.retrieveTableBySql(a_site, (string)infos[1], row, new SqlParameterRow(), -1).Rows)
+                        if (Convert.ToInt32(r[2]) == 1)
                             firstSql.Rows[0]["pk_fields"] += Tools.dbToString(r[0]) + ";";
                     break;
                 }
