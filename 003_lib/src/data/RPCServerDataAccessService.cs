@@ -17,8 +17,13 @@ namespace lib.data {
       String svrConfDir = Util.getSvrConfigDirectory();
       string xmlFile = null;
       string[] files = System.IO.Directory.GetFiles(svrConfDir, "*.xml", System.IO.SearchOption.AllDirectories);
-      if (files.Length > 0) {
-        xmlFile = System.IO.Path.GetFullPath(files[0]);
+      string procFile = Util.getSvrProcessingPropertyFilePath();
+      foreach (string f in files) {
+        string full = System.IO.Path.GetFullPath(f);
+        if (procFile == null || !String.Equals(full, System.IO.Path.GetFullPath(procFile), StringComparison.OrdinalIgnoreCase)) {
+          xmlFile = full;
+          break;
+        }
       }
       if (xmlFile == null) {
         throw new Exception("Cannot find db config file in " +svrConfDir);
