@@ -547,7 +547,7 @@ namespace lib.data {
           if (isMaintenanceTable) {
             if (Util.isArrayEqual(primaryKeyFields, a_table_update_fields)) {
               DataRow[] otherRows = logTable.Select("", "", DataViewRowState.Added);
-              if (otherRows != null && otherRows.Length > 0) {
+              if (otherRows != null && otherRows.Length > 1) {
                 logTable.Rows.Remove(r);
               }
             }
@@ -674,6 +674,12 @@ namespace lib.data {
         if (a_tran is ExternalTransaction) {
           result = ((ExternalTransaction)a_tran).executeTransaction(a_site, this);
           debugOut("executeTransaction elapsed {0}", s.Elapsed.ToString(@"m\:ss\.ffff"));
+        } else if (a_tran is SqlStatementTransactionObject) {
+          result = execute(a_site, null, null, (SqlStatementTransactionObject)a_tran);
+        } else if (a_tran is DataTableTransactionObject) {
+          result = execute(a_site, null, null, (DataTableTransactionObject)a_tran);
+        } else if (a_tran is DataSetTransactionObject) {
+          result = execute(a_site, null, null, (DataSetTransactionObject)a_tran);
         }
       } catch (Exception e) {
         getSystemAuditTrailLogger().logException(e);
@@ -712,7 +718,7 @@ namespace lib.data {
               value = a_row.getDecimal(key).ToString();
               break;
             case ObjectFieldType.DateTime:
-              value = Util.getSysDatetime().ToString();
+              value = a_row.getDateTime(key).ToString();
               break;
             default:
               value = a_row.getObj(key, "").ToString();
@@ -734,7 +740,7 @@ namespace lib.data {
 
       string lookupsqlkey = a_lookup_key;
       String sql = null;
-      DataTable dt = findLookupCache(a_site, lookupsqlkey, null, null);
+      DataTable dt = findLookupCache(a_site, "T_SQL#" + lookupsqlkey, null, null);
       if (dt == null) {
         String select_sql = "select * from T_SQL where SQL_PK_ID = '" + (lookupsqlkey ?? "").Replace("'", "''") + "'";
 
@@ -743,7 +749,7 @@ namespace lib.data {
           sql = (String)dt.Rows[0]["SQL_STATEMENT1"];
           if (debug)
             Util.debug(lookupsqlkey + ": " + sql);
-          setLookupCache(Util.CO_SYSTEM_SITE, lookupsqlkey, null, null, dt);
+          setLookupCache(Util.CO_SYSTEM_SITE, "T_SQL#" + lookupsqlkey, null, null, dt);
         } else {
           throw new Exception("T_SQL SQL_PK_ID '" + lookupsqlkey + "' does not exist!");
         }
@@ -762,7 +768,7 @@ namespace lib.data {
       SqlParameterRow sql_row = a_sql_row == null ? new SqlParameterRow() : a_sql_row;
 
       string lookupsqlkey = a_lookup_key;
-      DataTable dt = findLookupCache(Util.CO_SYSTEM_SITE, lookupsqlkey, a_param_row, a_sql_row);
+      DataTable dt = findLookupCache(Util.CO_SYSTEM_SITE, "T_SQL_PARAM#" + lookupsqlkey, a_param_row, a_sql_row);
       if (dt == null) {
         String select_sql = "select SQLP_NAME, SQLP_VALUE, SQLP_TYPE_CTGRY from T_SQL_PARAM where SQL_PK_ID = '" + (lookupsqlkey ?? "").Replace("'", "''") + "'";
         dt = retrieveTableBySql(Util.CO_SYSTEM_SITE, select_sql, null, null);
@@ -793,7 +799,7 @@ namespace lib.data {
             throw new Exception("Unknown SQL type '" + ctgry + "'");
           }
         }
-        setLookupCache(Util.CO_SYSTEM_SITE, lookupsqlkey, a_param_row, a_sql_row, dt);
+        setLookupCache(Util.CO_SYSTEM_SITE, "T_SQL_PARAM#" + lookupsqlkey, a_param_row, a_sql_row, dt);
       } else {
         foreach (DataRow r in dt.Rows) {
           String name = (String)r["SQLP_NAME"];
@@ -1187,7 +1193,7 @@ namespace lib.data {
     }
 
     public DateTime getSysDate() {
-      String r = Util.CO_SYSDATE;
+      String r = Util.CO_DATETIME;
       DataTable dt;
       DateTime ret;
       String sql;
@@ -1274,9 +1280,9 @@ namespace lib.data {
       foreach (string key in key_list) {
         String str_key;
         if (key[0] == ':') {
-          str_key = key;
+          str_key = key.Substring(1);
         } else {
-          str_key = ":" + key;
+          str_key = key;
         }
         if (matched_list.Contains(str_key)) {
           IDataParameter param = a_conn == null ? (IDataParameter)new OracleParameter() : new SqlParameter();
@@ -1462,12 +1468,12 @@ namespace lib.data {
       if (a_conn == null) {
         throw new Exception("Unsupport Writable Connection");
       } else {
-        OracleDataAdapter oAdapter = (OracleDataAdapter)createAdapter(a_conn, a_tran);
-        oAdapter.InsertCommand = (OracleCommand)insertCommandC;
-        oAdapter.UpdateCommand = (OracleCommand)updateCommandC;
-        oAdapter.DeleteCommand = (OracleCommand)deleteCommandC;
+        IDbDataAdapter oAdapter = createAdapter(a_conn, a_tran);
+        oAdapter.InsertCommand = insertCommandC;
+        oAdapter.UpdateCommand = updateCommandC;
+        oAdapter.DeleteCommand = deleteCommandC;
 
-        return oAdapter;
+        return (System.Data.Common.DbDataAdapter)oAdapter;
       }
     }
 
