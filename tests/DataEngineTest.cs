@@ -200,6 +200,12 @@ namespace tests
             fast.init(table);
             DataTable back = FastSerializationTools.BinaryToManaged<FastSerializableDataTable>(FastSerializationTools.ManagedToBinary(fast)).Value;
             Assert.Equal(table.Rows[0].ItemArray, back.Rows[0].ItemArray);
+
+            table.AcceptChanges();
+            table.Rows[0].Delete();
+            DataTable rest = table.Clone();
+            DataTableDataSerializer.writeByteArrayToTable(DataTableDataSerializer.convertDataTableToByteArray(table, table), rest, true);
+            Assert.Equal(new[] { copy.Rows[1].ItemArray }, rest.Rows.Cast<DataRow>().Select(r => r.ItemArray));
         }
 
         [Fact]

@@ -261,7 +261,7 @@ namespace lib.info
         }
 
         /// <summary>
-        /// The count written is all rows, but rows that are not DataRow are skipped, so the count
+        /// The count written is all rows not marked deleted, but rows that are not DataRow are skipped, so the count
         /// can exceed the rows written.
         /// </summary>
         public static byte[] convertDataTableToByteArray(DataTable a_schema_table, DataTable a_data_table)
@@ -269,12 +269,17 @@ namespace lib.info
             using (MemoryStream l_memory = new MemoryStream())
             using (BinaryWriter l_writer = new BinaryWriter(l_memory))
             {
-                l_writer.Write(a_data_table.Rows.Count);
+                int l_count = 0;
+                foreach (DataRow l_row in a_data_table.Rows)
+                {
+                    if (l_row.RowState != DataRowState.Deleted) l_count++;
+                }
+                l_writer.Write(l_count);
                 DataRow l_dr;
                 for (int i = 0; i < a_data_table.Rows.Count; i++)
                 {
                     l_dr = a_data_table.Rows[i] as DataRow;
-                    if (l_dr == null) continue;
+                    if (l_dr == null || l_dr.RowState == DataRowState.Deleted) continue;
                     writeDataRow(l_writer,a_schema_table, l_dr);
                 }
                 l_writer.Close();
