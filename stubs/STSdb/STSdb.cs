@@ -18,6 +18,7 @@ namespace STSdb.Data
         private static readonly object fileLock = new object();
         private readonly string file;
         private readonly Dictionary<string, object> tables;
+        private bool disposed;
 
         private StorageEngine(string a_file)
         {
@@ -38,6 +39,8 @@ namespace STSdb.Data
 
         public XTable<TKey, TValue> CreateOrOpenXTable<TKey, TValue>(KeyValueDescriptor<TKey, TValue> a_descriptor)
         {
+            if (disposed)
+                throw new ObjectDisposedException(file);
             string _name = typeof(TKey).FullName + "|" + typeof(TValue).FullName;
             lock (tables)
             {
@@ -57,11 +60,12 @@ namespace STSdb.Data
         }
 
         /// <summary>
-        /// Writes what the engine holds; the engine stays open for later use.
+        /// Writes what the engine holds and closes it.
         /// </summary>
         public void Dispose()
         {
             Commit();
+            disposed = true;
         }
     }
 

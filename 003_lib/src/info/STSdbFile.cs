@@ -74,7 +74,10 @@ namespace lib.info
             lock (openedEngine)
             {
                 foreach (KeyValuePair<string, StorageEngine> kvp in openedEngine)
+                {
                     kvp.Value.Commit();
+                    kvp.Value.Dispose();
+                }
                 openedEngine.Clear();
             }
         }
@@ -98,9 +101,9 @@ namespace lib.info
             {
                 XTable<TKey, TValue> xtbl;
                 bool zresult;
-                // The engine comes from the shared map yet is disposed at the end of each call;
+                // The engine comes from the shared map and stays open;
                 // later calls receive the same instance back.
-                using (StorageEngine engine = this.createEngine())
+                StorageEngine engine = this.createEngine();
                 {
                     xtbl = this.createOrOpenPrimaryXTable(engine);
                     zresult = xtbl.TryGet(a_key, out TValue ret);
@@ -127,10 +130,11 @@ namespace lib.info
             set
             {
                 XTable<TKey, TValue> xtbl;
-                using (StorageEngine engine = this.createEngine())
+                StorageEngine engine = this.createEngine();
                 {
                     xtbl = this.createOrOpenPrimaryXTable(engine);
                     xtbl[a_key] = value;
+                    xtbl.Commit();
                 }
                 if (this.deletedCnt > this.autoCompactIfDeleteCntOver)
                 {
@@ -156,7 +160,7 @@ namespace lib.info
         public void add(List<TKey> a_keys, List<TValue> a_values, bool a_ignore_if_exists)
         {
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 for (int i = 0; i < a_keys.Count; ++i)
@@ -184,7 +188,7 @@ namespace lib.info
         {
             List<TValue> ret = new List<TValue>();
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 foreach (KeyValuePair<TKey, TValue> kvp in xtbl.SeekForward(a_start_key))
@@ -204,7 +208,7 @@ namespace lib.info
         {
             Dictionary<TKey, TValue> ret = new Dictionary<TKey, TValue>();
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 foreach (KeyValuePair<TKey, TValue> kvp in xtbl.SeekToFirst())
@@ -220,7 +224,7 @@ namespace lib.info
             // compaction.
             this.deletedCnt += a_keys.Count;
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 foreach (TKey key in a_keys)
@@ -245,7 +249,7 @@ namespace lib.info
         public void clear()
         {
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 xtbl.SeekToFirst();
@@ -264,7 +268,7 @@ namespace lib.info
         public ulong getCount()
         {
             XTable<TKey, TValue> xtbl;
-            using (StorageEngine engine = this.createEngine())
+            StorageEngine engine = this.createEngine();
             {
                 xtbl = this.createOrOpenPrimaryXTable(engine);
                 return xtbl.LongCount;
