@@ -456,11 +456,11 @@ namespace lib.queue
                         DistributionFilter filter = (DistributionFilter)message.obj;
                         // For each filter split out, a SET_READY_DISTRIBUTION message carrying its
                         // Lotno is queued on that queue. The work-queue manager for the filter's
-                        // queue type is then marked ready for that site.
+                        // queue type is then given the requested ready state for that site.
                         var msg = new QueueManagerMessage(QueueManagerMessage.SET_READY_DISTRIBUTION_MSG, site: QueueUtility.Default);
                         msg.param = filter.Lotno;
                         this.queueMessage(queue, msg);
-                        this.setReadyDistribution(filter.QueueName, filter.QueueType);
+                        this.setReadyDistribution(filter.QueueName, filter.QueueType, a_ready);
                     }
                 };
 
@@ -476,13 +476,13 @@ namespace lib.queue
         /// </summary>
         /// <param name="a_site"></param>
         /// <param name="a_queue_type"></param>
-        private void setReadyDistribution(string a_site, string a_queue_type)
+        private void setReadyDistribution(string a_site, string a_queue_type, bool a_ready)
         {
             // A queue type without a UserWorkQueueManager is skipped silently.
             UserWorkQueueManager wm = WorkQueueManager.findWorkQueueManager(a_queue_type);
             if (wm != null)
             {
-                wm.setReady(a_site, a_queue_type, true);
+                wm.setReady(a_site, a_queue_type, a_ready);
 
             }
         }
@@ -640,11 +640,12 @@ namespace lib.queue
             //配送先の配送リストを除外
             if (ev.removeReadyDistributor && lib.util.SupportFunctions.isValidGuid(a_site))
             {
-                // This message is built but never queued, so the ready-distributor entry is not
-                // removed here.
+                // This message is queued under the ALL queue type so the ready-distributor entry
+                // is removed.
                 lo_msg = new QueueManagerMessage(QueueManagerMessage.UNSET_DISTRIBUTION_READY_MSG,
                     "", SystemConfig.getDefaultSite());
                 lo_msg.param = a_site;
+                this.queueMessage(QueueUtility.ALL, lo_msg);
             }
         }
         #endregion
@@ -757,15 +758,15 @@ namespace lib.queue
                 l_lo_sc.setProperty("IW_Sender", l_lo_ss);
                 l_lo_sc.setProperty("IW_Receiver_Name", "Receiver");
                 l_lo_sc.setProperty("IW_Sender_Name", "Sender");
-                // These read ConditionReceiver and ConditionSender before they are added further
-                // down. On a new table both lookups give null.
+                // These use the condition object that is added as ConditionReceiver and
+                // ConditionSender further down.
                 l_lo_sr.setService("IW_PauseControl",
-                    hashtable["ConditionReceiver"]);
+                    l_lo_sc);
                 l_lo_sc.setService("IW_PauseControl", l_lo_sr);
 
 
                 l_lo_ss.setService("IW_PauseControl",
-                    hashtable["ConditionSender"]);
+                    l_lo_sc);
                 // This replaces the receiver set two lines up, so the condition object ends with
                 // the sender as its pause control.
                 l_lo_sc.setService("IW_PauseControl", l_lo_ss);
