@@ -30,10 +30,11 @@ namespace lib.service
         private Dictionary<string, Socket> sockets = new Dictionary<string, Socket>();
         private Dictionary<string, Socket> registeredSockets = new Dictionary<string, Socket>();
         /// <summary>
-        /// One buffer is shared by all connected sockets, so parts of messages from different
-        /// clients arriving together can mix.
+        /// Working buffer for the socket whose data is being split; it is loaded from and saved to
+        /// socketBuffers under a lock, so parts of messages from different clients do not mix.
         /// </summary>
         private string _socketBuffer = "";
+        private Dictionary<string, string> socketBuffers = new Dictionary<string, string>();
         private WaitCallback funcProcessApi;
         private WaitCallback funcSendMsg;
         /// <summary>
@@ -89,6 +90,10 @@ namespace lib.service
         private void msgReader_SocketDisconnected(object sender, SocketReaderEventArgs e)
         {
             this.debugOut("socket", e.id, "disconnected");
+            lock (this.socketBuffers)
+            {
+                this.socketBuffers.Remove(e.id);
+            }
         }
 
 
@@ -100,31 +105,42 @@ namespace lib.service
 
         private void receive(SocketReaderEventArgs e)
         {
-            this._socketBuffer += e.data.ToString();
-            this.debugOut("receivedMessageCallback()", this._socketBuffer);
-
-            int l_index = this._socketBuffer.IndexOf(this.endOfMsg);
-            if (l_index < 0) return;
-
-            this.debugOut("ends at ", l_index);
-
-            while (l_index >= 0)
+            lock (this.socketBuffers)
             {
-                string l_received_msg = this._socketBuffer.Substring(0, l_index);
-                this.debugOut("received message", l_received_msg);
-                // The message is re-terminated and encoded to bytes so the work item gets an
-                // independent copy along with the sender's id and socket.
-                string l_toBeSent = l_received_msg + this.endOfMsg;
+                string l_pending;
+                this._socketBuffer = this.socketBuffers.TryGetValue(e.id, out l_pending) ? l_pending : "";
+                this._socketBuffer += e.data.ToString();
+                this.debugOut("receivedMessageCallback()", this._socketBuffer);
 
-                byte[] l_buffer = this.encoding.GetBytes(l_toBeSent);
+                int l_index = this._socketBuffer.IndexOf(this.endOfMsg);
+                if (l_index < 0)
+                {
+                    this.socketBuffers[e.id] = this._socketBuffer;
+                    return;
+                }
 
-                this._socketBuffer = this._socketBuffer.Substring(l_index + 1, this._socketBuffer.Length - l_index - 1);
+                this.debugOut("ends at ", l_index);
 
-                // Payload order is id, socket, bytes, and processApiMessage(object) reads it in
-                // the same order.
-                ThreadPool.QueueUserWorkItem(this.funcProcessApi, new object[] { e.id, e.socket, l_buffer });
+                while (l_index >= 0)
+                {
+                    string l_received_msg = this._socketBuffer.Substring(0, l_index);
+                    this.debugOut("received message", l_received_msg);
+                    // The message is re-terminated and encoded to bytes so the work item gets an
+                    // independent copy along with the sender's id and socket.
+                    string l_toBeSent = l_received_msg + this.endOfMsg;
 
-                l_index = this._socketBuffer.IndexOf(this.endOfMsg);
+                    byte[] l_buffer = this.encoding.GetBytes(l_toBeSent);
+
+                    this._socketBuffer = this._socketBuffer.Substring(l_index + 1, this._socketBuffer.Length - l_index - 1);
+
+                    // Payload order is id, socket, bytes, and processApiMessage(object) reads it in
+                    // the same order.
+                    ThreadPool.QueueUserWorkItem(this.funcProcessApi, new object[] { e.id, e.socket, l_buffer });
+
+                    l_index = this._socketBuffer.IndexOf(this.endOfMsg);
+                }
+
+                this.socketBuffers[e.id] = this._socketBuffer;
             }
         }
 
