@@ -99,6 +99,7 @@ namespace lib.streaming
 			this.streamSocketConnector.StreamingMessageReceived += new StreamingSocketConnectorEventHandler( streamSocketConnector_StreamingMessageReceived);
 
 			// register to the primary streaming source
+			this.filter = a_filter;
 			this.streamSocketConnector.connect( a_primary_bc_service_name, a_primary_bc_host_name, a_primary_bc_remoting_port, a_filter);
 		}
 
