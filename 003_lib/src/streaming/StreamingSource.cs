@@ -119,6 +119,9 @@ namespace lib.streaming
 			
 			public void disconnect()
 			{
+				_clientSocket.Close();
+				if ( _serverSocketConnector.broadcastSocket != null )
+					_serverSocketConnector.broadcastSocket.Close();
 			}
 		}
 
@@ -221,7 +224,8 @@ namespace lib.streaming
 		
 		public void stopListening()
 		{
-			this.listener.Stop();
+			if ( this.listener != null )
+				this.listener.Stop();
 		}
 		
 		protected override void Dispose( bool disposing )
@@ -291,6 +295,18 @@ namespace lib.streaming
 			// get remote host for the client socket
 			NATMappingItem item = (NATMappingItem) NATMapping[ clientSocket.LocalEndPoint+"" ];
 			
+			if ( item == null )
+			{
+				if ( bridgeHost == null )
+				{
+					debugOut( "no mapping for " + clientSocket.LocalEndPoint );
+					return;
+				}
+				item = new NATMappingItem();
+				item.dest = bridgeHost;
+				item.port = bridgePort;
+			}
+			
 			debugOut( "try to connect to " + clientSocket.LocalEndPoint + "/" + item.dest + ":" + item.port );
 			
 			NATSocketConnector connector;
@@ -359,6 +375,12 @@ namespace lib.streaming
 			// The value is null when the client socket was never mapped or has already been
 			// removed.
 			NATSocketConnector connector = (NATSocketConnector) clientSocketMapping[ clientSocket ];
+			
+			if ( connector == null )
+			{
+				debugOut( "no connector for client socket, skip this message." );
+				return;
+			}
 			
 			connector.ensureConnected();
 			
