@@ -25,6 +25,7 @@ namespace lib.util {
         public int queueMgrPortNo;
         string enabled_flag;
         string exec_grp;
+        private bool serverInfoLoaded = false;
 
         public APIClientController(System.ComponentModel.IContainer container) {
             container.Add(this);
@@ -41,11 +42,11 @@ namespace lib.util {
         }
 
         /// <summary>
-        /// Setup runs only while no row has been loaded. If no row passes the filter, the map stays
+        /// Setup runs only while no row has been loaded from the configuration. If no row passes the filter, the map stays
         /// empty and every later call reads the configuration again.
         /// </summary>
         public void connectServerService() {
-            if(apiClientsServerInfo.Count == 0) {
+            if(!serverInfoLoaded) {
                 initServerInfo();
                 startAllRegisteredApiClients();
                 StreamingMessageDecoder sm = new StreamingMessageDecoder(queueMgrHostName, queueMgrPortNo);
@@ -81,6 +82,7 @@ namespace lib.util {
         }
 
         private void initServerInfo() {
+            IDictionary loaded = new Hashtable();
             foreach(KeyValuePair<string, DataTable> item in SiteConfig.getInstance().serverSet) {
                 DataTable serverTable = item.Value;
                 string site = item.Key;
@@ -100,9 +102,11 @@ namespace lib.util {
                     string serverId = row["server_id"].ToString().Trim();
                     // The key has no site in it. The same server_id in two sites makes Add throw
                     // and ends the load.
-                    apiClientsServerInfo.Add(serverId, row);
+                    loaded.Add(serverId, row);
+                    apiClientsServerInfo[serverId] = row;
                 }
             }
+            serverInfoLoaded = loaded.Count > 0;
             if(apiClientsServerInfo.Count == 0) {
                 debugOut("No API client is set");
             }
