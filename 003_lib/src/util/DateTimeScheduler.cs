@@ -64,7 +64,9 @@ namespace lib.util
 			DateTime	nw = DateTime.Now;
 			debugOut("[{0}]", nw.ToString("G"));
 
-			IEnumerator e = tasks.Values.GetEnumerator();
+			ArrayList snapshot;
+			lock(tasks.SyncRoot) { snapshot = new ArrayList(tasks.Values); }
+			IEnumerator e = snapshot.GetEnumerator();
 			while(e.MoveNext())
 			{
 				SchedulerTask	t = (SchedulerTask)e.Current;
@@ -121,6 +123,14 @@ namespace lib.util
 
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing)
+			{
+				if (sysTimer != null)
+					sysTimer.Dispose();
+				if (components != null)
+					components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 
