@@ -115,7 +115,9 @@ namespace lib.util
         {
             Quiksoft.EasyMail.SMTP.EmailMessage message = new Quiksoft.EasyMail.SMTP.EmailMessage();
             message.From.Address = a_email.FromAddress;
-            message.To.Add(new MessageRecipient(a_email.ToAddress, ""));
+            foreach (string toEmail in a_email.ToAddress.Split(';'))
+                if (!toEmail.Trim().Equals(""))
+                    message.To.Add(new MessageRecipient(toEmail.Trim(), ""));
             message.Subject = a_email.Subject;
 
             message.MessageParts.Clear();
@@ -126,14 +128,14 @@ namespace lib.util
             string[] html_attachments = new string[content.ContentAttachment.Count];
             string content_id;
             int i = 0;
-            // Computed once with i = 0, so every inline attachment shares the same content id.
-            content_id = "content_id_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "+" + i;
+            // Computed per inline attachment from i, so each one gets its own content id.
             foreach (string f in content.ContentAttachment)
             {
+                content_id = "content_id_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "+" + i;
                 string ff = (new
                        FileInfo(f)).FullName;
                 if (!ff.StartsWith(a_attach_dir))
-                    ff = a_attach_dir + "/" + ff;
+                    ff = Path.Combine(a_attach_dir, f);
 
                 Quiksoft.EasyMail.SMTP.Attachment att = new Quiksoft.EasyMail.SMTP.Attachment(ff);
                 att.ContentID = content_id;
@@ -146,8 +148,8 @@ namespace lib.util
 
                 message.AddAttachment(att);
 
-                // Only index 0 is filled, so the remaining slots stay null.
-                html_attachments[0] = content_id;
+                // Each slot holds the content id of its attachment.
+                html_attachments[i] = content_id;
                 i++;
             }
             content_part.ContentID = html_attachments;
@@ -203,16 +205,16 @@ namespace lib.util
             mailMessage.AlternateViews.Add(contentView);
             string content_id;
             int i = 0;
-            content_id = "content_id_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "+" + i;
 
 
             mailMessage.Body = content.ContentText;
 
             foreach (string f in content.ContentAttachment)
             {
+                content_id = "content_id_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "+" + i;
                 string ff = new FileInfo(f).FullName;
                 if (!ff.StartsWith(a_attach_dir))
-                    ff = a_attach_dir + "/" + ff;
+                    ff = Path.Combine(a_attach_dir, f);
 
                 System.Net.Mail.Attachment att = new System.Net.Mail.Attachment(ff);
                 att.ContentId = content_id;
@@ -263,8 +265,9 @@ namespace lib.util
             process(e);
             e.waitForResponse(50 * 1000);
 
-            // markSuccessItems is never cleared, so it grows with every successful send.
+            // Entries for this send are removed once it has completed.
             processingItems.Remove(e.SeqNum);
+            markSuccessItems.Remove(e.SeqNum);
         }
 
         public override void sendEmail(string a_notifyCode, string a_lang, string a_fromAddr, string a_toAddr, string a_subject, string a_content, IDictionary a_data)
