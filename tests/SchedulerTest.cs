@@ -119,6 +119,8 @@ namespace tests
             Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextRunTime(new DateTime(2031, 3, 4, 10, 0, 0)));
             Assert.Equal(new DateTime(2031, 3, 5, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 4, 8, 0, 0), true, "23:00", "0"));
             Assert.Equal(new DateTime(2031, 3, 3, 9, 0, 0), job.getNextNBRunTime(new DateTime(2031, 3, 3, 8, 0, 0), true, "23:00", "0"));
+            job.ScheduleDay = FileInterfaceScheduleDay.EVERYDAY;
+            Assert.Equal(new DateTime(2031, 3, 7, 9, 0, 0), job.getNextRunTime(new DateTime(2031, 3, 6, 10, 0, 0)));
             DataEngineTest.sql("delete from SYS_M_HOLIDAY where HOLIDAY = '2031-03-04' and SITE_SEQ = 'HKG'");
         }
 

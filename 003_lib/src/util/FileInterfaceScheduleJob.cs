@@ -216,14 +216,16 @@ namespace lib.util
             {
                 debugOut(e.Message);
             }
-            return a_time;
+            return a_time.AddMinutes(5);
         }
 
         /// <summary>
-        /// Tests the weekday bit of the schedule mask; bit 1 (EVERYDAY) is never tested here.
+        /// Tests the weekday bit of the schedule mask; bit 1 (EVERYDAY) matches every day.
         /// </summary>
         private bool isRunOnDate(DateTime a_time, int a_scheduleDay)
         {
+            if ((a_scheduleDay & FileInterfaceScheduleDay.EVERYDAY) == FileInterfaceScheduleDay.EVERYDAY)
+                return true;
             switch (a_time.DayOfWeek)
             {
                 case System.DayOfWeek.Monday:
