@@ -17,10 +17,13 @@ namespace tests
         {
             ManualResetEvent now = new ManualResetEvent(false);
             ManualResetEvent later = new ManualResetEvent(false);
+            ManualResetEvent daily = new ManualResetEvent(false);
             Scheduler scheduler = new Scheduler();
             scheduler.addDailyJob(DateTime.Now.ToString("yyyyMMddHH"), () => now.Set());
             scheduler.addDailyJob(DateTime.Now.AddDays(1).ToString("yyyyMMdd"), () => later.Set());
+            scheduler.addDailyJob(DateTime.Now.ToString("HH:mm:ss"), () => daily.Set());
             Assert.True(now.WaitOne(15000));
+            Assert.True(daily.WaitOne(1000));
             Assert.False(later.WaitOne(0));
         }
 

@@ -142,9 +142,10 @@ namespace lib.util
                     // of that hour.
                     foreach (SchedulerTask _task in tasks.Values)
                     {
-                        // This is a prefix match on the hour key. A task time of "20240303" fires
+                        // This is a prefix match on the hour key, or for an hh:mm:ss time a match on
+                        // its hour. A task time of "20240303" fires
                         // every hour of that day, and an empty time fires every hour.
-                        if (_time_in_hour.StartsWith(_task.time))
+                        if (_time_in_hour.StartsWith(_task.time) || (_task.time.IndexOf(':') == 2 && _time_in_hour.EndsWith(_task.time.Substring(0, 2))))
                         {
                             debugOut("task fired: {0} (minute pattern [{1}])", _time_in_hour, _task.time);
                             // Each task runs on the thread pool, so a slow task does not hold up
