@@ -215,7 +215,7 @@ namespace lib.util
                 normalLog("Export Checksum for " + a_reportParam.getReportName() + " is ", generatedCheckSum);
                 using (FileStream stdout = new FileStream(a_filePath, FileMode.Create))
                 {
-                    pdf.Export(rpt.getReport().Document, stdout);
+                    pdf.Export(actReport.Document, stdout);
                     stdout.Close();
                 }
                 normalLog("FFF ", "Collect all report name param: " + item.ParamSetting);
@@ -225,7 +225,7 @@ namespace lib.util
                 normalLog("Export Checksum for " + a_reportParam.getReportName() + " matched!", generatedCheckSum);
                 using (FileStream stdout = new FileStream(a_filePath, FileMode.Create))
                 {
-                    pdf.Export(rpt.getReport().Document, stdout);
+                    pdf.Export(actReport.Document, stdout);
                     stdout.Close();
                 }
                 normalLog("26", "Collect all report name param: " + item.ParamSetting);
