@@ -252,8 +252,8 @@ namespace lib.ui.appform
                 this.datasetControl.directOpenDataSet(a_dataset);
                 if (ControlMode == FormsControls.BROWSING || ControlMode == FormsControls.VIEW)
                 {
-                    this.datasetControl.Views.AllowEdit = true;
-                    this.datasetControl.Views.AllowDelete = true;
+                    this.datasetControl.Views.AllowEdit = false;
+                    this.datasetControl.Views.AllowDelete = false;
                 }
                 this.updateTaskButton();
             }
@@ -323,7 +323,13 @@ namespace lib.ui.appform
                 if (MessageBox.Show("Apakah data ini ingin di simpan ?", "Save", MessageBoxButtons.YesNo,
                                     MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    validateChildControl();
+                    if (!validateChildControl())
+                    {
+                        MessageBox.Show("Data belum lengkap. Tolong diisi kekurangan dari data pertama",
+                                        this.Text, MessageBoxButtons.OK);
+                        e.Cancel = true;
+                        return;
+                    }
                     DataSetControl.Save();
                     if (DataSetControl.IsSaveSuccess)
                     {
@@ -331,6 +337,10 @@ namespace lib.ui.appform
                         this.datasetControl.DataSetAcceptChanges();
                         this.datasetControl.UpdateManager = null;
                         this.SetModified(false);
+                    }
+                    else
+                    {
+                        e.Cancel = true;
                     }
                 }
             }
