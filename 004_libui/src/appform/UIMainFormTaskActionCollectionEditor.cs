@@ -14,8 +14,8 @@ namespace lib.ui.appform
 
         protected override Type[] CreateNewItemTypes()
         {
-            // Returns null so the editor offers no item types to create.
-            return null;
+            // Returns an empty array so the editor offers no item types to create.
+            return Type.EmptyTypes;
         }
     }
 }
