@@ -204,10 +204,10 @@ namespace lib.ui.appform
 							{
 								foreach (string tmp in arrTo)
 								{
-									string[] sArray = tmp.Split(Splitter1);
+									string[] sArray = tmp.Split(Splitter1, StringSplitOptions.RemoveEmptyEntries);
 									for (int i = 0; i < sArray.Length; i++)
 									{
-										msg.To.Add(sArray[i] + ";");
+										msg.To.Add(sArray[i]);
 									}
 								}
 							}
@@ -239,10 +239,10 @@ namespace lib.ui.appform
 						{
 							foreach (string tmp in arrTo)
 							{
-								string[] sArray = tmp.Split(Splitter1);
+								string[] sArray = tmp.Split(Splitter1, StringSplitOptions.RemoveEmptyEntries);
 								for (int j = 0; j < sArray.Length; j++)
 								{
-									msg.To.Add(sArray[j] + ";");
+									msg.To.Add(sArray[j]);
 								}
 							}
 						}
