@@ -208,7 +208,7 @@ namespace lib.ui.appform
 			if( (bool)dr["prerequisite"] ||
 				((string)dr["param_code"]).EndsWith("*") )
 			{
-				e.Row.Cells[1].FormatStyle.BackColor = Color.FromArgb( 0xb8d3f9 );
+				e.Row.Cells[1].FormatStyle.BackColor = Color.FromArgb( 0xb8, 0xd3, 0xf9 );
 			}
 		}
 
@@ -222,8 +222,8 @@ namespace lib.ui.appform
 			{
 				if( ((DataRowView)e.Row.DataRow).Row.RowState == DataRowState.Deleted )
 				{
-					e.Row.FormatStyle.BackColor = Color.FromArgb(0xb8d3f9);
-					e.Row.Cells[1].FormatStyle.BackColor = Color.FromArgb(0xb8d3f9);
+					e.Row.FormatStyle.BackColor = Color.FromArgb(0xb8, 0xd3, 0xf9);
+					e.Row.Cells[1].FormatStyle.BackColor = Color.FromArgb(0xb8, 0xd3, 0xf9);
 				}
 			}
 		}
