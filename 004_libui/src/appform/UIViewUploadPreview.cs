@@ -77,6 +77,11 @@ namespace lib.ui.appform
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose( bool disposing )
         {
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
         #region 组件设计器生成的代码
