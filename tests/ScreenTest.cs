@@ -61,6 +61,14 @@ namespace tests
             ClientTest.answer(DialogResult.Yes);
             grid.Delete();
             Assert.Equal(new[] { "k0", "k2", "k4", "k5" }, rows.Select().Select(r => (string)r["key"]).ToArray());
+
+            // Three of the four rows left are deleted; the fourth stays.
+            grid.DataSource = rows;
+            cells.ClearSelection();
+            cells.Rows[1].Selected = cells.Rows[2].Selected = cells.Rows[3].Selected = true;
+            ClientTest.answer(DialogResult.Yes);
+            grid.Delete();
+            Assert.Equal(new[] { "k0" }, rows.Select().Select(r => (string)r["key"]).ToArray());
         }
 
         /// <summary>

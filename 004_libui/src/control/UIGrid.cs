@@ -213,7 +213,7 @@ namespace lib.ui.control
 					int selRows = getSelectedGridRows().Count;
 					// Decide whether the delete covers every row. With row selection displayed,
 					// that means the selection count equals rowCount. Otherwise it means the
-					// selection is at most one short of the server count, e.g. 9 of 10.
+					// selection count reaches the server count, e.g. 10 of 10.
 					if (selRows > 1)
 					{
 						if(gridAttribute.displayGridRowSelection)
@@ -221,7 +221,7 @@ namespace lib.ui.control
 							if( gridAttribute.rowCount == selRows )
 								a_all_selected = true;
 						} else {
-							if ((selRows + 1) >= gridAttribute.getServerCount())
+							if (selRows >= gridAttribute.getServerCount())
 								a_all_selected = true;
 						}
 					}
