@@ -66,12 +66,13 @@ namespace lib.ui.control
         private void autoClickTimer_Tick(object sender, EventArgs e)
         {
             // A tick clicks only while the left button is still down and the pointer is within
-            // Bounds. Otherwise the tick does nothing and the timer keeps running until mouse up
+            // ClientRectangle. Otherwise the tick does nothing and the timer keeps running until mouse up
             // or leave.
+            this.autoClickTimer.Interval = this.repeatDelayInterval;
             if (Control.MouseButtons == MouseButtons.Left)
             {
                 // left mousedown
-                if (this.Bounds.Contains(this.PointToClient(MousePosition)))
+                if (this.ClientRectangle.Contains(this.PointToClient(MousePosition)))
                 {
                     this.PerformClick();
                 }
@@ -108,8 +109,10 @@ namespace lib.ui.control
         //mnemonics keys
         protected override bool IsInputKey(Keys keyData)
         {
-            // Every key, including Enter, arrows and Tab, is treated as an input key. It reaches
+            // Every key except Tab, including Enter and arrows, is treated as an input key. It reaches
             // OnKeyDown instead of being handled as a dialog or navigation key.
+            if ((keyData & Keys.KeyCode) == Keys.Tab)
+                return false;
             return true;
         }
 
