@@ -251,6 +251,7 @@ namespace lib.ui.control
             {
                 this._decimalPlace = value;
 
+                this.unregisterKeyEvent(this.dataType);
                 this.registerKeyEvent(this.dataType);
             }
         }
