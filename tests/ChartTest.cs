@@ -66,6 +66,8 @@ namespace tests
             Assert.Equal("HSI", williams.Parameters.Symbol);
             williams.Parameters.GetParameter("Level").SetValue(2.5);
             Assert.Equal("20,2.5", editor.getIndicatorParamCommandArgs());
+            williams.Parameters.GetParameter("Level").SetValue(0.02);
+            Assert.Equal("20,0.02", editor.getIndicatorParamCommandArgs());
 
             Assert.Null(obmeno.util.RegkeyUtil.getIndicatorSetting(null));
             Assert.Equal(0, obmeno.util.RegkeyUtil.getIndicatorSetting("TEST.CHART").indicatorParamCount);

@@ -306,14 +306,14 @@ namespace obmeno.ui.sp
 
         /// <summary>
         /// The parameter values as the quick-study command takes them: comma-separated, decimal
-        /// and double values with at most one decimal place.
+        /// and double values without trailing zeros, with "." as the separator.
         /// </summary>
         public string getIndicatorParamCommandArgs()
         {
             List<string> l_args = new List<string>();
             foreach (object l_obj in getIndicatorParamValues())
             {
-                l_args.Add((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.#", null) : l_obj.ToString());
+                l_args.Add((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture) : l_obj.ToString());
             }
             return String.Join(",", l_args);
         }
