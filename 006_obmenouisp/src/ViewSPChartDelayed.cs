@@ -224,13 +224,13 @@ namespace obmeno.ui.sp
                 String l_add_condition = neuesChartObj.ExactSymbol.ToString() + ","
                         + l_two_moving_averages.param_indicator.ToString()
                         + ",ClosePrice,0";
-                // Decimal and double values use "0.#", which keeps at most one decimal place:
-                // 14.25 becomes "14.3" and 20.0 becomes "20". Other values go through ToString, so
+                // Decimal and double values drop trailing zeros but keep their decimal places, with "."
+                // as the separator: 14.25 stays "14.25" and 20.0 becomes "20". Other values go through ToString, so
                 // a null parameter here throws.
                 foreach (Object l_obj in l_params)
                 {
                     l_add_condition = l_add_condition + "," +
-                            ((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.#", null) : l_obj.ToString());
+                            ((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture) : l_obj.ToString());
                 }
                 // panelIdx must be a valid index into schemaPanels.
                 l_add_condition = l_add_condition + "," + getPanelValue(neuesChartObj.schemaPanels[a_settings.dataList[i].panelIdx].panel());
