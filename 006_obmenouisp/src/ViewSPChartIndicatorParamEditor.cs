@@ -23,6 +23,11 @@ namespace obmeno.ui.sp
         private List<System.Windows.Forms.Control> valueControls = new List<System.Windows.Forms.Control>();
 
         /// <summary>
+        /// The parameter behind each entry of valueControls, at the same index.
+        /// </summary>
+        private List<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter> shownParams = new List<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter>();
+
+        /// <summary>
         /// The indicator whose parameters are edited, set by getParameters and setParameters.
         /// </summary>
         public ModulusFE.Indicators.Indicator param_indicator;
@@ -64,6 +69,7 @@ namespace obmeno.ui.sp
                 this.tableLayoutPanel.Controls.Remove(l_ctrl);
             }
             this.valueControls.Clear();
+            this.shownParams.Clear();
             param_indicator = a_indicator;
 
             IList<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter> l_params = new List<ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter>();
@@ -244,12 +250,14 @@ namespace obmeno.ui.sp
                     tableLayoutPanel.RowCount = tableLayoutPanel.RowCount + 1;
 
                     valueControls.Add(l_combo);
+                    this.shownParams.Add(l_param);
                 }
                 else if (l_param is ModulusFE.StockChartX_IndicatorsParameters.ColorParameter)
                 {
                     // Colour parameters build their own editor, which is given the table and the
                     // row, and get a 30-pixel row instead of 20.
                     this.valueControls.Add(l_param.getUIEditor(tableLayoutPanel, tableLayoutPanel.RowCount));
+                    this.shownParams.Add(l_param);
 
                     this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
                     tableLayoutPanel.RowCount = tableLayoutPanel.RowCount + 1;
@@ -270,6 +278,7 @@ namespace obmeno.ui.sp
                     tableLayoutPanel.RowCount = tableLayoutPanel.RowCount + 1;
 
                     this.valueControls.Add(l_txt);
+                    this.shownParams.Add(l_param);
                 }
 
                 // Every parameter gets a label, including symbol parameters that have no input
@@ -333,12 +342,11 @@ namespace obmeno.ui.sp
         private void btnOK_Click(object sender, EventArgs e)
         {
             this.tableLayoutPanel.Focus();
-            // The loop runs over every parameter of the indicator. If there are more parameters
-            // than value controls, valueControls[i] throws.
-            for (int i = 0; i < param_indicator.Parameters.Length; i++)
+            // The loop runs over the shown parameters, which line up with valueControls by index.
+            for (int i = 0; i < this.shownParams.Count; i++)
             {
                 ModulusFE.StockChartX_IndicatorsParameters.IndicatorParameter l_param
-                    = param_indicator.Parameters.GetParameter(i);
+                    = this.shownParams[i];
 
                 if (this.valueControls[i] is UITextBox)
                 {
