@@ -263,7 +263,7 @@ namespace obmeno.ui
 
         private void ViewFEPriceFeedHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)
@@ -422,7 +422,7 @@ namespace obmeno.ui
 
         private void ViewPelvodexFundPriceFeedHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)
@@ -541,7 +541,7 @@ namespace obmeno.ui
                     l_rt_url = "/mts.web/RTQuotes_AAStocks_HKFrame_Delay.aspx";//special case to restore url if client is CALLELIX
                 }
 
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
+                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
 
                 string path = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
                 string full_url = base.getBaseWebUrl() + path;
@@ -667,7 +667,7 @@ namespace obmeno.ui
 
         private void ViewPriceFeedAAStockHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace obmeno.ui {
 				
 				string urlPath = cs.ServerSetting.UrlRTQuotes;
 
-				ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 				
 				string getUrl = "/obmeno.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
 				string urlString = getBaseWebUrl() + getUrl;

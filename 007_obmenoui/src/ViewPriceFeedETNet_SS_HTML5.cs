@@ -87,7 +87,7 @@ namespace obmeno.ui {
 				if (lib.info.AppInfo.CurrentSecuritySession.site == "SELVINIA") {
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;						
 				} else {
-					ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;					
+					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;					
 				}
 
 				string getUrl = "/obmeno.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";

@@ -75,8 +75,8 @@ namespace obmeno.ui
                 var commonSetting = mts.info.MTSClientInfo.CurrentCommonClientSetting;
                 var rtQuote = commonSetting.ServerSetting.UrlRTQuotes;
 
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 
-                    | System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 
+                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls
+                    | System.Net.SecurityProtocolType.Tls11 
                     | System.Net.SecurityProtocolType.Tls12 ;
 
                 var param1 = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
@@ -202,7 +202,7 @@ namespace obmeno.ui
 
         private void ViewPriceFeedPelvodexHTML5_BeforeExit(object sender, CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)

@@ -67,7 +67,7 @@ namespace obmeno.ui
                     l_url = "/mts.web/RTQuotes_QuotePower.aspx";
                 }
 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                    | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12; //啟用Tls1.2
 
                 var i_url = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
@@ -192,7 +192,7 @@ namespace obmeno.ui
         #region Event Handler
         private void ViewPriceFeedQuotePowerHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive)
+            if (pc != null && pc.IsAlive)
                 pc.Abort();
         }
 

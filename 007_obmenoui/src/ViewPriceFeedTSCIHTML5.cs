@@ -51,7 +51,7 @@ namespace obmeno.ui
                 string l_url = "/mts.web/RTQuotes.aspx";
 
 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                    | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12; //啟用Tls1.2
 
                 var i_url = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
@@ -220,7 +220,7 @@ namespace obmeno.ui
         #region Event Handler
         private void ViewPriceFeedTSCIHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive)
+            if (pc != null && pc.IsAlive)
                 pc.Abort();
         }
 
