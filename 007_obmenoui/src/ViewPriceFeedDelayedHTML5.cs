@@ -171,7 +171,7 @@ namespace obmeno.ui
 
         private void ViewPriceFeedDelayedHTML5_BeforeExit(object sender, CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)
