@@ -117,12 +117,11 @@ namespace obmeno.ui
         {
             while (pc.IsAlive)
             {
-                if (this.command_this != "DONE")
+                string commond_last = Interlocked.Exchange(ref this.command_this, "DONE");
+                if (commond_last != "DONE")
                 {
                     this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        string commond_last = command_this;
-                        this.command_this = "DONE";
                         this.processCommand(commond_last);
                     }));
 
