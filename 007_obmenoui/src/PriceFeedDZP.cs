@@ -244,9 +244,8 @@ namespace obmeno.ui
                     quotingPriceToOrder = true;
                     this.BeginInvoke(new MethodInvoker(()=>
                     {
-                        string a_command = command_this;
-                        command_this = "DONE";
-                        base.processCommand(a_command);
+                        string a_command = Interlocked.Exchange(ref command_this, "DONE");
+                        if (a_command != "DONE") base.processCommand(a_command);
                         quotingPriceToOrder = false;
                     }));
                 }
@@ -405,9 +404,8 @@ namespace obmeno.ui
                     quotingPriceToOrder = true;
                     this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        string a_command = command_this;
-                        command_this = "DONE";
-                        base.processCommand(a_command);
+                        string a_command = Interlocked.Exchange(ref command_this, "DONE");
+                        if (a_command != "DONE") base.processCommand(a_command);
                         quotingPriceToOrder = false;
                     }));
                 }
@@ -623,9 +621,8 @@ namespace obmeno.ui
                     quotingPriceToOrder = true;
                     this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        string a_command = command_this;
-                        command_this = "DONE";
-                        base.processCommand(a_command);
+                        string a_command = Interlocked.Exchange(ref command_this, "DONE");
+                        if (a_command != "DONE") base.processCommand(a_command);
                         quotingPriceToOrder = false;
                     }));
                 }

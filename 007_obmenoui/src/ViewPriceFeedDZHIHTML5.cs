@@ -194,9 +194,8 @@ namespace obmeno.ui {
 				{
 					this.BeginInvoke(new MethodInvoker(() =>
 					{
-						string cc = command_this;
-						command_this = "DONE";
-						processCommand(cc);
+						string cc = Interlocked.Exchange(ref command_this, "DONE");
+						if (cc != "DONE") processCommand(cc);
 					}));
 				};
 				

@@ -118,9 +118,8 @@ namespace obmeno.ui
                 {
                     this.BeginInvoke(new MethodInvoker(delegate ()
                     {
-                        string command = this.command_this;
-                        this.command_this = "DONE";
-                        processCommand(command);
+                        string command = System.Threading.Interlocked.Exchange(ref this.command_this, "DONE");
+                        if (command != "DONE") processCommand(command);
                     }));
                 }
 

@@ -138,9 +138,8 @@ namespace obmeno.ui {
 				{
 					this.BeginInvoke(new MethodInvoker(() =>
 					{
-						string cc = command_this;
-						command_this = "DONE";
-						processCommand(cc);
+						string cc = Interlocked.Exchange(ref command_this, "DONE");
+						if (cc != "DONE") processCommand(cc);
 					}));
 				};
 				
@@ -187,7 +186,7 @@ namespace obmeno.ui {
 
 		private void ViewPriceFeedQuotePowerHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if(pc.IsAlive) pc.Abort();
+			if(pc != null && pc.IsAlive) pc.Abort();
 		}
 
 		private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)

@@ -76,9 +76,8 @@ namespace obmeno.ui
                 {
                     this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        string commond_last = command_this;
-                        this.command_this = "DONE";
-                        this.processCommand(commond_last);
+                        string commond_last = Interlocked.Exchange(ref command_this, "DONE");
+                        if (commond_last != "DONE") this.processCommand(commond_last);
                     }));
 
                 }

@@ -114,9 +114,8 @@ namespace obmeno.ui
                 {
                     this.BeginInvoke(new MethodInvoker(() =>
                     {
-                        string commond_last = command_this;
-                        this.command_this = "DONE";
-                        if (commond_last != this.command_last)
+                        string commond_last = Interlocked.Exchange(ref command_this, "DONE");
+                        if (commond_last != "DONE" && commond_last != this.command_last)
                         {
                             this.command_last = commond_last;
                             this.processCommand(commond_last);

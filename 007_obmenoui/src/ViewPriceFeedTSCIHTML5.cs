@@ -149,9 +149,8 @@ namespace obmeno.ui
                 else
                 {
                     this.BeginInvoke(new MethodInvoker(() => {
-                        string tmp = command_this;
-                        command_this = "DONE";
-                        this.processCommand(tmp);
+                        string tmp = Interlocked.Exchange(ref command_this, "DONE");
+                        if (tmp != "DONE") this.processCommand(tmp);
                     }));
 
                 }
