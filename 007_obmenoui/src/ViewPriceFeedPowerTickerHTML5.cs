@@ -207,7 +207,7 @@ namespace obmeno.ui
 
         private void ViewPriceFeedPowerTickerHTML5_BeforeExit(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (pc.IsAlive) pc.Abort();
+            if (pc != null && pc.IsAlive) pc.Abort();
         }
 
         private void tableLayoutPanel_SizeChanged(object sender, EventArgs e)
