@@ -476,7 +476,16 @@ namespace obmeno.ui
         {
             if (string.IsNullOrEmpty(this.getPriceFeedUrl()))
                 return;
-            await this.initializeWebView(webViewObj, pnlInstallComponent);
+            try
+            {
+                await this.initializeWebView(webViewObj, pnlInstallComponent);
+            }
+            catch (WebView2RuntimeNotFoundException ex)
+            {
+                AppSectionLogger.Debug($"{Utils.CurrentMethodFullName} >>> WebView2 runtime not found: {ex.Message}");
+                pnlInstallComponent.Visible = true;
+                pnlInstallComponent.BringToFront();
+            }
             this.potencyTextToLanguage();
         }
 
@@ -484,17 +493,25 @@ namespace obmeno.ui
             if (webviewObj == null)
                 return;
 
-            CoreWebView2Environment webViewEnv = await CoreWebView2Environment.CreateAsync();
-            m_webViewEnv = webViewEnv;
-
-            // CreationProperties are read only when the core is first created, so setting them
-            // after this await has no effect on this instance.
-            await webviewObj.EnsureCoreWebView2Async(webViewEnv);
-
-            if (!(System.Diagnostics.Debugger.IsAttached))
+            bool l_isDebugging = System.Diagnostics.Debugger.IsAttached;
+            if (!l_isDebugging)
             {
+                if (webviewObj.CreationProperties == null)
+                    webviewObj.CreationProperties = new CoreWebView2CreationProperties();
                 webviewObj.CreationProperties.AdditionalBrowserArguments = "--disable-application-cache";
                 webviewObj.CreationProperties.IsInPrivateModeEnabled = true;
+            }
+
+            // When CreationProperties are set, the environment is created from them by the control.
+            CoreWebView2Environment webViewEnv = l_isDebugging ? await CoreWebView2Environment.CreateAsync() : null;
+
+            // CreationProperties are read only when the core is first created, so they are set
+            // before this await.
+            await webviewObj.EnsureCoreWebView2Async(webViewEnv);
+            m_webViewEnv = webviewObj.CoreWebView2.Environment;
+
+            if (!l_isDebugging)
+            {
 
                 // Up to 15 attempts, 3 seconds apart after a failure; step 0 and step 1 each run
                 // in a separate pass only when the previous pass threw, since a successful pass
