@@ -10,13 +10,13 @@ namespace lib.ui.appform
 		}
 
 		/// <summary>
-		/// Returns null instead of item types, so the designer offers no types for new entries.
+		/// Returns an empty array of item types, so the designer offers no types for new entries.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override Type[] CreateNewItemTypes()
 		{
-            return null;
+            return Type.EmptyTypes;
 		}
     }
 }
