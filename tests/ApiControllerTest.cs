@@ -8,7 +8,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S7: the API controllers read the server-set rows, create their servers and clients by class name and pass
+    /// The API controllers read the server-set rows, create their servers and clients by class name and pass
     /// custom requests.
     /// </summary>
     public class ApiControllerTest

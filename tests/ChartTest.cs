@@ -12,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C4: the SP chart code that runs without WPF: the indicator name table, the interval and indicator parameter editors as the chart views drive them.
+    /// The SP chart code that runs without WPF: the indicator name table, the interval and indicator parameter editors as the chart views drive them.
     /// </summary>
     public class ChartTest
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C1: the client's start loads its engine and the main form with the function list; a function opens its view.
+    /// The client's start loads its engine and the main form with the function list; a function opens its view.
     /// </summary>
     public class ClientTest
     {

@@ -14,7 +14,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S3, S12 and L1: the SQL-key data engine on the MariaDB of the shipped configuration.
+    /// The SQL-key data engine on the MariaDB of the shipped configuration.
     /// </summary>
     public class DataEngineTest
     {

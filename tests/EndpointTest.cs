@@ -18,7 +18,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S10: a request marshalled to bytes goes through each kind of remote endpoint to its service and back.
+    /// A request marshalled to bytes goes through each kind of remote endpoint to its service and back.
     /// </summary>
     public class EndpointTest
     {
@@ -96,7 +96,7 @@ namespace tests
     }
 
     /// <summary>
-    /// S11: a client request's session on the current thread, its token checked through the SQL keys.
+    /// A client request's session on the current thread, its token checked through the SQL keys.
     /// </summary>
     public class SecuritySessionTest
     {

@@ -20,7 +20,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// L2-L5 and the socket reader: the library calls of 001_lib and 002_lib.
+    /// The socket reader and the library calls of 001_lib and 002_lib.
     /// </summary>
     public class LibraryTest
     {

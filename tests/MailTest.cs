@@ -16,7 +16,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S9: e-mail through an SMTP listener on 127.0.0.1, its notification log, and SMS through a gateway stand-in.
+    /// E-mail through an SMTP listener on 127.0.0.1, its notification log, and SMS through a gateway stand-in.
     /// </summary>
     public class MailTest
     {

@@ -22,7 +22,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C2, C5: the client's browser views against the web server stand-in, opened from the main form.
+    /// The client's browser views against the web server stand-in, opened from the main form.
     /// </summary>
     public class PriceFeedTest
     {

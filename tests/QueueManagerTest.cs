@@ -9,7 +9,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S4: the queue manager's queues per type and site, distribution filters and ready
+    /// The queue manager's queues per type and site, distribution filters and ready
     /// distributors.
     /// </summary>
     public class QueueManagerTest

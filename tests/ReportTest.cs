@@ -12,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S13: a report created by its class name runs on a table and exports; the server's SMS dialogs open.
+    /// A report created by its class name runs on a table and exports; the server's SMS dialogs open.
     /// </summary>
     public class ReportTest
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S8: the schedulers run their due tasks, and the report scheduler exports a job's report checked by its checksum.
+    /// The schedulers run their due tasks, and the report scheduler exports a job's report checked by its checksum.
     /// </summary>
     public class SchedulerTest
     {

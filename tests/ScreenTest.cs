@@ -18,7 +18,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// U1–U4: the library's grid and screens, opened from the client's main form on the shipped database.
+    /// The library's grid and screens, opened from the client's main form on the shipped database.
     /// </summary>
     public class ScreenTest
     {

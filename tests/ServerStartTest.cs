@@ -11,7 +11,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S1: the server's start screen as server.exe runs it, through ServiceStartup.startService.
+    /// The server's start screen as server.exe runs it, through ServiceStartup.startService.
     /// </summary>
     public class ServerStartTest
     {
@@ -69,7 +69,7 @@ namespace tests
                 Assert.False(start.Enabled);
                 Assert.False(combo.Enabled);
 
-                // S2: the service runs its data engine on the chosen configuration.
+                // The service runs its data engine on the chosen configuration.
                 ServerDBEngine engine = Assert.IsType<ServerDBEngine>(ServerInfo.CurrentDBEngine);
                 DbConnectionInfo info = engine.getSiteConnectionInfo(Util.CO_SYSTEM_SITE);
                 Assert.Equal("backend@127.0.0.1", info.name);

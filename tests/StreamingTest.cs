@@ -16,7 +16,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// S5 and S6: streaming sources, the broadcast centre bridge, the port forwarder and the
+    /// Streaming sources, the broadcast centre bridge, the port forwarder and the
     /// watchdog, on 127.0.0.1.
     /// </summary>
     public class StreamingTest

@@ -12,7 +12,7 @@ using Xunit;
 namespace tests
 {
     /// <summary>
-    /// C3: the WebView2 views take their page and start their browser when they load; the browser runtime does not exist on Linux, so its start fails here.
+    /// The WebView2 views take their page and start their browser when they load; the browser runtime does not exist on Linux, so its start fails here.
     /// </summary>
     public class WebViewTest
     {
