@@ -61,35 +61,35 @@ namespace obmeno.ui
                 CBrowser.JavascriptObjectRepository.Register("external", new ProcessComdClassMegaHub(this), isAsync: false, options: CefSharp.BindingOptions.DefaultBinder);
                 tableLayoutPanel.Controls.Add(CBrowser);
 
-                var se = (ISecurityService)ObjectRepository.getServerService(ServiceNames.SECURITY);
-                IDictionary m_share_setting = se.getUserRemarks();
+                var service = (ISecurityService)ObjectRepository.getServerService(ServiceNames.SECURITY);
+                IDictionary m_share_setting = service.getUserRemarks();
 
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
-                String ss = "/mts.web/RTQuotes.aspx";
+                String urlPath = "/mts.web/RTQuotes.aspx";
 
-                string ss1 = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
-                String url1 = base.getBaseWebUrl() + ss1;
-                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url1);
+                string getUrl = "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken";
+                String urlString = base.getBaseWebUrl() + getUrl;
+                HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(urlString);
                 string theToken = new System.IO.StreamReader(webRequest.GetResponse().GetResponseStream()).ReadToEnd();
                 debugOut("UrlPelvodexQuoteGetToken received, length = " + theToken.Length);
 
-                String r2 = "";
-                String r3 = "";
-                String r4 = "";
-                String r5 = "";
+                String login_param = "";
+                String login_user = "";
+                String login_password = "";
+                String login_lang = "";
 
 
-                r3 = AESEncrypt(Library.toString(m_share_setting["PTICKER_RTQUOTE_USER"]), "AES_PASSPHRASE_PLACEHOLDER");
-                r4 = AESEncrypt(Library.toString(m_share_setting["PTICKER_RTQUOTE_PWD"]), "AES_PASSPHRASE_PLACEHOLDER");
-                r5 = AESEncrypt(ClientInfo.CurrentLanguage, "AES_PASSPHRASE_PLACEHOLDER");
-                r2 = theToken + "#####" + r3 + "#####" + r4 + "#####" + r5;
+                login_user = AESEncrypt(Library.toString(m_share_setting["PTICKER_RTQUOTE_USER"]), "AES_PASSPHRASE_PLACEHOLDER");
+                login_password = AESEncrypt(Library.toString(m_share_setting["PTICKER_RTQUOTE_PWD"]), "AES_PASSPHRASE_PLACEHOLDER");
+                login_lang = AESEncrypt(ClientInfo.CurrentLanguage, "AES_PASSPHRASE_PLACEHOLDER");
+                login_param = theToken + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
 
-                r2 = AESEncrypt(r2, "AES_PASSPHRASE_PLACEHOLDER");
+                login_param = AESEncrypt(login_param, "AES_PASSPHRASE_PLACEHOLDER");
 
-                ss = ss + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=POWERTICKER&GTSToken=" + r2;
-                string url = base.getBaseWebUrl() + ss;
+                urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=POWERTICKER&GTSToken=" + login_param;
+                string url = base.getBaseWebUrl() + urlPath;
 
-                debugOut("on load url = " + url.Replace(r2, "***"));
+                debugOut("on load url = " + url.Replace(login_param, "***"));
                 CBrowser.Load(url);
             }
             catch (Exception ex)
