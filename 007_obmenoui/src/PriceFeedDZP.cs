@@ -549,10 +549,10 @@ namespace obmeno.ui
                 ISecurityService service = (ISecurityService)ObjectRepository.getServerService(ServiceNames.SECURITY);
                 IDictionary remarks = service.getUserRemarks();
 
-                string sT = "";
-                string data1 = "";
-                string data2 = "";
-                string data3 = "";
+                string login_param = "";
+                string login_user = "";
+                string login_password = "";
+                string login_lang = "";
 
                 // dynamic MDDC quote
                 if (MTSClientInfo.CurrentFeature.EnableMeldaviaMarketData)
@@ -582,24 +582,24 @@ namespace obmeno.ui
                     }
                     if (aa_row != null)
                     {
-                        data1 = AESEncrypt(Library.toString(aa_row["login_id"]), "AES_KEY_PLACEHOLDER");
-                        data2 = AESEncrypt(Library.toString(aa_row["password"]), "AES_KEY_PLACEHOLDER");
+                        login_user = AESEncrypt(Library.toString(aa_row["login_id"]), "AES_KEY_PLACEHOLDER");
+                        login_password = AESEncrypt(Library.toString(aa_row["password"]), "AES_KEY_PLACEHOLDER");
                     }
                 }
 
-                if (data1 == "" && data2 == "")
+                if (login_user == "" && login_password == "")
                 {
-                    data1 = AESEncrypt(Library.toString(remarks["AASTOCK_RTQUOTE_USER"]), "AES_KEY_PLACEHOLDER");
-                    data2 = AESEncrypt(Library.toString(remarks["AASTOCK_RTQUOTE_PWD"]), "AES_KEY_PLACEHOLDER");
+                    login_user = AESEncrypt(Library.toString(remarks["AASTOCK_RTQUOTE_USER"]), "AES_KEY_PLACEHOLDER");
+                    login_password = AESEncrypt(Library.toString(remarks["AASTOCK_RTQUOTE_PWD"]), "AES_KEY_PLACEHOLDER");
                 }
-                data3 = AESEncrypt(ClientInfo.CurrentLanguage, "AES_KEY_PLACEHOLDER");
-                sT = sToken + "#####" + data1 + "#####" + data2 + "#####" + data3;
-                sT = AESEncrypt(sT, "AES_KEY_PLACEHOLDER");
+                login_lang = AESEncrypt(ClientInfo.CurrentLanguage, "AES_KEY_PLACEHOLDER");
+                login_param = sToken + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
+                login_param = AESEncrypt(login_param, "AES_KEY_PLACEHOLDER");
 
-                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=AASTOCK&GTSToken=" + sT;
+                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=AASTOCK&GTSToken=" + login_param;
 
                 string full_url2 = base.getBaseWebUrl() + l_rt_url;
-                debugOut("on load url = " + full_url2.Replace(sT, "****"));
+                debugOut("on load url = " + full_url2.Replace(login_param, "****"));
 
                 CBrowser.Load(full_url2);
 
