@@ -224,13 +224,11 @@ namespace obmeno.ui.sp
                 String l_add_condition = neuesChartObj.ExactSymbol.ToString() + ","
                         + l_two_moving_averages.param_indicator.ToString()
                         + ",ClosePrice,0";
-                // Decimal and double values drop trailing zeros but keep their decimal places, with "."
-                // as the separator: 14.25 stays "14.25" and 20.0 becomes "20". Other values go through ToString, so
-                // a null parameter here throws.
+                // Each value is written as the quick-study command takes it; a null parameter throws.
                 foreach (Object l_obj in l_params)
                 {
                     l_add_condition = l_add_condition + "," +
-                            ((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture) : l_obj.ToString());
+                            ViewSPChartIndicatorParamEditor.toCommandArg(l_obj);
                 }
                 // panelIdx must be a valid index into schemaPanels.
                 l_add_condition = l_add_condition + "," + getPanelValue(neuesChartObj.schemaPanels[a_settings.dataList[i].panelIdx].panel());

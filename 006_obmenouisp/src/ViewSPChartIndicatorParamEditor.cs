@@ -322,9 +322,19 @@ namespace obmeno.ui.sp
             List<string> l_args = new List<string>();
             foreach (object l_obj in getIndicatorParamValues())
             {
-                l_args.Add((l_obj is decimal || l_obj is double) ? ((IFormattable)l_obj).ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture) : l_obj.ToString());
+                l_args.Add(toCommandArg(l_obj));
             }
             return String.Join(",", l_args);
+        }
+
+        /// <summary>
+        /// One parameter value as the quick-study command takes it: decimal and double values
+        /// without trailing zeros and with "." as the separator (14.25 stays "14.25", 20.0 becomes
+        /// "20"), anything else through ToString, so a null value throws.
+        /// </summary>
+        public static string toCommandArg(object a_value)
+        {
+            return (a_value is decimal || a_value is double) ? ((IFormattable)a_value).ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture) : a_value.ToString();
         }
 
         #endregion
