@@ -17,10 +17,10 @@ namespace lib.data {
       String svrConfDir = Util.getSvrConfigDirectory();
       string xmlFile = null;
       string[] files = System.IO.Directory.GetFiles(svrConfDir, "*.xml", System.IO.SearchOption.AllDirectories);
-      string procFile = Util.getSvrProcessingPropertyFilePath();
+      String processingConfig = Util.getSvrProcessingPropertyFilePath();
       foreach (string f in files) {
         string full = System.IO.Path.GetFullPath(f);
-        if (procFile == null || !String.Equals(full, System.IO.Path.GetFullPath(procFile), StringComparison.OrdinalIgnoreCase)) {
+        if (processingConfig == null || !String.Equals(full, System.IO.Path.GetFullPath(processingConfig), StringComparison.OrdinalIgnoreCase)) {
           xmlFile = full;
           break;
         }
@@ -29,7 +29,6 @@ namespace lib.data {
         throw new Exception("Cannot find db config file in " +svrConfDir);
       }
 
-      String processingConfig = Util.getSvrProcessingPropertyFilePath();
       if (processingConfig != null) {
         ServerProcessingConfigAttribute inst = PropertyReader.read(new ServerProcessingConfigAttribute(), processingConfig);
       }
