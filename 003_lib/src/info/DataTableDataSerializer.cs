@@ -269,12 +269,8 @@ namespace lib.info
             using (MemoryStream l_memory = new MemoryStream())
             using (BinaryWriter l_writer = new BinaryWriter(l_memory))
             {
-                int l_count = 0;
-                foreach (DataRow l_row in a_data_table.Rows)
-                {
-                    if (l_row.RowState != DataRowState.Deleted) l_count++;
-                }
-                l_writer.Write(l_count);
+                // Select() gives the current rows, so rows marked deleted are not counted.
+                l_writer.Write(a_data_table.Select().Length);
                 DataRow l_dr;
                 for (int i = 0; i < a_data_table.Rows.Count; i++)
                 {
