@@ -227,7 +227,13 @@ namespace lib.info
 
         public static IDictionary getTrustedServerList(string a_ip_list)
         {
-            return null;
+            IDictionary _servers = new Hashtable();
+            foreach (string _server in (a_ip_list ?? "").Split(','))
+            {
+                if (_server.Trim().Length > 0)
+                    _servers[_server.Trim()] = _server.Trim();
+            }
+            return _servers;
         }
 
         public static void backSysdbfFiles()
@@ -289,7 +295,11 @@ namespace lib.info
         /// </summary>
         public static bool isTrustedServer(string a_ip)
         {
-            return true;
+            if (trustedServers == null)
+                trustedServers = getTrustedServerList(CurrentSetting.TrustedServers);
+            System.Net.IPAddress _address;
+            return a_ip != null && (CurrentSetting.EnableHostNameForTrustedServer || System.Net.IPAddress.TryParse(a_ip, out _address))
+                && trustedServers.Contains(a_ip);
         }
 
         public static DataTable getAllFunction(string a_lang)
