@@ -102,6 +102,10 @@ namespace tests
                     Assert.Equal("for site two", message(s2));
                 }
 
+                StreamingFilter auth = filter("one", 7, "S1");
+                Assert.True(auth.filter(new UOBSAuthMessage("session", "user", "code", "type", "destination", "S1")));
+                Assert.False(auth.filter(new UOBSAuthMessage("session", "other user", "code", "type", "destination", "S1")));
+
                 EchoReceiver echo = new EchoReceiver();
                 int echoPort = freePort();
                 echo.startListening("127.0.0.1", echoPort);

@@ -32,9 +32,9 @@ namespace lib.streaming
         [ MethodImpl ( MethodImplOptions.NoInlining )]
         public override bool filter(StreamingMessage a_obj)
         {
-            // Every message passes, whatever its type or field values, so each connected client
-            // receives all of them.
-            return true;
+            // Only an auth message of this filter's session and user passes.
+            UOBSAuthMessage _msg = a_obj as UOBSAuthMessage;
+            return _msg != null && _msg.session_id == session_id && _msg.user_code == user_code;
         }
     }
 }
