@@ -73,6 +73,15 @@ namespace tests
             Assert.True(tvp.isValid(rows));
             Assert.False(tvp.isValid(new DataTable()));
             Assert.Null(TableValuedParamter.getInstance().createTVP());
+
+            DataTable typed = new DataTable();
+            typed.Columns.Add("code", typeof(string));
+            typed.Columns.Add("name", typeof(string));
+            typed.Columns.Add("qty", typeof(string));
+            typed.Rows.Add("B", "pear", "7");
+            tvp.massage(typed);
+            Assert.True(tvp.isValid(typed));
+            Assert.Equal(7, typed.Rows[0]["qty"]);
         }
 
         [Fact]

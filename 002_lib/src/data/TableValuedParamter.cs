@@ -77,11 +77,17 @@ namespace lib.data {
       Type[] types = _columnsInOrder.Select(kvp => kvp.Value).ToArray();
       string[] nms = _columnsInOrder.Select(kvp => kvp.Key).ToArray();
       // Assumes a_dt has at least as many columns as the definition; fewer throws. A mismatched
-      // column is not replaced: a new one is appended under the expected name, which throws if
-      // that name is already present.
+      // column is replaced at its place by one of the expected name and type that holds its
+      // values converted.
       for (int i = 0; i < types.Length; ++i) {
         if (a_dt.Columns[i].DataType != types[i]) {
-          a_dt.Columns.Add(nms[i], types[i]);
+          DataColumn dc = a_dt.Columns.Add(Guid.NewGuid().ToString(), types[i]);
+          foreach (DataRow dr in a_dt.Rows) {
+            dr[dc] = Convert.IsDBNull(dr[i]) ? DBNull.Value : Convert.ChangeType(dr[i], types[i]);
+          }
+          a_dt.Columns.RemoveAt(i);
+          dc.ColumnName = nms[i];
+          dc.SetOrdinal(i);
         }
       }
     }
