@@ -98,8 +98,8 @@ namespace lib.proxy
 		#endregion
 	}
     /// <summary>
-    /// This subclass stores the real controller, but every override only calls the base forwarding
-    /// methods and never uses that field.
+    /// Each override decodes the call's parameters, calls the stored controller and writes its
+    /// reply.
     /// </summary>
     public class APIClientControllerImpl : APIClientControllerProxy, ISecureService
 	{
@@ -123,56 +123,59 @@ namespace lib.proxy
 		#region 通信メソッド
 		public override void a51bd6cf3fbd49fb8f7f1f91476006cf4_1(byte[]__data,out byte[] __outdata)
 		{
-			base.a51bd6cf3fbd49fb8f7f1f91476006cf4_1(__data, out __outdata);
+			startApiClient_1(__data, out __outdata);
 		}
 		public override void startApiClient_1(byte[] __data, out byte[] __outdata)
 		{
-			base.startApiClient_1(__data, out __outdata);
+			service.startApiClient((string)getData(__data, 0, typeof(string)));
+			__return(out __outdata, null);
 		}
 
 		public override void a33a7efce0677e60045e8004c12681c94_1(byte[]__data,out byte[] __outdata)
 		{
-			base.a33a7efce0677e60045e8004c12681c94_1(__data, out __outdata);
+			stopApiClient_1(__data, out __outdata);
 		}
 		public override void stopApiClient_1(byte[] __data, out byte[] __outdata)
 		{
-			base.stopApiClient_1(__data, out __outdata);
+			service.stopApiClient((string)getData(__data, 0, typeof(string)));
+			__return(out __outdata, null);
 		}
 
 		public override void aa4bc78022d21a78b9078119d0c3e63ff_1(byte[]__data,out byte[] __outdata)
 		{
-			base.aa4bc78022d21a78b9078119d0c3e63ff_1(__data, out __outdata);
+			findApiclientStatus_1(__data, out __outdata);
 		}
 		public override void findApiclientStatus_1(byte[] __data, out byte[] __outdata)
 		{
-			base.findApiclientStatus_1(__data, out __outdata);
+			__return(out __outdata, service.findApiclientStatus((string)getData(__data, 0, typeof(string))));
 		}
 
 		public override void ab55a8e78efdfd8f728682c72f330bc3a_2(byte[]__data,out byte[] __outdata)
 		{
-			base.ab55a8e78efdfd8f728682c72f330bc3a_2(__data, out __outdata);
+			sendCustomRequest_2(__data, out __outdata);
 		}
 		public override void sendCustomRequest_2(byte[] __data, out byte[] __outdata)
 		{
-			base.sendCustomRequest_2(__data, out __outdata);
+			__return(out __outdata, service.sendCustomRequest((string)getData(__data, 0, typeof(string)), (lib.info.CustomRequest)getData(__data, 1)));
 		}
 
 		public override void a784b8800ecf9fff0fbf002a97ea786fc_2(byte[]__data,out byte[] __outdata)
 		{
-			base.a784b8800ecf9fff0fbf002a97ea786fc_2(__data, out __outdata);
+			sendSyncMessage_2(__data, out __outdata);
 		}
 		public override void sendSyncMessage_2(byte[] __data, out byte[] __outdata)
 		{
-			base.sendSyncMessage_2(__data, out __outdata);
+			__return(out __outdata, service.sendSyncMessage((string)getData(__data, 0, typeof(string)), (BuiltInAPIMessage)getData(__data, 1)));
 		}
 
 		public override void a826f8ad017bfca5f34373257eb78a0e9_3(byte[]__data,out byte[] __outdata)
 		{
-			base.a826f8ad017bfca5f34373257eb78a0e9_3(__data, out __outdata);
+			sendAsyncMessage_3(__data, out __outdata);
 		}
 		public override void sendAsyncMessage_3(byte[] __data, out byte[] __outdata)
 		{
-			base.sendAsyncMessage_3(__data, out __outdata);
+			service.sendAsyncMessage((string)getData(__data, 0, typeof(string)), (BuiltInAPIMessage)getData(__data, 1), (BuiltInAPIMessageCallBackEntry)getData(__data, 2));
+			__return(out __outdata, null);
 		}
        
 		#endregion
