@@ -308,12 +308,17 @@ namespace lib.streaming
             if ( !this.isListening)
                 return;
 
-            int count = this.msgQueue.Count;
+            StreamingOutgoingMessageContent content;
 
-            if ( count <= 0)
-                return;
+            // The check and the dequeue are one step, as a restarted source may run a second
+            // worker beside the first.
+            lock ( this.msgQueue.SyncRoot)
+            {
+                if ( this.msgQueue.Count <= 0)
+                    return;
 
-            StreamingOutgoingMessageContent content = (StreamingOutgoingMessageContent) this.msgQueue.Dequeue();
+                content = (StreamingOutgoingMessageContent) this.msgQueue.Dequeue();
+            }
 
             this.sendMsgToSocket( content);
 
