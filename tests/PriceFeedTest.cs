@@ -66,7 +66,7 @@ namespace tests
                     const string key = "AES_KEY_PLACEHOLDER";
                     string token = web.Requests.Single(r => r.PathAndQuery == "/mts.web/Web2/app/probe.aspx?action=PelvodexQuoteGetToken").Reply;
                     string gtsToken = view.AESEncrypt(token + "#####" + view.AESEncrypt("aa-user", key) + "#####" + view.AESEncrypt("aa-pwd", key) + "#####" + view.AESEncrypt("eng", key), key);
-                    Assert.Equal(web.Url + "/mts.web/RTQuotes_AAStocks.aspx?site=" + lib.util.Util.CO_SYSTEM_SITE + "&iv=AASTOCK&GTSToken=" + gtsToken, page.Address);
+                    Assert.Equal(web.Url + "/mts.web/RTQuotes_AAStocks.aspx?site=" + lib.util.Util.CO_SYSTEM_SITE + "&iv=AASTOCK&GTSToken=" + Uri.EscapeDataString(gtsToken), page.Address);
 
                     string received = null;
                     view.CommandProcessed += (s, e) => received = e.command;
@@ -104,14 +104,14 @@ namespace tests
                 DataEngineTest.sql("insert into user_remark (user_code, remark_key, remark_value) values ('CLIENT', 'ETNET_RTQUOTE_USER', 'et-user')");
                 try
                 {
-                    Assert.StartsWith(quotes + "&iv=MELDAVIA&loginurl=http://127.0.0.1/mts.web/MeldaviaQuoteLogin.aspx&GTSToken=", open(main, "MTS.PriceFeedDZHI").Address);
-                    Assert.StartsWith(quotes + "&iv=AYERSQUOTES&loginurl=http://127.0.0.1/ayers&GTSToken=", open(main, "MTS.PriceFeedPelvodex").Address);
+                    Assert.StartsWith(quotes + "&iv=MELDAVIA&loginurl=http%3A%2F%2F127.0.0.1%2Fmts.web%2FMeldaviaQuoteLogin.aspx&GTSToken=", open(main, "MTS.PriceFeedDZHI").Address);
+                    Assert.StartsWith(quotes + "&iv=AYERSQUOTES&loginurl=http%3A%2F%2F127.0.0.1%2Fayers&GTSToken=", open(main, "MTS.PriceFeedPelvodex").Address);
 
                     UIFunctionForm form = main.startFunction("MTS.PriceFeedETNet");
                     ViewPriceFeedETNetHTML5 etnet = (ViewPriceFeedETNetHTML5)form.view;
                     const string key = "AES_PASSPHRASE_PLACEHOLDER";
                     string token = web.Requests.Last(r => r.PathAndQuery.EndsWith("probe.aspx?action=PelvodexQuoteGetToken")).Reply;
-                    Assert.Equal(quotes + "&iv=ETNET&GTSToken=" + etnet.AESEncrypt(token + "#####" + etnet.AESEncrypt("et-user", key) + "#####" + etnet.AESEncrypt("", key) + "#####" + etnet.AESEncrypt("eng", key), key), browserOf(etnet).Address);
+                    Assert.Equal(quotes + "&iv=ETNET&GTSToken=" + Uri.EscapeDataString(etnet.AESEncrypt(token + "#####" + etnet.AESEncrypt("et-user", key) + "#####" + etnet.AESEncrypt("", key) + "#####" + etnet.AESEncrypt("eng", key), key)), browserOf(etnet).Address);
                     form.Close();
 
                     Assert.Equal("http://127.0.0.1/mts.web/DelayQuote.aspx?lang=eng", open(main, "MTS.PriceFeedDelayed").Address);

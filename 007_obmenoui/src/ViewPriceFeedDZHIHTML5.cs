@@ -148,7 +148,7 @@ namespace obmeno.ui {
 					login_user = AESEncrypt(login_user, "<AES_PASSPHRASE>");
 						
 
-					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
+					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + Uri.EscapeDataString(login_url) + "&GTSToken=" + Uri.EscapeDataString(login_user);					
 
 				} 
 				else
@@ -171,7 +171,7 @@ namespace obmeno.ui {
 					login_user = token + "#####" + login_loginid + "#####" + login_password + "#####" + login_lang + "#####" + login_env_code + "#####" + login_broker_code ;
 					login_user = AESEncrypt(login_user, "<AES_PASSPHRASE>");
 
-					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + login_url + "&GTSToken=" + login_user;					
+					urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=MELDAVIA&loginurl=" + Uri.EscapeDataString(login_url) + "&GTSToken=" + Uri.EscapeDataString(login_user);					
 				}
 
 				string fullUri = getBaseWebUrl() + urlPath;

@@ -93,7 +93,7 @@ namespace obmeno.ui
 
                 login_param = AESEncrypt(login_param, "AES_PASSPHRASE_PLACEHOLDER");
 
-                urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET&GTSToken=" + login_param;
+                urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET&GTSToken=" + Uri.EscapeDataString(login_param);
                 string url = base.getBaseWebUrl() + urlPath;
 
                 debugOut("on load url = " + url.Replace(login_param, "***"));

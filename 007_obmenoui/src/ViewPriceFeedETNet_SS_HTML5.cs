@@ -117,7 +117,7 @@ namespace obmeno.ui {
 				login_param = token + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
 				login_param = AESEncrypt(login_param, "<AES_PASSPHRASE>");
 
-				urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET_SS&GTSToken=" + login_param ;
+				urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET_SS&GTSToken=" + Uri.EscapeDataString(login_param) ;
 				
 				string fullUri = getBaseWebUrl() + urlPath;
 				debugOut("on load url = " + fullUri.Split('?')[0]);

@@ -122,7 +122,7 @@ namespace obmeno.ui
                     newtoken = token + "#####" + username + "#####" + password + "#####" + language + "#####" + ivcode + "#####" + param;
 
                     newtoken = AESEncrypt(newtoken, "AES_KEY_PLACEHOLDER");
-                    rtQuote = rtQuote + "?site=" + lib.info.AppInfo.CurrentSecuritySession.site + "&iv=AYERSQUOTES&loginurl=" + ayerurl + "&GTSToken=" + newtoken;
+                    rtQuote = rtQuote + "?site=" + lib.info.AppInfo.CurrentSecuritySession.site + "&iv=AYERSQUOTES&loginurl=" + Uri.EscapeDataString(ayerurl) + "&GTSToken=" + Uri.EscapeDataString(newtoken);
                 }
                 var url = getBaseWebUrl() + rtQuote;
                 debugOut("on load url = " + url.Split('?')[0]);

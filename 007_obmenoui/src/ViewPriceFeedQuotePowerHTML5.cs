@@ -94,7 +94,7 @@ namespace obmeno.ui
                 token = AESEncrypt(token, "YOUR_AES_PASSPHRASE");
 
 
-                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=QPOWER" + "&GTSToken=" + token;
+                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=QPOWER" + "&GTSToken=" + Uri.EscapeDataString(token);
                 var url = this.getBaseWebUrl() + l_url;
                 debugOut("on load url = " + url.Substring(0, url.IndexOf("&GTSToken=", StringComparison.Ordinal)));
                 this.CBrowser.Load(url);

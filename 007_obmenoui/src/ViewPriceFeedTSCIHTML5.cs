@@ -76,7 +76,7 @@ namespace obmeno.ui
                 token = responseString + "#####" + tscOctaUserCode + "#####" + tscOctaLoginPwd + "#####" + _acceptLang;
                 token = AESEncrypt(token, "YOUR_AES_PASSPHRASE");
 
-                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=TSCI" + "&GTSToken=" + token;
+                l_url = l_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=TSCI" + "&GTSToken=" + Uri.EscapeDataString(token);
                 var url = this.getBaseWebUrl() + l_url;
                 debugOut("on load url = " + url.Substring(0, url.IndexOf("&GTSToken=", StringComparison.Ordinal)));
                 this.Dest_Url = url;
