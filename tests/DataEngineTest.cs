@@ -234,6 +234,11 @@ namespace tests
                 for (int i = 0; i < 50 && found == null; i++, Thread.Sleep(100))
                     found = cache.getSql(Util.CO_SYSTEM_SITE, "SQLStatementById", row, null);
                 Assert.Equal("cached", found.Value.Rows[0]["description"]);
+
+                ParameterRow uncached = new ParameterRow();
+                uncached.add("sql_id", id + "X");
+                cache.removeSqlCache(Util.CO_SYSTEM_SITE, "SQLStatementById", uncached, null);
+                Assert.NotNull(cache.getSql(Util.CO_SYSTEM_SITE, "SQLStatementById", row, null));
                 Assert.True(File.Exists(Path.Combine(dir, "App_DataCache.STSdb")));
             }
             finally

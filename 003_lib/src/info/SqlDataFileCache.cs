@@ -385,13 +385,15 @@ namespace lib.info
                         ulong id;
                         if (!sqlKeyCache.TryGetValue(cachekey, out id))
                         {
-                            // Unlike the "*" branch, a miss here drops the whole sql-key entry
-                            // even if it still holds other keys.
+                            // As in the "*" branch, a miss prunes only an empty sql-key entry.
                             lock (siteCahce)
                             {
-                                siteCahce.Remove(a_sql_key);
-                                if (siteCahce.Count == 0)
-                                    this.siteCache.Remove(a_site);
+                                if (siteCahce[a_sql_key].Count == 0)
+                                {
+                                    siteCahce.Remove(a_sql_key);
+                                    if (siteCahce.Count == 0)
+                                        this.siteCache.Remove(a_site);
+                                }
                             }
                         }
                         else
