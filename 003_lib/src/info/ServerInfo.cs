@@ -228,10 +228,11 @@ namespace lib.info
         public static IDictionary getTrustedServerList(string a_ip_list)
         {
             IDictionary _servers = new Hashtable();
-            foreach (string _server in (a_ip_list ?? "").Split(','))
+            foreach (string _entry in StringUtil.split(a_ip_list ?? "", ","))
             {
-                if (_server.Trim().Length > 0)
-                    _servers[_server.Trim()] = _server.Trim();
+                string _server = _entry.Trim();
+                if (_server.Length > 0)
+                    _servers[_server] = _server;
             }
             return _servers;
         }
