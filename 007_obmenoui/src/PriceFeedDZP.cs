@@ -594,9 +594,9 @@ namespace obmeno.ui
                 }
                 login_lang = AESEncrypt(ClientInfo.CurrentLanguage, "AES_KEY_PLACEHOLDER");
                 login_param = sToken + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
-                login_param = AESEncrypt(login_param, "AES_KEY_PLACEHOLDER");
+                login_param = Uri.EscapeDataString(AESEncrypt(login_param, "AES_KEY_PLACEHOLDER"));
 
-                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=AASTOCK&GTSToken=" + Uri.EscapeDataString(login_param);
+                l_rt_url = l_rt_url + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=AASTOCK&GTSToken=" + login_param;
 
                 string full_url2 = base.getBaseWebUrl() + l_rt_url;
                 debugOut("on load url = " + full_url2.Replace(login_param, "****"));

@@ -91,9 +91,9 @@ namespace obmeno.ui
                 login_lang = AESEncrypt(ClientInfo.CurrentLanguage, "AES_PASSPHRASE_PLACEHOLDER"); ;
                 login_param = theToken + "#####" + login_user + "#####" + login_password + "#####" + login_lang;
 
-                login_param = AESEncrypt(login_param, "AES_PASSPHRASE_PLACEHOLDER");
+                login_param = Uri.EscapeDataString(AESEncrypt(login_param, "AES_PASSPHRASE_PLACEHOLDER"));
 
-                urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET&GTSToken=" + Uri.EscapeDataString(login_param);
+                urlPath = urlPath + "?site=" + AppInfo.CurrentSecuritySession.site + "&iv=ETNET&GTSToken=" + login_param;
                 string url = base.getBaseWebUrl() + urlPath;
 
                 debugOut("on load url = " + url.Replace(login_param, "***"));
